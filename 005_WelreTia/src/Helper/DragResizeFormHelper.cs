@@ -1,0 +1,120 @@
+using System;
+
+using System.Linq;
+using System.Windows.Forms;
+using System.Drawing;
+
+namespace WelreTia.Helper
+{
+    /// <summary>
+    /// Lets a user resize a form by dragging on a handle control; width and height both follow the
+    /// mouse delta.
+    /// </summary>
+    public class DragResizeFormHelper
+    {
+        private Control _control;
+        private Form _form;
+        private bool _isDragging;
+        private Point _lastPoint;
+        private int _limitWidth;
+
+        public DragResizeFormHelper(Control control, Form form, int rightWidth=0)
+        {
+            _control = control;
+            _form = form;
+
+            // The grab zone is at most as wide as the handle's shorter side, and rightWidth caps
+            // it further; the default 0 disables the zone check entirely.
+            _limitWidth = Math.Min(_control.Width, _control.Height);
+            _limitWidth = Math.Min(_limitWidth, rightWidth);
+
+
+            _control.MouseUp += _control_MouseUp;
+            _control.MouseMove += _control_MouseMove;
+            _control.MouseDown += _control_MouseDown;
+            _control.MouseLeave += _control_MouseLeave;
+            _control.MouseEnter += _control_MouseEnter;
+
+        }
+
+        private void _control_MouseEnter(object sender, EventArgs e)
+        {
+            _form.Cursor = Cursors.HSplit;
+        }
+
+        private void _control_MouseLeave(object sender, EventArgs e)
+        {
+            _form.Cursor = Cursors.Default;
+        }
+
+        private void _control_MouseDown(object sender, MouseEventArgs e)
+        {
+            if (e.Button == MouseButtons.Left)
+            {
+                Point point = e.Location;
+                if (_limitWidth > 0)
+                {
+                    // Only the rightmost _limitWidth pixels accept a grab, e.g. width 100 and
+                    // limit 20 gives X in 20..100.
+                    int padding_left = _control.Width - _limitWidth;
+                    int padding_right = _control.Width;
+                    if (!(padding_left <= point.X && point.X <= padding_right))
+                    {
+                        _form.Cursor = Cursors.Default;
+                        return;
+                    }
+                }
+
+                _isDragging = true;
+                _lastPoint = e.Location;
+            }
+        }
+
+        private void _control_MouseMove(object sender, MouseEventArgs e)
+        {
+            // The handler hops to a new thread and straight back through Invoke, so the resize
+            // still runs on the UI thread.
+            System.Threading.Thread thread = new System.Threading.Thread(new System.Threading.ThreadStart(() =>
+            {
+                _form.Invoke(new Action(() =>
+                {
+                    Point point = e.Location;
+                    if (_limitWidth > 0)
+                    {
+                        int padding_left = _control.Width - _limitWidth;
+                        int padding_right = _control.Width;
+                        if (!(padding_left <= point.X && point.X <= padding_right))
+                        {
+                            _form.Cursor = Cursors.Default;
+                        }
+                    }
+
+                    // Each step adds only the change since the last point, so updating _lastPoint
+                    // keeps the resize from compounding.
+                    if (_isDragging)
+                    {
+                        int dx = point.X - _lastPoint.X;
+                        int dy = point.Y - _lastPoint.Y;
+                        // The handle moves with the form edge, so e.Location stays near the press
+                        // point while dragging.
+                        _form.Width += dx;
+                        _form.Height += dy;
+                        _lastPoint = point;
+                    }
+                }));
+            }));
+            thread.Start();
+        }
+
+        private void _control_MouseUp(object sender, MouseEventArgs e)
+        {
+            if (e.Button == MouseButtons.Left)
+            {
+                // A drag ends only on a left-button release; other buttons leave _isDrawing state
+                // untouched.
+                _isDragging = false;
+                _form.Cursor = Cursors.Default;
+            }
+        }
+    }
+}

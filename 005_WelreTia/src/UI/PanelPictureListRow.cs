@@ -1,0 +1,11 @@
+using NormalHelper;
+using WelreTia.Dto;
+using System.Drawing.Drawing2D;
+using System.Windows.Forms;
+
+namespace WelreTia.UI
+{
+    public partial class PanelPictureListRow : UserControl
+    {
+    }
+}

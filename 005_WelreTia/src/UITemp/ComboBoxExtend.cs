@@ -1,0 +1,61 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace WelreTia.UITemp
+{
+    public class ComboBoxExtend : ComboBox
+    {
+        private ImageList imageList;
+
+        private List<Color> Colors = new List<Color>();
+
+        public ComboBoxExtend()
+        {
+            DropDownStyle = ComboBoxStyle.DropDownList;
+            BackColor = Color.White;
+            imageList = new ImageList();
+            // Owner drawing is what makes DrawItem fire.
+            this.DrawMode = DrawMode.OwnerDrawFixed;
+            this.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.DrawItem += new DrawItemEventHandler(ComboBoxEx_DrawItem);
+            this.DropDown += new EventHandler(ComboBoxEx_DropDown);
+        }
+
+        private void ComboBoxEx_DropDown(object sender, EventArgs e)
+        {
+            this.DropDownHeight = 200;
+        }
+
+        private void ComboBoxEx_DrawItem(object sender, DrawItemEventArgs e)
+        {
+            // Index is -1 when there is no item to draw.
+            if (e.Index < 0)
+            {
+                return;
+            }
+            e.DrawBackground();
+            // Colours are looked up by item index, so items must be added through AddItemWithColor
+            // to stay aligned.
+            Color c = this.Colors[e.Index];
+            // The 22-pixel swatch ends at Left+24, where the text begins.
+            e.Graphics.DrawRectangle(new Pen(c), e.Bounds.Left + 2, e.Bounds.Top + 2, 22, 22);
+            e.Graphics.FillRectangle(new SolidBrush(c), e.Bounds.Left + 2, e.Bounds.Top + 2, 22, 22);
+            e.Graphics.DrawString(Items[e.Index].ToString(), e.Font, new SolidBrush(e.ForeColor), e.Bounds.Left + 24, e.Bounds.Top);
+            e.DrawFocusRectangle();
+        }
+
+        public void AddItemWithColor(string text, Color color)
+        {
+            this.Items.Add(text);
+            this.Colors.Add(color);
+        }
+
+        public void AddItemWithIcon(string text, Image image)
+        {
+            this.Items.Add(text);
+            this.imageList.Images.Add(image);
+        }
+    }
+}
