@@ -7,6 +7,7 @@ using System.IO;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement.StartPanel;
 using System.Net.Sockets;
 using System.Windows.Forms;
+using NormalHelper.Dto;
 
 namespace VersionUpdate.Dto
 {

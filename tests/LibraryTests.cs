@@ -1,0 +1,106 @@
+using ExcelHelper;
+using Language;
+using NormalHelper;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The library parts: Excel sheets, language files, auto-box.
+    /// </summary>
+    public class LibraryTests
+    {
+        static string TempFold()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "welretia_" + Path.GetRandomFileName());
+            Directory.CreateDirectory(path);
+            return path;
+        }
+
+        [Fact]
+        public void ExcelRowsWrittenAreReadBack()
+        {
+            string file = Path.Combine(TempFold(), "a.xlsx");
+            ReadHelper.WriteAll(file, new List<string[]> { new[] { "名称", "数量" }, new[] { "标签1", "3" }, new[] { "标签2", "" } });
+
+            List<string[]> all = ReadHelper.ReadAll(file);
+            Assert.Equal(new[] { "名称", "数量" }, all[0]);
+            Assert.Equal(new[] { "标签2", "" }, all[2]);
+            // ReadExcelFile skips the header row and hands on the sheet row index.
+            var rows = ReadHelper.ReadExcelFile(file, (row, i) => i + ":" + ReadHelper.GetCellValue(row.GetCell(0)));
+            Assert.Equal(new[] { "1:标签1", "2:标签2" }, rows);
+            Assert.Throws<System.Exception>(() => ReadHelper.ReadAll(Path.ChangeExtension(file, ".xls")));
+        }
+
+        [Fact]
+        public void LanguageFileTurnsControlTextsToEnglish()
+        {
+            string file = LanguageHelper.FileFullPath;
+            string[] header = LanguageHelper.DefaultLanguageKeys.ToArray();
+            string[] row = new string[header.Length];
+            string[] empty = new string[header.Length];
+            for (int i = 0; i < row.Length; i++) { row[i] = ""; empty[i] = ""; }
+            row[0] = "保存"; row[1] = "Save";
+            empty[0] = "取消";
+            try
+            {
+                LanguageHelper.CreateLanguageFile(new List<string[]> { header, row, empty }, file);
+                LanguageHelper.Init("English", "Tests", new List<string>());
+
+                Panel panel = new Panel();
+                Label save = new Label() { Text = "保存" };
+                Button cancel = new Button() { Text = "取消" };
+                panel.Controls.Add(save);
+                panel.Controls.Add(cancel);
+                LanguageHelper.ResetControlTexts(panel);
+
+                Assert.Equal("Save", save.Text);
+                // An empty translation keeps the Chinese text.
+                Assert.Equal("取消", cancel.Text);
+                Assert.Equal("Save", LanguageHelper.GetTranslateText("保存"));
+            }
+            finally
+            {
+                File.Delete(file);
+                LanguageHelper.LanguageDic = null;
+            }
+        }
+
+        [Fact]
+        public void AutoRectFindsDrawnObjectsAsMarkLines()
+        {
+            string file = Path.Combine(TempFold(), "p.bmp");
+            using (Bitmap bmp = new Bitmap(100, 50, PixelFormat.Format24bppRgb))
+            {
+                using (Graphics g = Graphics.FromImage(bmp))
+                {
+                    g.Clear(Color.White);
+                    g.FillRectangle(Brushes.Black, 10, 10, 20, 10);
+                    g.FillRectangle(Brushes.Black, 60, 20, 30, 20);
+                }
+                bmp.Save(file, ImageFormat.Bmp);
+            }
+            var info = new BitmapHelper.BitmapInfoDto(file);
+            var set = new BitmapHelper.AuteRectSetDto()
+            {
+                ColorType = EnumColorType.RGB_Red,
+                ColorLimit = new[] { 200, 255, 200, 255, 200, 255 },
+                SizeFS = Size.Empty,
+                SizePZ = Size.Empty,
+            };
+
+            var result = BitmapHelper.ExcuteAutoRect2(set, info);
+            var lines = BitmapHelper.ConvertToMarkLines(info, result.Rects)
+                .Select(l => string.Join(" ", l.Split(' ').Select(v => decimal.Parse(v).ToString("0.###"))))
+                .OrderBy(l => l).ToList();
+
+            Assert.Equal(new[] { "0 0.2 0.3 0.2 0.2", "0 0.75 0.6 0.3 0.4" }, lines);
+        }
+    }
+}
