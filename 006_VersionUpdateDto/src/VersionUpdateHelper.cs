@@ -43,8 +43,8 @@ namespace VersionUpdate.Dto
 
         private static TcpClient client = null;
 
-        public const string ServerIP = "203.0.113.10";
-        public const int ServerPort = 8082;
+        public static string ServerIP { get; set; } = "203.0.113.10";
+        public static int ServerPort { get; set; } = 8082;
         private byte AddrUser { get; set; }//认证用户
         public string AppName { get; set; }
 

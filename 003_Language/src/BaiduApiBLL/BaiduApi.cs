@@ -26,6 +26,8 @@ namespace Language.BaiduApiBLL
         /// </summary>
         public string secretKey = "YOUR_SECRET_KEY";
 
+        public string apiUrl = @"http://api.fanyi.baidu.com/api/trans/vip/translate?";//接口地址
+
 
         /// <summary>
         /// MD5加密
@@ -72,7 +74,7 @@ namespace Language.BaiduApiBLL
                 string sign = BuildSign(appId + srcText + salt + secretKey);
 
                 //组建请求url地址
-                string url = @"http://api.fanyi.baidu.com/api/trans/vip/translate?";
+                string url = apiUrl;
                 // HttpUtility.UrlEncode uses UTF-8 and encodes spaces as '+'.
                 url = url + "q=" + HttpUtility.UrlEncode(srcText);//需要翻译的文字
                 url = url + "&from=" + srcLanguage;//翻译前的语言

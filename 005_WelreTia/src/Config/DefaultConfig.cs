@@ -75,12 +75,12 @@ namespace WelreTia.Config
                         new ProjectMarkItemDto(27, markName + "K",new List<Keys>(){ Keys.K}),
                         new ProjectMarkItemDto(28, markName + "L",new List<Keys>(){ Keys.L}),
                         new ProjectMarkItemDto(29, markName + "Z",new List<Keys>(){ Keys.Z}),
-                        new ProjectMarkItemDto(25, markName + "X",new List<Keys>(){ Keys.X}),
-                        new ProjectMarkItemDto(26, markName + "C",new List<Keys>(){ Keys.C}),
-                        new ProjectMarkItemDto(27, markName + "V",new List<Keys>(){ Keys.V}),
-                        new ProjectMarkItemDto(28, markName + "B",new List<Keys>(){ Keys.B}),
-                        new ProjectMarkItemDto(29, markName + "N",new List<Keys>(){ Keys.N}),
-                        new ProjectMarkItemDto(29, markName + "M",new List<Keys>(){ Keys.M}),
+                        new ProjectMarkItemDto(30, markName + "X",new List<Keys>(){ Keys.X}),
+                        new ProjectMarkItemDto(31, markName + "C",new List<Keys>(){ Keys.C}),
+                        new ProjectMarkItemDto(32, markName + "V",new List<Keys>(){ Keys.V}),
+                        new ProjectMarkItemDto(33, markName + "B",new List<Keys>(){ Keys.B}),
+                        new ProjectMarkItemDto(34, markName + "N",new List<Keys>(){ Keys.N}),
+                        new ProjectMarkItemDto(35, markName + "M",new List<Keys>(){ Keys.M}),
                     };
                 return items;
             }

@@ -1,6 +1,6 @@
 using Newtonsoft.Json;
 using NormalHelper;
-using NormalHelper.BitmapHelper;
+using static NormalHelper.BitmapHelper;
 using WelreTia.Config;
 using System;
 using System.Collections.Generic;
@@ -497,8 +497,8 @@ namespace WelreTia.Dto
                 {
                     var tag = rects[j];
                     var crossType = RectHelper.IsCross(rect, tag);
-                    if (crossType == EnumCrossType.UnCross) continue;//两个矩形没有交叉则继续
-                    if (crossType == EnumCrossType.A包含或等于B || crossType == EnumCrossType.B包含A)
+                    if (crossType == EnumCrossType.NotCross) continue;//两个矩形没有交叉则继续
+                    if (crossType == EnumCrossType.AContainsB || crossType == EnumCrossType.BContainsA)
                     {
                         //直接按照面积占比判断
                         var r1Area = rect.Width * rect.Height;

@@ -260,7 +260,7 @@ namespace WelreTia.Flows
             }
 
             RefreshImage();
-            _obj.SaveRectsData(null);
+            _obj.SaveRectsData((List<int>)null);
             if (MarkChange != null)
             {
                 MarkChange();
@@ -353,7 +353,7 @@ namespace WelreTia.Flows
 
             _obj.Rects[_selectIndex].MarkId = markItem.Id;
 
-            _obj.SaveRectsData(null);
+            _obj.SaveRectsData((List<int>)null);
 
             RefreshImage(_selectIndex);
             if (MarkChange != null)
@@ -402,7 +402,7 @@ namespace WelreTia.Flows
             var rect= rectDto.ConvertToRect(_fileInfo.SizeInfo.Width, _fileInfo.SizeInfo.Height);
 
             _obj.Rects.RemoveAt(_selectIndex);
-            _obj.SaveRectsData(null);
+            _obj.SaveRectsData((List<int>)null);
 
             // Erasing rewrites the image file itself, so the pixels are gone from disk, not only
             // from the marks.
@@ -451,7 +451,7 @@ namespace WelreTia.Flows
 
             _obj.Rects[_selectIndex].MarkId = markItem.Id;
 
-            _obj.SaveRectsData(null);
+            _obj.SaveRectsData((List<int>)null);
 
             RefreshImage(_selectIndex);
             if (MarkChange != null)

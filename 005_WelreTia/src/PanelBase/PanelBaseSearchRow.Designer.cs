@@ -49,7 +49,7 @@ namespace WelreTia.PanelBase
             // dom_type
             // 
             dom_type.BackColor = System.Drawing.Color.White;
-            dom_type.BackgroundImage = (System.Drawing.Image)resources.GetObject("dom_type.BackgroundImage");
+            dom_type.BackgroundImage = Properties.Resources.icon_da_yu;
             dom_type.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             dom_type.Location = new System.Drawing.Point(176, 7);
             dom_type.Name = "dom_type";

@@ -132,7 +132,7 @@ namespace WelreTia.UI
                     NormalHelper.BitmapHelper.BitmapInfoDto dto = new NormalHelper.BitmapHelper.BitmapInfoDto(pics[p]);
                     // The mask must be built before erosion, because erosion works on the binary
                     // result and not on the source image.
-                    NormalHelper.BitmapHelper.ExcuteBinary(dto, NormalHelper.EnumColorType.色调S, hsiRange);
+                    NormalHelper.BitmapHelper.ExcuteBinary(dto, NormalHelper.EnumColorType.HSI, hsiRange);
                     // Without a size, erosion is skipped.
                     if (fsSize != null)
                     {

@@ -1,6 +1,6 @@
 using ExcelHelper;
 using FormHelper;
-using NormalHelper.Compress;
+//using NormalHelper.Compress;
 using WelreTia.Config;
 using WelreTia.Dto;
 using WelreTia.Helper;
@@ -158,9 +158,9 @@ namespace WelreTia.UI
 
         private void Picture_open_project_fold_Click(object sender, EventArgs e)
         {
-            // Opens the folder with the shell's default handler. A null _projectInfo here throws
+            // Opens the folder in the file manager (explorer.exe). A null _projectInfo here throws
             // before anything starts.
-            System.Diagnostics.Process.Start(_projectInfo.FileFoldPath);
+            NormalHelper.FoldHelper.OpenFold(_projectInfo.FileFoldPath);
         }
 
         private void Picture_to_bmp_Click(object sender, EventArgs e)

@@ -259,7 +259,7 @@ namespace WelreTia.UI
             Program.Url = p;
         }
         private void RecycleBinClick() {
-            Process.Start(_projectInfo.CycleBinFullPath);
+            FoldHelper.OpenFold(_projectInfo.CycleBinFullPath);
         }
         private void MarkSearchClick() {
             //文件mark项查询操作

@@ -1,6 +1,6 @@
 using Language;
 using NormalHelper;
-using NormalHelper.Windows;
+//using NormalHelper.Windows;
 using WelreTia.Dto;
 using System;
 using System.Collections.Generic;

@@ -8,7 +8,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Language;
-using Language.Menu;
+using WelreTia.Config;
 
 namespace WelreTia.UIMenu
 {

@@ -44,7 +44,7 @@ namespace WelreTia.UIMenu
                 {
                     return;
                 }
-                Process.Start(path);
+                NormalHelper.FoldHelper.OpenFold(path);
             }
             catch (Exception ex)
             {

@@ -26,6 +26,7 @@ namespace WelreTia.UIMenu
         public PanelSetMergeMark()
         {
             InitializeComponent();
+            if (string.IsNullOrEmpty(WelreTia.Config.SystemConfig.CurrentProjectFoldPath)) return; //还没有当前项目（没有语言文件时，语言初始化也会创建本界面）
             this._projectInfo = new Dto.ProjectDto(WelreTia.Config.SystemConfig.CurrentProjectFoldPath);
         }
         /// <summary>

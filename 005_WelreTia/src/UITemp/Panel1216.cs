@@ -13,6 +13,7 @@ namespace WelreTia.UITemp
         public Panel1216()
         {
             InitializeComponent();
+            if (string.IsNullOrEmpty(WelreTia.Config.SystemConfig.CurrentProjectFoldPath)) return; //还没有当前项目（没有语言文件时，语言初始化也会创建本界面）
             this.Project = new ProjectDto(WelreTia.Config.SystemConfig.CurrentProjectFoldPath);
             this.Project.FindAllFiles();
         }
@@ -39,7 +40,7 @@ namespace WelreTia.UITemp
                 }
                 item.Rects = item.Rects.Where(u => u.MarkId != markId).ToList();
                 // Each file holding rects is saved, even if none were removed.
-                item.SaveRectsData(null);
+                item.SaveRectsData((System.Collections.Generic.List<int>)null);
             }
         }
 
@@ -106,7 +107,7 @@ namespace WelreTia.UITemp
                         r.MarkId = xz;
                     }
                 }
-                item.SaveRectsData(null);
+                item.SaveRectsData((System.Collections.Generic.List<int>)null);
             }
         }
     }

@@ -3,6 +3,8 @@ using FormHelper.Panels;
 using NormalHelper;
 using WelreTia.Dto;
 using WelreTia.UI;
+using PanelPage = FormHelper.Panels.PanelPage;
+using PageDto = FormHelper.Dto.PageDto;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -145,7 +147,7 @@ namespace WelreTia.UITemp
                             projectFile.Rects[dto.RectIndex].MarkId = markItem.Id;
                             // Each region is saved on its own, so two regions in one file mean two
                             // writes. Each write starts from the latest file contents.
-                            projectFile.SaveRectsData(null);
+                            projectFile.SaveRectsData((List<int>)null);
 
                             //重新装配图像列表，去除刚刚选中的
                             List<MarkRectDto> markRectDtos = new List<MarkRectDto>();
@@ -350,7 +352,7 @@ namespace WelreTia.UITemp
                         ProjectFileDto projectFile = new ProjectFileDto(dto.FilePath);
                         ProjectFileRectDto rect = projectFile.Rects[dto.RectIndex];
                         projectFile.Rects[dto.RectIndex].MarkId = markItem.Id;
-                        projectFile.SaveRectsData(null);
+                        projectFile.SaveRectsData((List<int>)null);
 
                         //重新装配图像列表，去除刚刚选中的
                         List<MarkRectDto> markRectDtos = new List<MarkRectDto>();

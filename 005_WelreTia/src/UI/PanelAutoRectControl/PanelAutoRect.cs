@@ -190,7 +190,7 @@ namespace WelreTia.UI.PanelAutoRectControl
                     }
                     //3 裁剪出背景图
                     //3.1 文件路径
-                    var tfp = Path.Combine(Application.StartupPath, "Data", "temp_back.bmp");
+                    var tfp = Path.Combine(Application.StartupPath, "data", "temp_back.bmp");
                     using (MemoryStream ms = new MemoryStream(pic.Bytes))
                     {
                         using (Bitmap bpp = new Bitmap(ms))
