@@ -208,7 +208,7 @@ namespace WelreTia.UI
         private void ShowAuditClick() {
 
             _projectInfo.FindAllFiles();
-            List<ProjectFileDto> results = new List<ProjectFileDto>();
+            List<ProjectFileDto> results = _projectInfo.FileItems ?? new List<ProjectFileDto>();
             if (_projectInfo.FileItems != null && _projectInfo.FileItems.Count > 0) {
                 if (_projectInfo.AuditedFileNames != null && _projectInfo.AuditedFileNames.Count > 0) {
                     results = _projectInfo.FileItems.Where(u => !_projectInfo.AuditedFileNames.Contains(u.ImageFileName)).ToList();

@@ -296,10 +296,10 @@ namespace WelreTia.UI
 				Program.Url = url;
 				return;
 			}
-			if (control is PanelAutoRects)
+			if (control is WelreTia.UI.PanelAutoRectControl.PanelAutoRect)
 			{
-				PanelAutoRects panelAutoRects = control as PanelAutoRects;
-				WelreTia.UI.PanelAutoCropControls.PanelAutoCrops url2 = new WelreTia.UI.PanelAutoCropControls.PanelAutoCrops(panelAutoRects._projectInfo);
+				WelreTia.UI.PanelAutoRectControl.PanelAutoRect panelAutoRects = control as WelreTia.UI.PanelAutoRectControl.PanelAutoRect;
+				WelreTia.UI.PanelAutoCropControls.PanelAutoCrops url2 = new WelreTia.UI.PanelAutoCropControls.PanelAutoCrops(panelAutoRects.DataSource);
 				Program.Url = url2;
 				return;
 			}

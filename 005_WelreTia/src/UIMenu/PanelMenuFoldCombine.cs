@@ -191,6 +191,8 @@ namespace WelreTia.UIMenu
                         string imgCopyPath = Path.Combine(savePath, fileDto.ImageFileName);
                         string jsonCopyPath = Path.Combine(savePath, fileDto.ImageFileDataName);
                         File.Copy(fileDto.ImageFileFullPath, imgCopyPath, true);
+                        // A picture without boxes may have no label file (as in ProjectFileDto.ExcuteCopy).
+                        if (File.Exists(fileDto.ImageFileDataFullPath))
                         File.Copy(fileDto.ImageFileDataFullPath, jsonCopyPath, true);
 
                         // Val is set after both copies, so it counts pairs that are fully copied.

@@ -67,8 +67,14 @@ namespace WelreTia.UIMenu
                 // 项目列表中换成这个实例，首页显示新名称
                 SystemConfig.AddProject(_projectInfo);
                 SystemConfig.EnableCycleBin = check_cycle_bin.Checked;
+                // 标记界面按此设置创建（PanelPicture的标签列表），改变后重新打开
+                bool reopen = SystemConfig.EnableMarkTypeCountNoLimit != check_mark_no_limit.Checked;
                 SystemConfig.EnableMarkTypeCountNoLimit = check_mark_no_limit.Checked;
                 SystemConfig.SaveConfig();
+                if (reopen)
+                {
+                    Program.Url = new PanelDrawMarks(_projectInfo);
+                }
                 return true;
             }
             catch (Exception ex)

@@ -94,6 +94,8 @@ namespace WelreTia.UI.PanelAutoCropControls
 
             btn_excute_single.Click += Btn_excute_single_Click;
             StyleHoverHelper.Add(btn_excute_single);
+
+            btn_excute_64.Click += btn_excute_64_Click;
             #endregion
 
             text_src_file_count.Text = _projectInfo.FileItems.Count.ToString();
