@@ -26,6 +26,7 @@ namespace Tests
         private readonly Dictionary<string, string> _files = new[] { BaseConfig.SystemConfigFilePath, BaseConfig.DrawMarkConfigFilePath, BaseConfig.CheckModeConfigFilePath }.ToDictionary(u => u, File.ReadAllText);
         private readonly List<ProjectDto> _projects = SystemConfig.ProjectList;
         private readonly string _current = SystemConfig.CurrentProjectFoldPath;
+        private readonly bool _noLimit = SystemConfig.EnableMarkTypeCountNoLimit;
         private readonly List<string> _messages = new List<string>();
         private readonly Form _form = Program.CreateMainForm();
         private int _pictures;
@@ -49,6 +50,7 @@ namespace Tests
             SystemConfig.ReadConfig();
             SystemConfig.ProjectList = _projects;
             SystemConfig.CurrentProjectFoldPath = _current;
+            SystemConfig.EnableMarkTypeCountNoLimit = _noLimit;
             Directory.Delete(_dir, true);
         }
 
