@@ -1,6 +1,5 @@
 using ExcelHelper;
 using FormHelper;
-//using NormalHelper.Compress;
 using WelreTia.Config;
 using WelreTia.Dto;
 using WelreTia.Helper;

@@ -1,6 +1,5 @@
 using Language;
 using NormalHelper;
-//using NormalHelper.Windows;
 using WelreTia.Dto;
 using System;
 using System.Collections.Generic;

@@ -3,7 +3,6 @@ using NormalHelper;
 using WelreTia.Config;
 using WelreTia.Dto;
 using WelreTia.Flows;
-//using WelreTia.Helpers;
 using WelreTia.UITemp;
 using System;
 using System.Collections.Generic;

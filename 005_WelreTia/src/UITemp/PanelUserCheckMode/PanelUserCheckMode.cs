@@ -3,14 +3,12 @@ using FormHelper.Dto;
 using FormHelper.Forms;
 using NormalHelper;
 using WelreTia.Config;
-//using WelreTia.Defines;
 using WelreTia.Dto;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.Threading.Tasks;
-//using WelreTia.WorkForms;
 using FormHelper.Panels;
 
 namespace WelreTia.UITemp.PanelUserCheckMode
