@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using WelreTia;
 using WelreTia.Config;
@@ -12,6 +11,7 @@ using WelreTia.Dto;
 using WelreTia.UI;
 using WelreTia.UITemp.PanelUserCheckMode;
 using Xunit;
+using static Tests.ProgramTestHelper;
 
 namespace Tests
 {
@@ -19,68 +19,25 @@ namespace Tests
     /// Check mode, label merge, project combine, special search, label colours and the language sheet tools, on
     /// project folders made here. The main window is shown, so views load as in the program; configs are put back.
     /// </summary>
-    public class CheckAndMergeTests : IDisposable
+    public class CheckAndMergeTests : MainFormTestBase
     {
-        private readonly string _dir = Path.Combine(Path.GetTempPath(), "CheckAndMergeTests_" + Guid.NewGuid().ToString("N"));
-        // The config files (made empty if missing by their getters) and the statics changed.
-        private readonly Dictionary<string, string> _files = new[] { BaseConfig.SystemConfigFilePath, BaseConfig.DrawMarkConfigFilePath, BaseConfig.CheckModeConfigFilePath }.ToDictionary(u => u, File.ReadAllText);
-        private readonly List<ProjectDto> _projects = SystemConfig.ProjectList;
-        private readonly string _current = SystemConfig.CurrentProjectFoldPath;
         private readonly bool _noLimit = SystemConfig.EnableMarkTypeCountNoLimit;
-        private readonly List<string> _messages = new List<string>();
-        private readonly Form _form = Program.CreateMainForm();
         private int _pictures;
 
         public CheckAndMergeTests()
         {
-            Directory.CreateDirectory(_dir);
             _form.Show();
-            SystemConfig.ProjectList = new List<ProjectDto>();
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
-            _form.Dispose();
-            foreach (var file in _files)
-            {
-                File.WriteAllText(file.Key, file.Value);
-            }
-            CheckModeConfig.Instance.ReadConfig();
-            DrawMarkConfig.Instance.ReadConfig();
-            SystemConfig.ReadConfig();
-            SystemConfig.ProjectList = _projects;
-            SystemConfig.CurrentProjectFoldPath = _current;
+            base.Dispose();
             SystemConfig.EnableMarkTypeCountNoLimit = _noLimit;
-            Directory.Delete(_dir, true);
         }
-
-        static IEnumerable<Control> All(Control parent) => parent.Controls.Cast<Control>().SelectMany(u => new[] { u }.Concat(All(u)));
-
-        static void Raise(Control control, string method) => typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
-
-        static void Click(Control control) => Raise(control, "OnClick");
-
-        static void Click(Control parent, string text) => Click(All(parent).First(u => u.Text == text));
-
-        static Control Find(Control parent, string name) => parent.Controls.Find(name, true)[0];
-
-        Control Center => Find(_form, "panel_center").Controls[0];
 
         static string[] Ids(string fold, string name) => File.ReadAllLines(Path.Combine(fold, name)).Select(u => u.Split(' ')[0]).ToArray();
 
         static string[] Names(string fold) => Directory.GetFiles(fold).Select(Path.GetFileName).OrderBy(u => u).ToArray();
-
-        /// <summary>
-        /// Lets the UI thread answer messages until done (at most 5 s), for jobs run on their own thread.
-        /// </summary>
-        static void Wait(Func<bool> done)
-        {
-            for (int i = 0; i < 100 && !done(); i++)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(50);
-            }
-        }
 
         /// <summary>
         /// Runs action while a timer answers each dialog, keeping its texts: the first (the screen's own) is filled in
@@ -254,7 +211,7 @@ namespace Tests
             Run(() =>
             {
                 Click(view, "执行");
-                Wait(() => SystemConfig.ProjectList.Any(u => u.FileFoldPath == save));
+                Until(() => SystemConfig.ProjectList.Any(u => u.FileFoldPath == save), 5000);
             });
 
             Assert.Equal(new[] { "a.bmp", "b.bmp", "b.txt", "c.bmp", "c.txt" }, Names(save));
@@ -264,7 +221,7 @@ namespace Tests
             Run(() =>
             {
                 Click(view, "执行");
-                Wait(() => _messages.Count > 0);
+                Until(() => _messages.Count > 0, 5000);
             });
             Assert.Contains("合并位置内存在其他文件，请先删除!", _messages);
         }
@@ -373,7 +330,7 @@ namespace Tests
 
             // 返回: the project's marking view.
             Click(view, "返回");
-            Wait(() => Center is PanelDrawMarks);
+            Until(() => Center is PanelDrawMarks, 5000);
             Assert.Equal(fold, ((PanelDrawMarks)Center)._projectInfo.FileFoldPath);
         }
 

@@ -4,55 +4,21 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using WelreTia.Dto;
 using WelreTia.PanelBase;
 using WelreTia.UI;
 using WelreTia.UI.PanelAutoRectControl;
 using Xunit;
+using static Tests.ProgramTestHelper;
 
 namespace Tests
 {
     /// <summary>
     /// The program's small controls, driven through the screens that use them.
     /// </summary>
-    public class ControlsTests : IDisposable
+    public class ControlsTests : TempFolderTestBase
     {
-        private readonly string _dir = Path.Combine(Path.GetTempPath(), "ControlsTests_" + Guid.NewGuid().ToString("N"));
-
-        public ControlsTests()
-        {
-            Directory.CreateDirectory(_dir);
-        }
-
-        public void Dispose()
-        {
-            Directory.Delete(_dir, true);
-        }
-
-        static IEnumerable<Control> All(Control parent)
-        {
-            foreach (Control c in parent.Controls)
-            {
-                yield return c;
-                foreach (Control d in All(c))
-                {
-                    yield return d;
-                }
-            }
-        }
-
-        static void Raise(Control control, string method, EventArgs e)
-        {
-            typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { e });
-        }
-
-        static void Click(Control parent, string text)
-        {
-            Raise(All(parent).First(u => u.Text == text), "OnClick", EventArgs.Empty);
-        }
-
         [Fact]
         public void PictureListPagesThroughThePagerWithinItsPages()
         {

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using WelreTia;
 using WelreTia.Config;
@@ -13,6 +12,7 @@ using WelreTia.PanelBase;
 using WelreTia.UI;
 using WelreTia.UIMenu;
 using Xunit;
+using static Tests.ProgramTestHelper;
 
 namespace Tests
 {
@@ -20,89 +20,17 @@ namespace Tests
     /// The left bar's home / new project / RGB to BMP screens and the file menu's jobs, on project folders made here.
     /// The main window is built so views open in it; the system config file and statics are put back.
     /// </summary>
-    public class FileMenuTests : IDisposable
+    public class FileMenuTests : MainFormTestBase
     {
-        private readonly string _dir = Path.Combine(Path.GetTempPath(), "FileMenuTests_" + Guid.NewGuid().ToString("N"));
-        private readonly string _configText = File.Exists(BaseConfig.SystemConfigFilePath) ? File.ReadAllText(BaseConfig.SystemConfigFilePath) : "";
-        private readonly List<string> _messages = new List<string>();
-        private readonly Form _form;
-        private readonly List<ProjectDto> _projects;
-        private readonly string _current;
-
-        public FileMenuTests()
-        {
-            Directory.CreateDirectory(_dir);
-            _form = Program.CreateMainForm();
-            _projects = SystemConfig.ProjectList;
-            _current = SystemConfig.CurrentProjectFoldPath;
-            SystemConfig.ProjectList = new List<ProjectDto>();
-        }
-
-        public void Dispose()
-        {
-            _form.Dispose();
-            File.WriteAllText(BaseConfig.SystemConfigFilePath, _configText);
-            SystemConfig.ProjectList = _projects;
-            SystemConfig.CurrentProjectFoldPath = _current;
-            Directory.Delete(_dir, true);
-        }
-
-        static IEnumerable<Control> All(Control parent)
-        {
-            foreach (Control c in parent.Controls)
-            {
-                yield return c;
-                foreach (Control d in All(c))
-                {
-                    yield return d;
-                }
-            }
-        }
-
-        static void Click(Control control)
-        {
-            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
-        }
-
-        static void Click(Control parent, string text)
-        {
-            Click(All(parent).First(u => u.Text == text));
-        }
-
-        static TextBox Input(Control parent, string name)
-        {
-            return (TextBox)parent.Controls.Find(name, true)[0];
-        }
-
-        /// <summary>
-        /// The view shown in the main window's center.
-        /// </summary>
-        Control Center
-        {
-            get { return _form.Controls.Find("panel_center", true)[0].Controls[0]; }
-        }
+        static TextBox Input(Control parent, string name) => Find<TextBox>(parent, name);
 
         /// <summary>
         /// Runs action while a timer answers each message with its 确定 and keeps its texts.
         /// </summary>
         void Run(Action action)
         {
-            using (Timer timer = new Timer() { Interval = 100 })
+            using (Answer())
             {
-                timer.Tick += (s, e) =>
-                {
-                    FormDialog dialog = Application.OpenForms.OfType<FormDialog>().FirstOrDefault(u => u.Visible);
-                    if (dialog == null)
-                    {
-                        return;
-                    }
-                    // Stopped while answering: a confirmed action may show its own progress window.
-                    timer.Stop();
-                    _messages.AddRange(All(dialog).Select(u => u.Text));
-                    Click(All(dialog).First(u => u.Visible && u.Text == "确定"));
-                    timer.Start();
-                };
-                timer.Start();
                 action();
             }
         }

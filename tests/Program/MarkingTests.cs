@@ -1,10 +1,8 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using WelreTia;
 using WelreTia.Config;
@@ -13,6 +11,7 @@ using WelreTia.UI;
 using WelreTia.UIMenu;
 using WelreTia.UITemp;
 using Xunit;
+using static Tests.ProgramTestHelper;
 
 namespace Tests
 {
@@ -20,54 +19,27 @@ namespace Tests
     /// The marking screen in the main window: boxes drawn, relabelled, moved and deleted with the mouse and keys,
     /// the pictures paged by keys, the pinyin label list and the list's box counts, on 200x100 pictures made here.
     /// </summary>
-    public class MarkingTests : IDisposable
+    public class MarkingTests : MainFormTestBase
     {
-        private readonly string _dir = Path.Combine(Path.GetTempPath(), "MarkingTests_" + Guid.NewGuid().ToString("N"));
-        private readonly string _configText = File.Exists(BaseConfig.SystemConfigFilePath) ? File.ReadAllText(BaseConfig.SystemConfigFilePath) : "";
-        private readonly Form _form;
-        private readonly List<ProjectDto> _projects;
-        private readonly string _current;
-        private readonly bool[] _flags;
+        private readonly bool[] _flags = new[] { SystemConfig.EnableMarkTypeCountNoLimit, SystemConfig.EnablSlowMouse, SystemConfig.EnableSpeedMode, SystemConfig.EnableMouseRight };
 
         public MarkingTests()
         {
-            Directory.CreateDirectory(_dir);
-            _form = Program.CreateMainForm();
-            _projects = SystemConfig.ProjectList;
-            _current = SystemConfig.CurrentProjectFoldPath;
-            _flags = new[] { SystemConfig.EnableMarkTypeCountNoLimit, SystemConfig.EnablSlowMouse, SystemConfig.EnableSpeedMode, SystemConfig.EnableMouseRight };
-            SystemConfig.ProjectList = new List<ProjectDto>();
             SystemConfig.EnableMarkTypeCountNoLimit = SystemConfig.EnablSlowMouse = SystemConfig.EnableSpeedMode = SystemConfig.EnableMouseRight = false;
             DrawMarkConfig.Instance.OrderUseFileName = true;
             DrawMarkConfig.Instance.EnableMouseMoveScale = DrawMarkConfig.Instance.EnableErase = false;
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
-            _form.Dispose();
-            File.WriteAllText(BaseConfig.SystemConfigFilePath, _configText);
-            SystemConfig.ProjectList = _projects;
-            SystemConfig.CurrentProjectFoldPath = _current;
+            base.Dispose();
             SystemConfig.EnableMarkTypeCountNoLimit = _flags[0]; SystemConfig.EnablSlowMouse = _flags[1];
             SystemConfig.EnableSpeedMode = _flags[2]; SystemConfig.EnableMouseRight = _flags[3];
-            DrawMarkConfig.Instance.ReadConfig();
-            Directory.Delete(_dir, true);
         }
 
-        static IEnumerable<T> All<T>(Control parent) where T : Control
-        {
-            foreach (Control c in parent.Controls)
-            {
-                if (c is T) yield return (T)c;
-                foreach (T d in All<T>(c)) yield return d;
-            }
-        }
-
-        static void Raise(Control control, string method, EventArgs e) => typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { e });
-        static void Click(Control control) => Raise(control, "OnClick", EventArgs.Empty);
+        // Found among the controls of type T, in tree order.
         static T Find<T>(Control parent, string name) where T : Control => All<T>(parent).First(u => u.Name == name);
 
-        Control Center => _form.Controls.Find("panel_center", true)[0].Controls[0];
         PictureBox Box => Find<PictureBox>(Center, "pictureBox1");
         string Shown => Find<TextBox>(Find<PanelPicture>(Center, "panel_picture"), "label_name").Text;
 

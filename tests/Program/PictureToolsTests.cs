@@ -2,13 +2,11 @@ using FormHelper.PanelBase;
 using FormHelper.Panels;
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using WelreTia;
@@ -18,6 +16,7 @@ using WelreTia.UI;
 using WelreTia.UI.PanelAutoCropControls;
 using WelreTia.UI.PanelAutoRectControl;
 using Xunit;
+using static Tests.ProgramTestHelper;
 
 namespace Tests
 {
@@ -25,78 +24,36 @@ namespace Tests
     /// The picture tools of the main window: auto-box and crop (left bar, from the marking view), resize
     /// (left bar "裁剪2048*512") and box adjusting (menu 设置), on project folders of blue pictures with white objects.
     /// </summary>
-    public class PictureToolsTests : IDisposable
+    public class PictureToolsTests : MainFormTestBase
     {
-        private readonly string _dir = Path.Combine(Path.GetTempPath(), "PictureToolsTests_" + Guid.NewGuid().ToString("N"));
-        private readonly string _configText = File.Exists(BaseConfig.SystemConfigFilePath) ? File.ReadAllText(BaseConfig.SystemConfigFilePath) : "";
-        private readonly List<string> _messages = new List<string>();
-        private readonly Form _form;
-        private readonly string _current = SystemConfig.CurrentProjectFoldPath;
-        private readonly List<ProjectDto> _projects = SystemConfig.ProjectList;
         private readonly bool _byName = DrawMarkConfig.Instance.OrderUseFileName;
-        private readonly System.Windows.Forms.Timer _answer = new System.Windows.Forms.Timer() { Interval = 50 };
+        private readonly Timer _answer;
 
         public PictureToolsTests()
         {
-            Directory.CreateDirectory(_dir);
-            _form = Program.CreateMainForm();
             DrawMarkConfig.Instance.OrderUseFileName = true;
             // Every message is answered with 确定 and its texts kept.
-            _answer.Tick += (s, e) =>
-            {
-                FormDialog dialog = Application.OpenForms.OfType<FormDialog>().FirstOrDefault(u => u.Visible);
-                if (dialog != null)
-                {
-                    _messages.AddRange(All(dialog).Select(u => u.Text));
-                    Raise(All(dialog).First(u => u.Visible && u.Text == "确定"));
-                }
-            };
-            _answer.Start();
+            _answer = Answer(50);
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
             _answer.Dispose();
-            _form.Dispose();
-            File.WriteAllText(BaseConfig.SystemConfigFilePath, _configText);
-            SystemConfig.ProjectList = _projects;
-            SystemConfig.CurrentProjectFoldPath = _current;
+            base.Dispose();
             DrawMarkConfig.Instance.OrderUseFileName = _byName;
-            Directory.Delete(_dir, true);
         }
-
-        static IEnumerable<Control> All(Control parent) => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
-
-        static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true)[0];
-
-        Control Center => _form.Controls.Find("panel_center", true)[0].Controls[0];
 
         static string Txt(string fold, string name) => string.Join("|", File.ReadAllLines(Path.Combine(fold, name + ".txt")));
 
         static void Raise(Control control, string method = "OnClick", int x = 0, int y = 0)
         {
-            EventArgs e = method == "OnClick" ? EventArgs.Empty : new MouseEventArgs(MouseButtons.Left, 1, x, y, 0);
-            typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { e });
-        }
-
-        /// <summary>
-        /// Pumps the UI thread (the workers Invoke onto it; the timer answers messages) until done.
-        /// </summary>
-        static void Until(Func<bool> done)
-        {
-            Stopwatch watch = Stopwatch.StartNew();
-            while (!done() && watch.ElapsedMilliseconds < 20000)
-            {
-                Application.DoEvents();
-                Thread.Sleep(5);
-            }
-            Assert.True(done());
+            ProgramTestHelper.Raise(control, method, method == "OnClick" ? EventArgs.Empty : new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
         }
 
         static void Press(Control parent, string button)
         {
             Task task = Find<PanelButton>(parent, button).UserTriggerClick();
-            Until(() => task.IsCompleted);
+            Assert.True(Until(() => task.IsCompleted));
         }
 
         /// <summary>
@@ -123,7 +80,7 @@ namespace Tests
             count.Text = "";
             int messages = _messages.Count;
             Raise(Find<Label>(panel, "btn_excute_all"));
-            Until(() => (count.Text != "" || _messages.Count > messages) && !(bool)running.GetValue(null));
+            Assert.True(Until(() => (count.Text != "" || _messages.Count > messages) && !(bool)running.GetValue(null)));
         }
 
         /// <summary>

@@ -5,13 +5,13 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using WelreTia.Config;
 using WelreTia.Dto;
 using WelreTia.UIMenu;
 using WelreTia.UITemp;
 using Xunit;
+using static Tests.ProgramTestHelper;
 
 namespace Tests
 {
@@ -19,9 +19,8 @@ namespace Tests
     /// The settings dialogs (menu "设置" and the toolbar's "系统设置"): each Save writes its config file.
     /// The configs live in the test bin folder's data folder, so their files and the changed statics are put back.
     /// </summary>
-    public class SettingsTests : IDisposable
+    public class SettingsTests : TempFolderTestBase
     {
-        private readonly string _dir = Path.Combine(Path.GetTempPath(), "SettingsTests_" + Guid.NewGuid().ToString("N"));
         private readonly Dictionary<string, string> _files = new Dictionary<string, string>();
         private readonly Keys[] _keys = { SystemConfig.MarkDeleteKey, SystemConfig.LastPictureKey, SystemConfig.NextPictureKey, DrawMarkConfig.Instance.EraseKey };
         private readonly bool[] _flags = { SystemConfig.EnableMouseRight, SystemConfig.EnableCycleBin, SystemConfig.EnableMarkTypeCountNoLimit, SystemConfig.EnablSlowMouse, DrawMarkConfig.Instance.EnableErase };
@@ -33,7 +32,6 @@ namespace Tests
 
         public SettingsTests()
         {
-            Directory.CreateDirectory(_dir);
             foreach (string name in new[] { "config.txt", "draw_mark_config.txt" })
             {
                 string path = Path.Combine(BaseConfig.BaseFold, name);
@@ -41,7 +39,7 @@ namespace Tests
             }
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
             foreach (var file in _files)
             {
@@ -61,29 +59,7 @@ namespace Tests
             SystemConfig.CurrentUsedLanguageKey = _languageKey;
             Language.LanguageHelper.LanguageKey = _helperLanguageKey;
             SystemConfig.ProjectList = _projects;
-            Directory.Delete(_dir, true);
-        }
-
-        static IEnumerable<Control> All(Control parent)
-        {
-            foreach (Control c in parent.Controls)
-            {
-                yield return c;
-                foreach (Control d in All(c))
-                {
-                    yield return d;
-                }
-            }
-        }
-
-        static void Raise(Control control, string method, EventArgs e)
-        {
-            typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { e });
-        }
-
-        static void Click(Control parent, string text)
-        {
-            Raise(All(parent).First(u => u.Text == text), "OnClick", EventArgs.Empty);
+            base.Dispose();
         }
 
         static void PressKey(TextBox box, Keys key)
@@ -101,21 +77,9 @@ namespace Tests
         /// </summary>
         static bool Save(Func<bool> save, List<string> messages = null)
         {
-            messages = messages ?? new List<string>();
-            using (Timer timer = new Timer() { Interval = 100 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(u => u.Modal);
-                    if (dialog != null)
-                    {
-                        messages.AddRange(All(dialog).Select(u => u.Text));
-                        dialog.Close();
-                    }
-                };
-                timer.Start();
-                return save();
-            }
+            bool result = false;
+            CloseModals(messages ?? new List<string>(), () => result = save());
+            return result;
         }
 
         [Fact]

@@ -1,15 +1,14 @@
 using Language;
-using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
-using System.Reflection;
 using System.Windows.Forms;
 using WelreTia;
 using WelreTia.Config;
 using WelreTia.UI;
 using Xunit;
+using static Tests.ProgramTestHelper;
 
 namespace Tests
 {
@@ -81,7 +80,7 @@ namespace Tests
                     if (button != null)
                     {
                         clicks.Dequeue();
-                        typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(button, new object[] { EventArgs.Empty });
+                        Click(button);
                     }
                 };
                 timer.Start();
@@ -96,18 +95,6 @@ namespace Tests
                 Program.ShowMessage("提示", () => ++okCount > 0, () => cancelled = true);
                 Assert.Equal(2, okCount);
                 Assert.True(cancelled);
-            }
-        }
-
-        static IEnumerable<Control> All(Control parent)
-        {
-            foreach (Control c in parent.Controls)
-            {
-                yield return c;
-                foreach (Control d in All(c))
-                {
-                    yield return d;
-                }
             }
         }
     }

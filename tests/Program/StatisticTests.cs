@@ -1,5 +1,4 @@
 using ExcelHelper;
-using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -11,41 +10,18 @@ using System.Windows.Forms.DataVisualization.Charting;
 using WelreTia.Dto;
 using WelreTia.UI;
 using Xunit;
+using static Tests.ProgramTestHelper;
 
 namespace Tests
 {
     /// <summary>
     /// The label statistics screen (toolbar "标签统计").
     /// </summary>
-    public class StatisticTests : IDisposable
+    public class StatisticTests : TempFolderTestBase
     {
-        private readonly string _dir = Path.Combine(Path.GetTempPath(), "StatisticTests_" + Guid.NewGuid().ToString("N"));
-
-        public StatisticTests()
-        {
-            Directory.CreateDirectory(_dir);
-        }
-
-        public void Dispose()
-        {
-            Directory.Delete(_dir, true);
-        }
-
         static T Field<T>(object obj, string name)
         {
             return (T)obj.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(obj);
-        }
-
-        static IEnumerable<Control> All(Control parent)
-        {
-            foreach (Control c in parent.Controls)
-            {
-                yield return c;
-                foreach (Control d in All(c))
-                {
-                    yield return d;
-                }
-            }
         }
 
         [Fact]
@@ -70,21 +46,7 @@ namespace Tests
             string file = Path.Combine(Application.StartupPath, "temp_files", "标签统计结果.xlsx");
             if (File.Exists(file)) File.Delete(file);
             List<string> texts = new List<string>();
-            using (Timer timer = new Timer() { Interval = 100 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(u => u.Modal);
-                    if (dialog != null)
-                    {
-                        texts.AddRange(All(dialog).Select(u => u.Text));
-                        dialog.Close();
-                    }
-                };
-                timer.Start();
-                PictureBox export = Field<PictureBox>(panel, "pictureBox2");
-                typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(export, new object[] { EventArgs.Empty });
-            }
+            CloseModals(texts, () => Click(Field<PictureBox>(panel, "pictureBox2")));
             Assert.Contains("导出成功！", texts);
             Assert.Equal(new List<string[]> { new[] { "1", "2", "3" }, new[] { "猫", "狗", "鸟" }, new[] { "3", "0", "1" } }, ReadHelper.ReadAll(file));
             File.Delete(file);
