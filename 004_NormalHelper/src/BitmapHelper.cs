@@ -1152,11 +1152,12 @@ namespace NormalHelper
             var boxWidth = pictureBoxWidth;
 
             using (MemoryStream ms = new MemoryStream(fileInfo.Bytes))
+            using (Bitmap decoded = new Bitmap(ms))
             {
                 // The bitmap is decoded from the current Bytes, so any recolouring done earlier
-                // shows up here. The stream is closed when this method returns while the bitmap is
-                // still in use, which GDI+ can object to for some formats.
-                Bitmap bitmap = new Bitmap(ms);
+                // shows up here. A copy is returned, as the decoded bitmap needs the stream, which
+                // is closed when this method returns.
+                Bitmap bitmap = new Bitmap(decoded);
                 if (fileRects == null || fileRects.Count == 0)
                 {
                     return bitmap;

@@ -157,7 +157,8 @@ namespace WelreTia
         /// </summary>
         public static void BigPictureShow(PictureBox host, Point p, Bitmap crop)
         {
-            if (_bigPicture == null)
+            // 主窗口重建后（旧的已释放）重新创建
+            if (_bigPicture == null || _bigPicture.IsDisposed)
             {
                 _bigPicture = new PictureBox();
                 _bigPicture.SizeMode = PictureBoxSizeMode.StretchImage;

@@ -84,7 +84,7 @@ namespace Tests
         }
 
         /// <summary>
-        /// A folder of 64x64 bmp pictures a, b, c... (lettered on across folders), each with a label file of
+        /// A folder of black 64x64 24-bit bmp pictures a, b, c... (lettered on across folders), each with a label file of
         /// "id cx cy w h" lines; the current, known project.
         /// </summary>
         string Project(string name, params string[][] boxes)
@@ -93,7 +93,7 @@ namespace Tests
             foreach (string[] lines in boxes)
             {
                 string picture = Path.Combine(fold, ((char)('a' + _pictures++)).ToString());
-                using (Bitmap bitmap = new Bitmap(64, 64))
+                using (Bitmap bitmap = new Bitmap(64, 64, PixelFormat.Format24bppRgb))
                 {
                     bitmap.Save(picture + ".bmp", ImageFormat.Bmp);
                 }
@@ -129,6 +129,8 @@ namespace Tests
             // Label 1's boxes, the tall one first.
             Assert.IsType<PanelUserCheckMode>(view);
             Assert.Equal(new[] { "(1)16*32", "(2)32*16" }, shown());
+            // The tiles show their (black) crops on the screen.
+            Assert.Equal(Color.Black.ToArgb(), ScreenColor(Find(All(view).OfType<PanelUserCheckModePictureItem>().First(), "pictureBox1"), new Point(5, 5)).ToArgb());
 
             Click(All(view).OfType<PanelUserCheckModePictureItem>().Last());
             Run(() => Program.KeyDownEvent(Keys.D2));
@@ -252,17 +254,24 @@ namespace Tests
         [Fact]
         public void LabelColoursAreSavedAndShownAgain()
         {
-            // 设置 > 标签颜色设置: the second label's colour. (Mono reads "0, 0, 255" back as the named Blue, which no
-            // list entry equals, so a colour without a name is used.)
+            // 设置 > 标签颜色设置: the last (36th) label's colour, scrolled to. (Mono reads "0, 0, 255" back as the named
+            // Blue, which no list entry equals, so a colour without a name is used.)
             Color color = Color.FromArgb(42, 0, 255);
-            Run(() => Click(new WelreTia.UIMenu.PanelMenuMarkDrawSet(), "标签颜色设置"),
-                d => All(d).OfType<WelreTia.UITemp.PanelColorSelect>().ElementAt(1).UserSelectColor = color);
-            Assert.Equal(color.ToArgb(), DrawMarkConfig.Instance.MarkColors[1].ToArgb());
+            bool reached = false;
+            Run(() => Click(new WelreTia.UIMenu.PanelMenuMarkDrawSet(), "标签颜色设置"), d =>
+            {
+                Control last = All(d).OfType<WelreTia.UITemp.PanelColorSelect>().Last();
+                ((ScrollableControl)last.Parent).ScrollControlIntoView(last);
+                reached = last.Parent.ClientRectangle.Contains(last.Bounds);
+                ((WelreTia.UITemp.PanelColorSelect)last).UserSelectColor = color;
+            });
+            Assert.True(reached);
+            Assert.Equal(color.ToArgb(), DrawMarkConfig.Instance.MarkColors[35].ToArgb());
 
             DrawMarkConfig.Instance.ReadConfig();
             Color shown = Color.Empty;
             Run(() => Click(new WelreTia.UIMenu.PanelMenuMarkDrawSet(), "标签颜色设置"),
-                d => shown = All(d).OfType<WelreTia.UITemp.PanelColorSelect>().ElementAt(1).UserSelectColor);
+                d => shown = All(d).OfType<WelreTia.UITemp.PanelColorSelect>().ElementAt(35).UserSelectColor);
             Assert.Equal(color.ToArgb(), shown.ToArgb());
         }
 

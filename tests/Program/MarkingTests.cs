@@ -223,6 +223,81 @@ namespace Tests
         }
 
         [Fact]
+        public void ZoomKeepsTheAlignLinesAndTheMagnifierOnThePointUnderTheMouse()
+        {
+            Open("0 0.25 0.3 0.3 0.4");
+            DrawMarkConfig.Instance.EnableMouseWheelScale = DrawMarkConfig.Instance.EnableMouseMoveScale = true;
+            CheckModeConfig.Instance.ImageScale = 2;
+            Raise(Box, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, 100, 60, 0));
+            Assert.Equal(new Size(400, 200), Box.Size);
+            Mouse("OnMouseMove", 100, 60);
+            Assert.Equal(Box.Width, Find<Control>(Center, "panel_line_h_up").Width);
+            Assert.Equal(Box.Height, Find<Control>(Center, "panel_line_v_left").Height);
+            // (100,60) is the picture's point (50,30): the window starts at (0,0) and holds the box's left edge.
+            Bitmap crop = (Bitmap)_form.Controls.OfType<PictureBox>().Single().Image;
+            Assert.Equal(Color.Red.ToArgb(), crop.GetPixel(20, 40).ToArgb());
+        }
+
+        [Fact]
+        public void TheShownPictureIsPaintedOnTheScreen()
+        {
+            // a.bmp is black and 24-bit; the box behind it is grey.
+            Open("");
+            Assert.Equal(Color.Black.ToArgb(), ScreenColor(Box, new Point(100, 50)).ToArgb());
+        }
+
+        [Fact]
+        public void FileCheckClipsEachBoxByItsOwnPicturesSize()
+        {
+            // Boxes reaching the right edge are cut 2 px inside it: a is 200x100, b 640x256, where an 8 px wide box is kept.
+            PanelDrawMarks panel = Open("0 0.9 0.5 0.2 0.2", "");
+            using (Bitmap bitmap = new Bitmap(640, 256, PixelFormat.Format24bppRgb)) bitmap.Save(Path.Combine(_dir, "p", "b.bmp"), ImageFormat.Bmp);
+            File.WriteAllText(Path.Combine(_dir, "p", "b.txt"), "1 0.95 0.5 0.2 0.2\n2 0.3 0.3 0.0125 0.1");
+            Click(Find<Label>(panel, "picture_check_repeat"));
+            Assert.Equal("0 0.8975 0.505 0.195 0.21", Txt("a"));
+            Assert.Equal("1 0.924219 0.503906 0.148438 0.203125|2 0.3 0.3 0.0125 0.1", Txt("b"));
+        }
+
+        [Fact]
+        public void LoweredMinimumBoxSizeAndNewBoxColourApplyAtOnce()
+        {
+            Open("");
+            Drag(100, 50, 105, 80);
+            Assert.Equal("", Txt("a"));
+            // 设置 > 绘制标签设置: minimum width 5 and another box colour.
+            Color color = Color.FromArgb(42, 0, 255);
+            using (Timer timer = new Timer() { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    PanelSetDrawMark set = Application.OpenForms.OfType<FormDialog>().SelectMany(u => All<PanelSetDrawMark>(u)).FirstOrDefault();
+                    if (set == null) return;
+                    timer.Stop();
+                    All<TextBox>(set).First().Text = "5";
+                    All<PanelColorSelect>(set).First().UserSelectColor = color;
+                    Click(All(set.FindForm()).First(u => u.Text == "确定"));
+                };
+                timer.Start();
+                Click(new PanelMenuMarkDrawSet(), "绘制标签设置");
+            }
+            Drag(100, 50, 105, 80);
+            Assert.Equal("0 0.5125 0.65 0.025 0.3", Txt("a"));
+            Assert.Equal(color.ToArgb(), ((Bitmap)Box.Image).GetPixel(100, 65).ToArgb());
+        }
+
+        [Fact]
+        public void KeysStillWorkAfterTheLanguageFileIsRebuilt()
+        {
+            Open("", "");
+            using (Answer())
+            {
+                Click(new PanelSetLanguage(), "更新语言包");
+            }
+            Key(SystemConfig.NextPictureKey);
+            Assert.Equal("（2）b.bmp", Shown);
+        }
+
+        [Fact]
         public void SwitchingTheLabelListInTheProjectSettingsReopensTheMarkingScreen()
         {
             PanelDrawMarks panel = Open("", "");

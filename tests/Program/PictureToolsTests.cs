@@ -70,16 +70,16 @@ namespace Tests
         }
 
         /// <summary>
-        /// Sets the crop area (ends inclusive), crops all pictures and waits for the worker's count or message.
+        /// Sets the crop area (ends inclusive), crops as the button given and waits for the worker's count or message.
         /// </summary>
-        void Crop(PanelAutoCrops panel, params string[] area)
+        void Crop(PanelAutoCrops panel, string button, params string[] area)
         {
             Type<TextBox>(panel, "text_x_start text_x_end text_y_start text_y_end", area);
             FieldInfo running = typeof(PanelAutoCrops).GetField("InExcute", BindingFlags.Static | BindingFlags.NonPublic);
             Label count = Find<Label>(panel, "text_new_file_count");
             count.Text = "";
             int messages = _messages.Count;
-            Raise(Find<Label>(panel, "btn_excute_all"));
+            Raise(Find<Label>(panel, button));
             Assert.True(Until(() => (count.Text != "" || _messages.Count > messages) && !(bool)running.GetValue(null)));
         }
 
@@ -153,7 +153,7 @@ namespace Tests
             // The background colour is taken by clicking the picture.
             Raise(Find<PictureBox>(panel, "pictureBox1"), "OnMouseClick", 5, 5);
             Assert.Equal("200", Find<TextBox>(panel, "text_b").Text);
-            Crop(panel, "10", "109", "20", "69");
+            Crop(panel, "btn_excute_all", "10", "109", "20", "69");
             Assert.Equal(new[] { "a.bmp", "b.bmp" }, Directory.GetFiles(output).Select(Path.GetFileName).OrderBy(u => u));
             using (Bitmap a = new Bitmap(Path.Combine(output, "a.bmp")))
             {
@@ -161,6 +161,24 @@ namespace Tests
                 Assert.Equal(Color.White.ToArgb(), a.GetPixel(30, 40).ToArgb());
                 Assert.Equal(Color.FromArgb(0, 0, 200).ToArgb(), a.GetPixel(29, 40).ToArgb());
             }
+        }
+
+        [Fact]
+        public void CropOfTheCurrentPictureWritesThePictureOnScreen()
+        {
+            // Ordered by box count, the project shows b, a, c: not the folder's order.
+            DrawMarkConfig.Instance.OrderUseFileName = false;
+            string fold = Project((new Rectangle(0, 0, 1, 1), "0 0.5 0.5 0.1 0.1"), (new Rectangle(0, 0, 1, 1), "0 0.5 0.5 0.1 0.1\n0 0.2 0.2 0.1 0.1"), (new Rectangle(0, 0, 1, 1), ""));
+            string output = Directory.CreateDirectory(Path.Combine(_dir, "out")).FullName;
+            PanelAutoCrops panel = (PanelAutoCrops)OpenTool(fold, "picture_crop");
+            Find<Label>(panel, "label_new_picture_fold").Text = output;
+            Raise(Find<PictureBox>(panel, "pictureBox1"), "OnMouseClick", 5, 5);
+            Crop(panel, "btn_excute_single", "1", "100", "1", "50");
+            Assert.Equal(new[] { "b.bmp" }, Directory.GetFiles(output).Select(Path.GetFileName));
+            Raise(Find<PictureBox>(panel, "picture_next"));
+            Raise(Find<PictureBox>(panel, "picture_next"));
+            Crop(panel, "btn_excute_single", "1", "100", "1", "50");
+            Assert.Equal(new[] { "b.bmp", "c.bmp" }, Directory.GetFiles(output).Select(Path.GetFileName).OrderBy(u => u));
         }
 
         [Fact]
@@ -252,13 +270,16 @@ namespace Tests
         {
             string fold = Project((new Rectangle(40, 60, 30, 20), "1 0.5 0.5 0.2 0.25"));
             string output = Directory.CreateDirectory(Path.Combine(_dir, "out")).FullName;
-            // Crop needs a background colour (clicked on the picture), then an end not before its start.
+            // Crop needs a save folder, a background colour (clicked on the picture), then an end not before its start.
             PanelAutoCrops crop = (PanelAutoCrops)OpenTool(fold, "picture_crop");
+            Crop(crop, "btn_excute_all", "10", "109", "20", "69");
+            Raise(Find<Label>(crop, "btn_excute_64"));
+            Assert.Equal(2, _messages.Count(u => u == "请设置裁剪图像的保存路径"));
             Find<Label>(crop, "label_new_picture_fold").Text = output;
-            Crop(crop, "10", "109", "20", "69");
+            Crop(crop, "btn_excute_all", "10", "109", "20", "69");
             Assert.Contains(_messages, u => u.StartsWith("背景色设置不正确"));
             Raise(Find<PictureBox>(crop, "pictureBox1"), "OnMouseClick", 5, 5);
-            Crop(crop, "10", "9", "20", "69");
+            Crop(crop, "btn_excute_all", "10", "9", "20", "69");
             Assert.Contains("裁剪图像的宽高设置不正确", _messages);
             Assert.Empty(Directory.GetFiles(output));
 

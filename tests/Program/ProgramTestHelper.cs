@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -45,6 +46,20 @@ namespace Tests
         }
 
         public static void Click(Control control) => Raise(control, "OnClick");
+
+        /// <summary>
+        /// The colour the control shows at the point on the screen, after it is painted.
+        /// </summary>
+        public static Color ScreenColor(Control control, Point point)
+        {
+            control.Refresh();
+            using (Bitmap shot = new Bitmap(1, 1))
+            using (Graphics g = Graphics.FromImage(shot))
+            {
+                g.CopyFromScreen(control.PointToScreen(point), Point.Empty, new Size(1, 1));
+                return shot.GetPixel(0, 0);
+            }
+        }
 
         public static void Click(Control parent, string text) => Click(All(parent).First(u => u.Text == text));
 

@@ -1,5 +1,6 @@
 using Language;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -37,6 +38,30 @@ namespace Tests
             // The empty config is written with its defaults, and the language sheet is created.
             Assert.Contains("\"VersionCode\":\"5.2.17\"", File.ReadAllText(SystemConfig.SystemConfigFilePath));
             Assert.True(File.Exists(LanguageHelper.FileFullPath));
+        }
+
+        [Fact]
+        public void DraggingTheBottomBarMakesTheWindowTallerByTheDrag()
+        {
+            Point start = Cursor.Position;
+            using (Form form = Program.CreateMainForm())
+            {
+                form.Show();
+                Control bar = form.Controls.Find("panel_bottom", true)[0];
+                int height = form.Height;
+                Point press = bar.PointToScreen(new Point(100, 10));
+                Cursor.Position = press;
+                Raise(bar, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 100, 10, 0));
+                // 10 px a step, at the point a real move gives in the bar, which goes down with the window's edge.
+                for (int i = 1; i <= 6; i++)
+                {
+                    Cursor.Position = new Point(press.X, press.Y + 10 * i);
+                    Point at = bar.PointToClient(Cursor.Position);
+                    Raise(bar, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, at.X, at.Y, 0));
+                    Assert.True(Until(() => form.Height == height + 10 * i, 2000));
+                }
+            }
+            Cursor.Position = start;
         }
 
         [Fact]

@@ -305,10 +305,6 @@ namespace WelreTia.Dto
 
 
                 //首先测试，读取jpg文件能否识别,bmp 文件再次===========================
-                var first = result.BmpFiles.Where(u => u.Extend == ".bmp").FirstOrDefault();
-                // All groups are checked against the size of one bitmap, so every image in the
-                // folder is taken to share those dimensions.
-                var bitmapInfo = new BitmapInfoDto(first.FullPath);
                 // Files are grouped by name without extension, so each group is one image with its
                 // box file, if it has one.
                 var groups = result.BmpFiles
@@ -330,8 +326,10 @@ namespace WelreTia.Dto
                         var t = Task.Run(() =>
                         {
                             // Runs off the UI thread, so the shared ExceptFileNames list and the
-                            // progress counter are only touched inside the lock below.
-                            var rects = ExcuteCheckTxtFile(tempFiles, bitmapInfo.SizeInfo.Width, bitmapInfo.SizeInfo.Height);
+                            // progress counter are only touched inside the lock below. Each group is
+                            // checked against the size of its own bitmap.
+                            var size = tempFiles.Where(u => u.Extend == ".bmp").Select(u => new BitmapInfoDto(u.FullPath).SizeInfo).FirstOrDefault();
+                            var rects = ExcuteCheckTxtFile(tempFiles, size.Width, size.Height);
                             var isCross = ExcuteCheckRectCross(rects, SystemConfig.ExceptObjectAreaPercent);
                             lock (_txt_cross_lock)
                             {
@@ -353,7 +351,8 @@ namespace WelreTia.Dto
                     for (int i = 0; i < groups.Count; i++)
                     {
                         var tempFiles = groups[i];
-                        var rects = ExcuteCheckTxtFile(tempFiles, bitmapInfo.SizeInfo.Width, bitmapInfo.SizeInfo.Height);
+                        var size = tempFiles.Where(u => u.Extend == ".bmp").Select(u => new BitmapInfoDto(u.FullPath).SizeInfo).FirstOrDefault();
+                        var rects = ExcuteCheckTxtFile(tempFiles, size.Width, size.Height);
                         var isCross = ExcuteCheckRectCross(rects, SystemConfig.ExceptObjectAreaPercent);
                         if (isCross)
                         {

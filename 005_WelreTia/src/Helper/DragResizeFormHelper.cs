@@ -66,7 +66,7 @@ namespace WelreTia.Helper
                 }
 
                 _isDragging = true;
-                _lastPoint = e.Location;
+                _lastPoint = Control.MousePosition;
             }
         }
 
@@ -93,13 +93,14 @@ namespace WelreTia.Helper
                     // keeps the resize from compounding.
                     if (_isDragging)
                     {
-                        int dx = point.X - _lastPoint.X;
-                        int dy = point.Y - _lastPoint.Y;
-                        // The handle moves with the form edge, so e.Location stays near the press
-                        // point while dragging.
+                        // The handle moves with the form edge, so the change is taken in screen
+                        // coordinates, where the press point stays put.
+                        Point screenPoint = Control.MousePosition;
+                        int dx = screenPoint.X - _lastPoint.X;
+                        int dy = screenPoint.Y - _lastPoint.Y;
                         _form.Width += dx;
                         _form.Height += dy;
-                        _lastPoint = point;
+                        _lastPoint = screenPoint;
                     }
                 }));
             }));

@@ -320,10 +320,11 @@ namespace WelreTia.UI
                     return;
                 }
                 // The magnifier takes a 100x100 window of the rendered bitmap centred on the
-                // cursor. Near the top-left edge it is clamped to 0. For example, a cursor at
-                // (30,20) gives a window at (0,0).
-                int x = e.X - 50;
-                int y = e.Y - 50;
+                // cursor's point of the picture (at 2x, a cursor at (300,150) is the point
+                // (150,75)). Near the top-left edge it is clamped to 0. For example, a cursor at
+                // (30,20) at 1x gives a window at (0,0).
+                int x = e.X * _bmp.Width / pictureBox1.Width - 50;
+                int y = e.Y * _bmp.Height / pictureBox1.Height - 50;
                 if (x < 0)
                 {
                     x = 0;
@@ -401,6 +402,9 @@ namespace WelreTia.UI
                 // The lines are children of panel_body. The box's offset inside panel_body is
                 // added to the cursor position, which is relative to the box.
                 Point locationPoint = this.pictureBox1.Location;
+                // The lines are as long as the box, which the zoom makes larger or smaller.
+                this.panel_line_h_up.Width = this.panel_line_h_down.Width = this.pictureBox1.Width;
+                this.panel_line_v_left.Height = this.panel_line_v_right.Height = this.pictureBox1.Height;
                 // With no button held, only the upper and left lines show, offset by -2 so they
                 // sit just off the cursor. While dragging, the lower and right lines also show, at
                 // +4. Only those two follow the cursor, so the up/left pair stays at the drag
@@ -905,7 +909,6 @@ namespace WelreTia.UI
             // 
             // panel_line_h_down
             // 
-            this.panel_line_h_down.Anchor = AnchorStyles.Left | AnchorStyles.Right;
             this.panel_line_h_down.Location = new Point(0, 422);
             this.panel_line_h_down.Name = "panel_line_h_down";
             this.panel_line_h_down.Size = new Size(928, 1);
@@ -913,7 +916,6 @@ namespace WelreTia.UI
             // 
             // panel_line_v_right
             // 
-            this.panel_line_v_right.Anchor = AnchorStyles.Top | AnchorStyles.Bottom;
             this.panel_line_v_right.Location = new Point(906, 0);
             this.panel_line_v_right.Name = "panel_line_v_right";
             this.panel_line_v_right.Size = new Size(1, 492);
@@ -921,7 +923,6 @@ namespace WelreTia.UI
             // 
             // panel_line_h_up
             // 
-            this.panel_line_h_up.Anchor = AnchorStyles.Left | AnchorStyles.Right;
             this.panel_line_h_up.Location = new Point(0, 39);
             this.panel_line_h_up.Name = "panel_line_h_up";
             this.panel_line_h_up.Size = new Size(928, 1);
@@ -929,7 +930,6 @@ namespace WelreTia.UI
             // 
             // panel_line_v_left
             // 
-            this.panel_line_v_left.Anchor = AnchorStyles.Top | AnchorStyles.Bottom;
             this.panel_line_v_left.Location = new Point(46, 0);
             this.panel_line_v_left.Name = "panel_line_v_left";
             this.panel_line_v_left.Size = new Size(1, 492);

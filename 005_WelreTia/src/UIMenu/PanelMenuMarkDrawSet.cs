@@ -300,8 +300,9 @@ namespace WelreTia.UIMenu
             }
             PanelSetDrawMark setPanel = new PanelSetDrawMark();
 
-            // A fresh ProjectDto is built from the current folder path each time the dialog opens.
-            setPanel.DataSource = new ProjectDto(SystemConfig.CurrentProjectFoldPath);
+            // The project the marking screen draws with is edited, so a saved change applies at
+            // once; a fresh ProjectDto is built from the current folder path when the list has none.
+            setPanel.DataSource = SystemConfig.ProjectList?.Find(u => u.FileFoldPath == SystemConfig.CurrentProjectFoldPath) ?? new ProjectDto(SystemConfig.CurrentProjectFoldPath);
 
 
             FormDialog formDialog = new FormDialog();

@@ -1,4 +1,5 @@
 using NormalHelper;
+using WelreTia.Config;
 using WelreTia.Dto;
 using WelreTia.UITemp;
 using System;
@@ -75,6 +76,8 @@ namespace WelreTia.UIMenu
                 _projectInfo.MarkColor = markColor;
                 _projectInfo.MarkTextColor = markTextColor;
                 _projectInfo.SaveConfig();
+                // 项目列表中换成这个实例，绘制时按新设置
+                SystemConfig.AddProject(_projectInfo);
                 return true;
             }
             catch (Exception ex)

@@ -58,7 +58,10 @@ namespace WelreTia.UIMenu
         {
             try
             {
+                // 重建语言文件会创建所有界面，其构造函数会占用快捷键，这里还给当前界面
+                var keyDownEvent = Program.KeyDownEvent;
                 LanguageHelper.ResetLanguageFile();
+                Program.KeyDownEvent = keyDownEvent;
                 Program.ShowMessage(textObj.执行完毕);
             }
             catch (Exception ex)

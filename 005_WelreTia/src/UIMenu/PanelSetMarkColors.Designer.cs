@@ -30,6 +30,7 @@ namespace WelreTia.UIMenu
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScroll = true;
             this.BackColor = System.Drawing.Color.FromArgb(51, 56, 62);
             this.Name = "PanelSetMarkColors";
             this.Size = new System.Drawing.Size(970, 476);

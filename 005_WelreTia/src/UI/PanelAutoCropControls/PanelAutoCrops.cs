@@ -268,7 +268,7 @@ namespace WelreTia.UI.PanelAutoCropControls
                 return;
             }
             string newFolder = label_new_picture_fold.Text;
-            if (string.IsNullOrEmpty(newFolder))
+            if (string.IsNullOrEmpty(newFolder) || newFolder == textObj.未设置)
             {
                 this.Invoke(new Action(() =>
                 {
@@ -353,13 +353,13 @@ namespace WelreTia.UI.PanelAutoCropControls
                 int fileCount = 0;
                 for (int i = 0; i < files.Count; i++)
                 {
-                    // In single mode only the file whose position in the folder listing equals the
-                    // browsed index is cropped. The match is by position, not by name.
-                    if (!excuteAll && i != _currentPictureIndex)
+                    // In single mode only the picture on screen, the project's file at the browsed
+                    // index, is cropped, in the first pass.
+                    if (!excuteAll && i > 0)
                     {
                         continue;
                     }
-                    var file = files[i];
+                    var file = excuteAll ? files[i] : _projectInfo.FileItems[_currentPictureIndex].ImageFileFullPath;
                     // The file is read into memory first, so the source file is not held open
                     // while the bitmap is in use.
                     byte[] bytes = File.ReadAllBytes(file);
@@ -463,7 +463,7 @@ namespace WelreTia.UI.PanelAutoCropControls
                 return;
             }
             string newFolder = label_new_picture_fold.Text;
-            if (string.IsNullOrEmpty(newFolder))
+            if (string.IsNullOrEmpty(newFolder) || newFolder == textObj.未设置)
             {
                 this.Invoke(new Action(() =>
                 {

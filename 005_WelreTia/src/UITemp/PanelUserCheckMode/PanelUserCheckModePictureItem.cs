@@ -209,8 +209,8 @@ namespace WelreTia.UITemp.PanelUserCheckMode
                             label_size.Text = $"({value.TempNum.ToString()}){rect.Width.ToString()}*{rect.Height.ToString()}";
 
                             // The crop is a separate bitmap that the PictureBox keeps after srcBmp
-                            // is disposed.
-                            System.Drawing.Bitmap bmp = NormalHelper.BitmapHelper.CropBitmap(srcBmp, rect);
+                            // is disposed; its 32-bit copy is shown, as Mono paints no 24-bit one.
+                            System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(NormalHelper.BitmapHelper.CropBitmap(srcBmp, rect));
 
                             // ImageScale converts source pixels to on-screen size. Example: a
                             // 120*80 crop at 1.5 gives 180*120; truncation can drop a fraction of
