@@ -254,9 +254,8 @@ namespace Tests
         [Fact]
         public void LabelColoursAreSavedAndShownAgain()
         {
-            // 设置 > 标签颜色设置: the last (36th) label's colour, scrolled to. (Mono reads "0, 0, 255" back as the named
-            // Blue, which no list entry equals, so a colour without a name is used.)
-            Color color = Color.FromArgb(42, 0, 255);
+            // 设置 > 标签颜色设置: the last (36th) label's colour, scrolled to; Mono reads it back as the named Fuchsia.
+            Color color = Color.FromArgb(255, 0, 255);
             bool reached = false;
             Run(() => Click(new WelreTia.UIMenu.PanelMenuMarkDrawSet(), "标签颜色设置"), d =>
             {
@@ -329,11 +328,13 @@ namespace Tests
             Assert.False(File.Exists(Path.Combine(fold, "b.bmp")));
             Assert.Empty(shown());
 
-            // A double click on a box's name opens its picture, where 删除图片 deletes it and the list is reloaded.
+            // A double click on a box's name (two Clicks under Mono, the selection border moving the name) opens its
+            // picture, where 删除图片 deletes it and the list is reloaded; the first click only selects the box.
             Click(page, "<");
-            Control name = Find(All(view).OfType<PanelUserCheckModePictureItem>().First(), "label_name");
+            PanelUserCheckModePictureItem box = All(view).OfType<PanelUserCheckModePictureItem>().First();
+            Control name = Find(box, "label_name");
             Assert.Equal("a.bmp", name.Text);
-            Run(() => Raise(name, "OnDoubleClick"), d => Click(d, "删除图片"));
+            Run(() => { Click(name); Assert.True(box.UserSelected); Click(name); }, d => Click(d, "删除图片"));
             Assert.False(File.Exists(Path.Combine(fold, "a.bmp")));
             Assert.Equal(new[] { "(1)32*16" }, shown());
 

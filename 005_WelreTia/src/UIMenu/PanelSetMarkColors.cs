@@ -64,7 +64,7 @@ namespace WelreTia.UIMenu
                     // than pickers exist, the extra pickers keep their own default colour.
                     if (cs!=null&&cs.Count>i)
                     {
-                        item.UserSelectColor = cs[i];
+                        item.UserSelectColor = Color.FromArgb(cs[i].ToArgb());
                     }
                     this.Controls.Add(item);
                 }

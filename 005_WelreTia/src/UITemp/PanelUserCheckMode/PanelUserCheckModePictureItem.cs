@@ -17,6 +17,7 @@ namespace WelreTia.UITemp.PanelUserCheckMode
         private bool _has_delete = false;
         private MarkRectDto _dataSource;
         private readonly object _read_file_lock = new object();
+        private DateTime _labelClickTime = DateTime.MinValue;
 
         /// <summary>
         /// Single clicks on any part toggle selection; double clicking either label opens the
@@ -154,6 +155,13 @@ namespace WelreTia.UITemp.PanelUserCheckMode
         {
             try
             {
+                // Mono takes no double-click once the selection border has moved the label: a quick second click opens the view.
+                if (sender is Label && (DateTime.Now - _labelClickTime).TotalMilliseconds < SystemInformation.DoubleClickTime)
+                {
+                    label_name_double_click(sender, e);
+                    return;
+                }
+                _labelClickTime = sender is Label ? DateTime.Now : DateTime.MinValue;
                 this.UserSelected = !this.UserSelected;
                 if (this.UserClickAction != null)
                 {
