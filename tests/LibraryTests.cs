@@ -36,6 +36,20 @@ namespace Tests
             var rows = ReadHelper.ReadExcelFile(file, (row, i) => i + ":" + ReadHelper.GetCellValue(row.GetCell(0)));
             Assert.Equal(new[] { "1:标签1", "2:标签2" }, rows);
             Assert.Throws<System.Exception>(() => ReadHelper.ReadAll(Path.ChangeExtension(file, ".xls")));
+
+            // OpenWrite saves what its callback sets.
+            ReadHelper.OpenWrite(file, (row, i) => row.GetCell(1)?.SetCellValue("行" + i));
+            Assert.Equal(new[] { "标签2", "行2" }, ReadHelper.ReadAll(file)[2]);
+
+            // A blank row between the data rows reads as empty cells.
+            using (var workbook = new NPOI.XSSF.UserModel.XSSFWorkbook())
+            {
+                var sheet = workbook.CreateSheet("sheet1");
+                sheet.CreateRow(0).CreateCell(0).SetCellValue("名称");
+                sheet.CreateRow(2).CreateCell(0).SetCellValue("标签2");
+                using (FileStream stream = File.Create(file)) workbook.Write(stream, false);
+            }
+            Assert.Equal(new List<string[]> { new[] { "名称" }, new[] { "" }, new[] { "标签2" } }, ReadHelper.ReadAll(file));
         }
 
         [Fact]
@@ -64,12 +78,36 @@ namespace Tests
                 // An empty translation keeps the Chinese text.
                 Assert.Equal("取消", cancel.Text);
                 Assert.Equal("Save", LanguageHelper.GetTranslateText("保存"));
+
+                // With auto size, a caption that never fits shrinks its font to the smallest step.
+                LanguageHelper.Init("English", "Tests", new List<string>(), true);
+                GroupBox box = new GroupBox() { Text = "保存", Width = 1 };
+                panel.Controls.Add(box);
+                LanguageHelper.ResetControlTexts(panel);
+                Assert.Equal("Save", box.Text);
+
+                // Without the file, the texts come from the assembly's controls that have a parameterless constructor.
+                File.Delete(file);
+                LanguageHelper.Init("English", "Tests", new List<string>());
+                Assert.True(File.Exists(file));
+
+                // An empty list written over a text language file empties it.
+                string txt = Path.Combine(TempFold(), "a.txt");
+                TxtLanguageHelper.WriteAll(txt, new List<string[]> { row });
+                TxtLanguageHelper.WriteAll(txt, new List<string[]>());
+                Assert.Empty(TxtLanguageHelper.ReadAll(txt));
             }
             finally
             {
                 File.Delete(file);
                 LanguageHelper.LanguageDic = null;
             }
+        }
+
+        // A control that only the program itself can make, with its title.
+        public class TitledPanel : UserControl
+        {
+            public TitledPanel(string title) => Text = title;
         }
 
         [Fact]
@@ -101,6 +139,24 @@ namespace Tests
                 .OrderBy(l => l).ToList();
 
             Assert.Equal(new[] { "0 0.2 0.3 0.2 0.2", "0 0.75 0.6 0.3 0.4" }, lines);
+
+            // Boxes at or under ClearArea leave both result lists, which stay in step.
+            set.ClearArea = 250;
+            result = BitmapHelper.ExcuteAutoRect2(set, new BitmapHelper.BitmapInfoDto(file));
+            Assert.Single(result.Rects);
+            Assert.Single(result.PercentRects);
+
+            // A hue range of one value holds that hue: white (hue 0) is background in both models.
+            set.ClearArea = 0;
+            set.ColorLimit = new[] { 0, 0, 0, 10, 200, 255 };
+            foreach (EnumColorType type in new[] { EnumColorType.HSV, EnumColorType.HSI })
+            {
+                set.ColorType = type;
+                Assert.Equal(2, BitmapHelper.ExcuteAutoRect2(set, new BitmapHelper.BitmapInfoDto(file)).Rects.Count);
+            }
+
+            // A histogram with no marked pixels is as far from another as can be, not NaN.
+            Assert.Equal(1, LikeHelper.ExcuteLikeItem(new List<double> { 0, 0 }, new List<double> { 2, 0 }));
         }
     }
 }

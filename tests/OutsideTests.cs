@@ -78,11 +78,15 @@ namespace Tests
         [Fact]
         public void WrongSecretGivesNoTranslation()
         {
+            BaiduTranslateBLL bll;
             using (StartTranslateServer(out string url))
             {
-                BaiduTranslateBLL bll = new BaiduTranslateBLL() { appId = "app1", secretKey = "other", apiUrl = url };
+                bll = new BaiduTranslateBLL() { appId = "app1", secretKey = "other", apiUrl = url };
                 Assert.Null(bll.ExcuteTranlateText("标签", "zh", "en"));
             }
+            // Nor does a service that no longer answers.
+            bll.secretKey = "secret1";
+            Assert.Null(bll.ExcuteTranlateText("标签", "zh", "en"));
         }
     }
 }

@@ -130,7 +130,8 @@ namespace ExcelHelper
                             string[] strs = new string[cellCount];
                             for (int colIndex = 0; colIndex < cellCount; colIndex++)
                             {
-                                ICell cell = row.GetCell(colIndex);
+                                // A blank row has no IRow at all; its cells read as missing.
+                                ICell cell = row?.GetCell(colIndex);
                                 if (cell == null)
                                 {
                                     // Missing cells become "" here, while GetCellValue returns
@@ -207,6 +208,13 @@ namespace ExcelHelper
                             if (row != null)// 遇到空行跳过
                                 rowWriteFunc.Invoke(row, rowIndex);
                             rowIndex++;
+                        }
+
+                        // The workbook is read into memory, so the changes are written back over the file.
+                        stream.Close();
+                        using (FileStream file = new FileStream(fileFullPath, FileMode.Create, FileAccess.Write))
+                        {
+                            workbook.Write(file, false);
                         }
                     }
 

@@ -317,11 +317,11 @@ namespace Language
             Assembly controlAssembly = Assembly.Load(_controlAssemblyName);
 
             // Every concrete UserControl in the assembly is constructed with its parameterless
-            // constructor; a type without one makes CreateInstance throw and stops the scan.
+            // constructor; a type without one is skipped.
             List<string> lst3 = new List<string>();
 
             var derivedTypes = from t in controlAssembly.GetTypes()
-                               where t.IsClass && !t.IsAbstract && interfaceType.IsAssignableFrom(t)
+                               where t.IsClass && !t.IsAbstract && interfaceType.IsAssignableFrom(t) && t.GetConstructor(Type.EmptyTypes) != null
                                select t;
             foreach (Type t in derivedTypes)
             {
@@ -348,7 +348,7 @@ namespace Language
             List<string> lst3 = new List<string>();
 
             var derivedTypes = from t in controlAssembly.GetTypes()
-                               where t.IsClass && !t.IsAbstract && interfaceType.IsAssignableFrom(t)
+                               where t.IsClass && !t.IsAbstract && interfaceType.IsAssignableFrom(t) && t.GetConstructor(Type.EmptyTypes) != null
                                select t;
             foreach (Type t in derivedTypes)
             {
@@ -745,13 +745,13 @@ namespace Language
             // Example: width 100, text 115 gives 15 < 20, so the font shrinks.
             if (control is GroupBox || control is TabPage || textWidth - width < width * 1d / 5d)
             {
-                //逐步缩小字体，直到宽度足够
-                while (true)
+                //逐步缩小字体，直到宽度足够，最小到0.25
+                while (fontSize > 0.25f)
                 {
                     fontSize -= 0.25f;
-                    // Each step creates a Font that is never disposed, and the style is forced to
+                    // Each step's Font is disposed after measuring, and the style is forced to
                     // Regular, so bold or italic is lost.
-                    Font tempFont = new Font(font.FontFamily, fontSize, FontStyle.Regular);
+                    using Font tempFont = new Font(font.FontFamily, fontSize, FontStyle.Regular);
                     if (TextRenderer.MeasureText(targetText, tempFont).Width <= width)
                     {
                         break;

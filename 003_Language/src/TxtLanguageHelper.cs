@@ -53,8 +53,8 @@ namespace Language
         /// <param name="data">行列的数据</param>
         public static void WriteAll(string fileFullPath, List<string[]> data)
         {
-            // Empty data writes nothing and leaves any existing file untouched.
-            if (data == null || data.Count == 0)
+            // Null data writes nothing and leaves any existing file untouched; an empty list empties it.
+            if (data == null)
             {
                 return;
             }

@@ -900,6 +900,12 @@ namespace NormalHelper
                 tempRects = BitmapHelper.ExcuteMoveRects(fileInfo, obj, tempRects);
             }
 
+            //移除数据量较小的矩形框，两个结果集合按序号对应
+            if (obj.ClearArea > 0)
+            {
+                tempRects = tempRects.Where(u => u.Width * u.Height > obj.ClearArea).ToList();
+            }
+
             //转换为百分比坐标
             var percentRects = BitmapHelper.ConvertToPercentRects(fileInfo, tempRects, obj.ClearArea);
             BitmapAutoRectResultDto result = new BitmapAutoRectResultDto(tempRects, percentRects);
@@ -991,6 +997,12 @@ namespace NormalHelper
             if (obj.MoveX != 0 || obj.MoveY != 0)
             {
                 tempRects = BitmapHelper.ExcuteMoveRects(fileInfo, obj, tempRects);
+            }
+
+            //移除数据量较小的矩形框，两个结果集合按序号对应
+            if (obj.ClearArea > 0)
+            {
+                tempRects = tempRects.Where(u => u.Width * u.Height > obj.ClearArea).ToList();
             }
 
             //转换为百分比坐标

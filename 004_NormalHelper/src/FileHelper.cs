@@ -41,7 +41,7 @@ namespace NormalHelper
             {
                 //文件不存在则创建文件
 
-                File.WriteAllText(path, content);
+                File.WriteAllText(path, content + Environment.NewLine);
             }
             else
             {

@@ -51,8 +51,8 @@ namespace NormalHelper
                 {
                     foreach (string file in files)
                     {
-                        // A locked or read-only file throws here, which jumps to the catch and
-                        // leaves the remaining files and all subfolders undeleted.
+                        // A locked or read-only file throws here, which jumps to the catch and is
+                        // passed on to the caller, as the folder is not cleared.
                         File.Delete(file);
                     }
                 }
@@ -69,6 +69,7 @@ namespace NormalHelper
             {
                 // 处理异常情况
                 Console.WriteLine("An error occurred: " + ex.Message);
+                throw;
             }
         }
         #endregion

@@ -24,7 +24,7 @@ namespace NormalHelper
             var s_max = range[3];
             var i_min = range[4];
             var i_max = range[5];
-            if (h_max > h_min)
+            if (h_max >= h_min)
             {
                 if ((H >= h_min && H <= h_max) && (S >= s_min && S <= s_max) && (I >= i_min && I <= i_max))
                 {

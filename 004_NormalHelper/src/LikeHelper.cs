@@ -34,11 +34,11 @@ namespace NormalHelper
             double[] Ip_Array = new double[256];
 
 
-            // maxX and maxY are already the last index, and the loops use <, so the last row and
-            // the last column are never counted.
-            for (int i = minY; i < maxY; i++)
+            // maxX and maxY are already the last index, so the loops use <= to count the last row
+            // and the last column.
+            for (int i = minY; i <= maxY; i++)
             {
-                for (int j = minX; j < maxX; j++)
+                for (int j = minX; j <= maxX; j++)
                 {
                     var existsRed = bmpInfo.BinaryData[i, j];
                     // Only marked pixels count. BinaryData must already be filled, for example by
@@ -158,14 +158,14 @@ namespace NormalHelper
             // to 2. For example, [2,0] against [0,1] gives |0-1| + |1-0| = 2.
             int num = obj1.Count;
             var obj1Temp = obj1.Sum(x => x);
-            // If either histogram is all zeros, its sum is 0 and the double division gives NaN,
-            // which makes the whole result NaN.
+            // A histogram that is all zeros (no marked pixels) scales to all zeros, so against
+            // any other it gives 1, and two empty ones give 0.
             var obj2Temp = obj2.Sum(x => x);
             double tempSum = 0;
             for (int i = 0; i < num; i++)
             {
-                double item1n = (obj1[i]) / (obj1Temp);
-                double item2n = (obj2[i]) / (obj2Temp);
+                double item1n = obj1Temp == 0 ? 0 : (obj1[i]) / (obj1Temp);
+                double item2n = obj2Temp == 0 ? 0 : (obj2[i]) / (obj2Temp);
                 tempSum += Math.Abs(item2n - item1n);
             }
             return tempSum;

@@ -73,12 +73,12 @@ namespace NormalHelper
                 StartExe(exeFilePath);
                 return;
             }
-            // Arguments are joined with single spaces and are not quoted, so an argument
-            // containing spaces arrives split into several.
-            string arguments = args[0];
+            // Arguments are quoted and joined with single spaces, so an argument containing
+            // spaces or quotes arrives whole.
+            string arguments = QuoteArgument(args[0]);
             for (int i = 1; i < args.Length; i++)
             {
-                arguments = arguments + " " + args[i];
+                arguments = arguments + " " + QuoteArgument(args[i]);
             }
             // 指定要启动的可执行文件的路径和参数
             ProcessStartInfo startInfo = new ProcessStartInfo();
@@ -91,6 +91,16 @@ namespace NormalHelper
             // The Process object is not disposed and the call does not wait for the program to
             // exit.
             process.Start();
+        }
+
+        /// <summary>
+        /// 给参数加引号：引号前和末尾的反斜杠加倍，引号转义
+        /// </summary>
+        private static string QuoteArgument(string arg)
+        {
+            string escaped = System.Text.RegularExpressions.Regex.Replace(arg, @"(\\*)""", @"$1$1\""");
+            escaped = System.Text.RegularExpressions.Regex.Replace(escaped, @"(\\+)$", @"$1$1");
+            return "\"" + escaped + "\"";
         }
 
     }

@@ -81,15 +81,14 @@ namespace NormalHelper
             //交叉
             if (crossType == EnumCrossType.PartCross)
             {
-                // For PartCross only. The +1 is added to widths measured from exclusive edges, so
-                // the area counts one extra row and column compared with the containment cases.
-                // For example, A = (0,0,10,10) and B = (5,5,10,10) give 6*6 = 36, not 25.
+                // For PartCross only. The edges are exclusive, as in the containment cases, so
+                // A = (0,0,10,10) and B = (5,5,10,10) give 5*5 = 25.
                 int minX = Math.Max(rectA.X, rectB.X);    // 重叠区域最小X坐标
                 int minY = Math.Max(rectA.Y, rectB.Y);    // 重叠区域最小Y坐标
                 int maxX = Math.Min(rectA.X + rectA.Width, rectB.X + rectB.Width);     // 重叠区域最大X坐标
                 int maxY = Math.Min(rectA.Y + rectA.Height, rectB.Y + rectB.Height);   // 重叠区域最大Y坐标
-                int endWid = maxX - minX + 1;  // 重叠长方形宽度
-                int endHei = maxY - minY + 1;  // 重叠长方形高度
+                int endWid = maxX - minX;  // 重叠长方形宽度
+                int endHei = maxY - minY;  // 重叠长方形高度
                 return endWid * endHei;
             }
             return 0;

@@ -210,11 +210,17 @@ namespace Tests
             Find(view, "text_src_path2").Text = two;
             Find(view, "text_save_path").Text = save;
             Find(view, "text_project_name").Text = "合并";
+            System.Reflection.FieldInfo running = view.GetType().GetField("excuting", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
             Run(() =>
             {
                 Click(view, "执行");
-                Until(() => SystemConfig.ProjectList.Any(u => u.FileFoldPath == save), 5000);
+                // A second click while it runs is refused.
+                Click(view, "执行");
+                Until(() => SystemConfig.ProjectList.Any(u => u.FileFoldPath == save) && !(bool)running.GetValue(view), 5000);
             });
+            Assert.Contains("当前处理未结束，请勿重复点击", _messages);
+            Assert.Single(SystemConfig.ProjectList, u => u.FileFoldPath == save);
+            _messages.Clear();
 
             Assert.Equal(new[] { "a.bmp", "b.bmp", "b.txt", "c.bmp", "c.txt" }, Names(save));
             Assert.Equal(new[] { "2" }, Ids(save, "c.txt"));

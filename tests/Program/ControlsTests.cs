@@ -34,7 +34,10 @@ namespace Tests
 
             Click(pager, "<");
             Assert.Equal(1, pager.DataSource.CurrentPage);
+            // Rows of a page left are released.
+            PanelPictureListRow row = All(list).OfType<PanelPictureListRow>().First();
             Click(pager, ">");
+            Assert.True(row.IsDisposed);
             Assert.Equal(1, list.RowsCount);
             Assert.Equal(501, list.SelectPictureNumber);
             Assert.Equal("2", pageBox.Text);
@@ -50,6 +53,13 @@ namespace Tests
             Raise(pageBox, "OnKeyDown", new KeyEventArgs(Keys.Enter));
             Assert.Equal(500, list.RowsCount);
             Assert.Equal(1, list.SelectPictureNumber);
+
+            // Scrolled down, then made tall enough for all its rows: they are back at the top.
+            Control rows = Find(list, "panel1");
+            Raise(rows, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, 0, 0, -120));
+            Assert.True(rows.Controls[0].Top < 0);
+            list.Height += 500 * rows.Controls[0].Height;
+            Assert.Equal(0, rows.Controls[0].Top);
         }
 
         [Fact]
@@ -117,6 +127,8 @@ namespace Tests
             Assert.Equal(2, lines.Length);
             Assert.All(lines, u => Assert.StartsWith("0 ", u));
             Assert.Equal(new[] { "1.猫", "2.猫" }, All(items).OfType<PanelPictureMarkItem>().Select(u => u.Text));
+            // Without a picture there is nothing to delete.
+            Click(new PanelPictureMarkItems(), "删除标签");
         }
 
         [Fact]
@@ -142,6 +154,18 @@ namespace Tests
             Assert.True(File.Exists(Path.Combine(fold, "狗", "1.bmp")));
             Assert.False(File.Exists(Path.Combine(fold, "猫", "2.bmp")));
             Assert.Equal(2, All(set).OfType<PictureBox>().Count());
+
+            // With eleven pictures, the second by place is the one deleted, from the list and the folder.
+            ProjectAutoRectMarkPictureItemDto dogs = config.MarkItems[1];
+            for (int i = 2; i <= 11; i++)
+            {
+                dogs.AddPicture(new Bitmap(i, 1));
+            }
+            dogs.DeleteBitmapFile(1);
+            Assert.Equal(new[] { 4 }.Concat(Enumerable.Range(3, 9)), dogs.PictureList.Select(u => u.Width));
+            // A new source replaces the groups shown.
+            set.DataSource = config;
+            Assert.Equal(2, set.Controls.Count);
         }
     }
 }

@@ -102,6 +102,10 @@ namespace Tests
             Assert.Equal("2 0.26 0.3 0.3 0.4|1 0.7 0.5 0.2 0.2", Txt("a"));
             Key(Keys.Delete);
             Assert.Equal("1 0.7 0.5 0.2 0.2", Txt("a"));
+            // The other box is not under the mouse: until the mouse moves, keys leave it alone.
+            Key(Keys.Right);
+            Key(Keys.Delete);
+            Assert.Equal("1 0.7 0.5 0.2 0.2", Txt("a"));
             Assert.Equal("1", Find<Label>(panel, "label_count").Text);
             // The box list below the picture deletes the boxes checked in it.
             Click(All<PanelPictureMarkItem>(panel).Single());
@@ -165,6 +169,18 @@ namespace Tests
             SystemConfig.EnableMouseRight = true;
             Mouse("OnMouseDown", 10, 10, MouseButtons.Right);
             Assert.Equal("（2）b.bmp", Shown);
+
+            // Without the project's folder a new picture panel shows nothing, and a release draws nothing.
+            SystemConfig.CurrentProjectFoldPath = "";
+            using (Answer())
+            {
+                PanelPicture picture = Find<PanelPicture>(Center, "panel_picture");
+                new PanelPicture().DataSource = picture.DataSource;
+                picture.EnableDrawMark = true;
+                Mouse("OnMouseUp", 10, 10);
+            }
+            Assert.Contains("当前项目文件夹不能为空", _messages);
+            Assert.Equal("", Txt("b"));
         }
 
         [Fact]
@@ -250,12 +266,15 @@ namespace Tests
         public void FileCheckClipsEachBoxByItsOwnPicturesSize()
         {
             // Boxes reaching the right edge are cut 2 px inside it: a is 200x100, b 640x256, where an 8 px wide box is kept.
-            PanelDrawMarks panel = Open("0 0.9 0.5 0.2 0.2", "");
+            // c's two 20x20 boxes share a 10x10 corner, a quarter of each: not above the 25 % allowed.
+            PanelDrawMarks panel = Open("0 0.9 0.5 0.2 0.2", "", "0 0.1 0.2 0.1 0.2\n1 0.15 0.3 0.1 0.2");
             using (Bitmap bitmap = new Bitmap(640, 256, PixelFormat.Format24bppRgb)) bitmap.Save(Path.Combine(_dir, "p", "b.bmp"), ImageFormat.Bmp);
             File.WriteAllText(Path.Combine(_dir, "p", "b.txt"), "1 0.95 0.5 0.2 0.2\n2 0.3 0.3 0.0125 0.1");
+            SystemConfig.ExceptObjectAreaPercent = 25;
             Click(Find<Label>(panel, "picture_check_repeat"));
             Assert.Equal("0 0.8975 0.505 0.195 0.21", Txt("a"));
             Assert.Equal("1 0.924219 0.503906 0.148438 0.203125|2 0.3 0.3 0.0125 0.1", Txt("b"));
+            Assert.DoesNotContain("c.bmp", new ProjectDto(Path.Combine(_dir, "p")).ExceptFileNames ?? new System.Collections.Generic.List<string>());
         }
 
         [Fact]

@@ -224,6 +224,8 @@ namespace Tests
         public void BoxAdjustChangesTheBoxesOfTheChosenLabel()
         {
             string fold = Project((new Rectangle(40, 60, 30, 20), "0 0.5 0.5 0.2 0.25\r\n2 0.5 0.5 0.2 0.25"), (new Rectangle(40, 60, 30, 20), "0 0.1 0.5 0.2 0.25"));
+            // b is twice as large: its boxes move by its own pixels.
+            using (Bitmap b = new Bitmap(400, 320, PixelFormat.Format24bppRgb)) b.Save(Path.Combine(fold, "b.bmp"), ImageFormat.Bmp);
             OpenTool(fold, "picture_auto_rect");
             Raise(Find<Label>(_form, "label_set"));
             Raise(All(_form).First(u => u.Text == "修改标签框设置"));
@@ -237,8 +239,8 @@ namespace Tests
             Assert.Equal("0 0.5 0.5 0.2 0.25|2 0.5 0.5 0.2 0.25", Txt(fold, "a"));
             Press(panel, "btn_excute_all");
             Assert.Equal("0 0.55 0.4875 0.22 0.275|2 0.5 0.5 0.2 0.25", Txt(fold, "a"));
-            // b's box spans x 0..40: growing would leave the picture, so it is only moved.
-            Assert.Equal("0 0.15 0.4875 0.2 0.25", Txt(fold, "b"));
+            // b's box spans x 0..80: growing would leave the picture, so it is only moved.
+            Assert.Equal("0 0.125 0.49375 0.2 0.25", Txt(fold, "b"));
         }
 
         [Fact]

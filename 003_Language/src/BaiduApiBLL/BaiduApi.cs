@@ -129,7 +129,8 @@ namespace Language.BaiduApiBLL
             }
             catch (Exception)
             {
-                return "处理异常了";
+                // A failed request gives no translation, as an error reply does.
+                return null;
             }
         }
     }

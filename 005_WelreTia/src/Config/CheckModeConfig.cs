@@ -137,6 +137,10 @@ namespace WelreTia.Config
             catch (Exception ex)
             {
                 LogHelper.WriteLine($"CheckModeConfig.ReadConfig读取配置文件异常" + ex.Message);
+                // A file that cannot be read gives the same defaults as a missing one.
+                this.ImageScale = 1.0M;
+                this.EnabelSeeFileName = true;
+                this.PageSize = 150;
             }
         }
 

@@ -172,8 +172,8 @@ namespace WelreTia.Dto
         /// <param name="index"></param>
         public void DeleteBitmapFile(int index)
         {
-            // Index refers to the order of Directory.GetFiles with non-bmp files removed. That
-            // order is not guaranteed to match PictureList.
+            // Index refers to the bmp files in the order of GetBitmapFiles, which is the order of
+            // GetBitmap and of the 1.bmp, 2.bmp, … names AddPicture writes, so it matches PictureList.
             var files = this.GetBitmapFiles();
 
             // A negative index passes this check and throws when files[index] is read.
@@ -197,7 +197,7 @@ namespace WelreTia.Dto
         public List<string> GetBitmapFiles()
         {
             string _foldPath = this.BuildMarkPictureSaveFoldPath();
-            var _files = System.IO.Directory.GetFiles(_foldPath);
+            var _files = OrderFiles(System.IO.Directory.GetFiles(_foldPath));
             // Returns null, not an empty list, when the folder has no files at all. It returns an
             // empty list when files exist but none ends in ".bmp".
             if (_files == null || _files.Length == 0)
@@ -228,7 +228,7 @@ namespace WelreTia.Dto
         public List<System.Drawing.Bitmap> GetBitmap()
         {
             string _foldPath = this.BuildMarkPictureSaveFoldPath();
-            var _files = System.IO.Directory.GetFiles(_foldPath);
+            var _files = OrderFiles(System.IO.Directory.GetFiles(_foldPath));
             if (_files == null || _files.Length == 0)
             {
                 return null;
@@ -248,9 +248,10 @@ namespace WelreTia.Dto
                 var FileByte = System.IO.File.ReadAllBytes(_file.FullName);
 
                 using (System.IO.MemoryStream memoryStream = new System.IO.MemoryStream(FileByte))
+                using (System.Drawing.Bitmap decoded = new System.Drawing.Bitmap(memoryStream))
                 {
-                    // 将字节数组转换成Bitmap对象
-                    System.Drawing.Bitmap returnImage = new System.Drawing.Bitmap(memoryStream);
+                    // 将字节数组转换成Bitmap对象，复制一份，因为解码的图像需要它的流，而流在此关闭
+                    System.Drawing.Bitmap returnImage = new System.Drawing.Bitmap(decoded);
                     _bitmaps.Add(returnImage);
                 }
             }
@@ -289,13 +290,22 @@ namespace WelreTia.Dto
                 catch
                 {
                     // If a save fails, the partially written file is deleted so a broken bitmap is
-                    // not loaded later. The remaining pictures are still saved.
+                    // not loaded later, and the caller is told that the picture was not saved.
                     if (File.Exists(fileFullPath))
                     {
                         File.Delete(fileFullPath);
                     }
+                    throw;
                 }
             }
+        }
+
+        /// <summary>
+        /// 按文件名排序，数字名按数值：1.bmp, 2.bmp, …, 10.bmp
+        /// </summary>
+        private static string[] OrderFiles(string[] files)
+        {
+            return files.OrderBy(u => Path.GetFileName(u).Length).ThenBy(u => Path.GetFileName(u), System.StringComparer.Ordinal).ToArray();
         }
     }
 }

@@ -460,7 +460,7 @@ namespace WelreTia.Dto
                             decimal h = Math.Round((decimal)tempHeight * 1M / (decimal)bmpHeight, 6);
                             line = $@"{index} {center_x} {center_y} {w} {h}";
                             resultLine.Add(line);
-                            rects.Add(new Rectangle(bmp_left, bmp_top, picRectWidth, picRectHeight));
+                            rects.Add(new Rectangle(tempLeft, tempTop, tempWidth, tempHeight));
                         }
                     }
                     catch (Exception ex)

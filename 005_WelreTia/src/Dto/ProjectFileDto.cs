@@ -114,9 +114,8 @@ namespace WelreTia.Dto
             var imgFile = new FileInfo(fileFullPath);
             this.ImageFileName = imgFile.Name;
 
-            // Replace removes every occurrence of the extension text, not just the last one; a
-            // name like "a.jpg.jpg" becomes "a.txt".
-            this.ImageFileDataName = ImageFileName.Replace(imgFile.Extension, "")
+            // Only the last extension is replaced; a name like "a.jpg.jpg" becomes "a.jpg.txt".
+            this.ImageFileDataName = Path.GetFileNameWithoutExtension(ImageFileName)
                                         + ".txt";
             this.ImageFileDataFullPath = Path.Combine(imgFile.Directory.FullName, ImageFileDataName);
 

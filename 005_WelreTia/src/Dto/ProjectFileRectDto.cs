@@ -121,7 +121,9 @@ namespace WelreTia.Dto
                         {
                             y = y - 10;
                         }
-                        g.DrawString(rectName, new Font("微软雅黑", (int)rate), new SolidBrush(Color.White), rect.X, y, StringFormat.GenericDefault);
+                        using var font = new Font("微软雅黑", (int)rate);
+                        using var brush = new SolidBrush(Color.White);
+                        g.DrawString(rectName, font, brush, rect.X, y, StringFormat.GenericDefault);
                     }
                 }
             }

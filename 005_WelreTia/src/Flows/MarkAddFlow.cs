@@ -219,6 +219,10 @@ namespace WelreTia.Flows
             // Drawing state is cleared before the button check, so any release ends the drag.
             bool oldValue = _isDrawing;
             _isDrawing = false;
+            if (!HasValue)
+            {
+                return;
+            }
             if (e.Button == MouseButtons.Left)
             {
                 if (_obj.Rects == null || _obj.Rects.Count == 0)

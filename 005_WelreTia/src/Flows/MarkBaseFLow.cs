@@ -35,10 +35,8 @@ namespace WelreTia.Flows
             get
             {
                 bool has = _obj != null && _pictureBox != null && _pictureBox.Image != null;
-                // Reads _obj.Rects only when the earlier checks pass, since &= still evaluates but
-                // _obj may be null; the first line guards that case only through evaluation order
-                // of has.
-                has &= _obj.Rects != null && _obj.Rects.Count > 0;
+                // Reads _obj.Rects only when the earlier checks pass, as _obj may be null.
+                has = has && _obj.Rects != null && _obj.Rects.Count > 0;
                 return has;
             }
         }

@@ -286,9 +286,9 @@ namespace WelreTia.Flows
                     return;
                 }
 
-                // After removal _selectIndex is not reset, so it may point at another rectangle or
-                // past the end until the next move.
+                // After removal nothing is hovered until the next move.
                 _obj.Rects.RemoveAt(_selectIndex);
+                _selectIndex = -1;
                 RefreshImage();
 
                 List<int> markTypeIds = new List<int>();
@@ -402,6 +402,7 @@ namespace WelreTia.Flows
             var rect= rectDto.ConvertToRect(_fileInfo.SizeInfo.Width, _fileInfo.SizeInfo.Height);
 
             _obj.Rects.RemoveAt(_selectIndex);
+            _selectIndex = -1;
             _obj.SaveRectsData((List<int>)null);
 
             // Erasing rewrites the image file itself, so the pixels are gone from disk, not only

@@ -73,36 +73,45 @@ namespace WelreTia.Helper
         private void _control_MouseMove(object sender, MouseEventArgs e)
         {
             // The handler hops to a new thread and straight back through Invoke, so the resize
-            // still runs on the UI thread.
+            // still runs on the UI thread. A form closed in the meantime takes no more steps.
             System.Threading.Thread thread = new System.Threading.Thread(new System.Threading.ThreadStart(() =>
             {
-                _form.Invoke(new Action(() =>
+                try
                 {
-                    Point point = e.Location;
-                    if (_limitWidth > 0)
+                    _form.Invoke(new Action(() =>
                     {
-                        int padding_left = _control.Width - _limitWidth;
-                        int padding_right = _control.Width;
-                        if (!(padding_left <= point.X && point.X <= padding_right))
+                        Point point = e.Location;
+                        if (_limitWidth > 0)
                         {
-                            _form.Cursor = Cursors.Default;
+                            int padding_left = _control.Width - _limitWidth;
+                            int padding_right = _control.Width;
+                            if (!(padding_left <= point.X && point.X <= padding_right))
+                            {
+                                _form.Cursor = Cursors.Default;
+                            }
                         }
-                    }
 
-                    // Each step adds only the change since the last point, so updating _lastPoint
-                    // keeps the resize from compounding.
-                    if (_isDragging)
-                    {
-                        // The handle moves with the form edge, so the change is taken in screen
-                        // coordinates, where the press point stays put.
-                        Point screenPoint = Control.MousePosition;
-                        int dx = screenPoint.X - _lastPoint.X;
-                        int dy = screenPoint.Y - _lastPoint.Y;
-                        _form.Width += dx;
-                        _form.Height += dy;
-                        _lastPoint = screenPoint;
-                    }
-                }));
+                        // Each step adds only the change since the last point, so updating _lastPoint
+                        // keeps the resize from compounding.
+                        if (_isDragging)
+                        {
+                            // The handle moves with the form edge, so the change is taken in screen
+                            // coordinates, where the press point stays put.
+                            Point screenPoint = Control.MousePosition;
+                            int dx = screenPoint.X - _lastPoint.X;
+                            int dy = screenPoint.Y - _lastPoint.Y;
+                            _form.Width += dx;
+                            _form.Height += dy;
+                            _lastPoint = screenPoint;
+                        }
+                    }));
+                }
+                catch (ObjectDisposedException)
+                {
+                }
+                catch (InvalidOperationException)
+                {
+                }
             }));
             thread.Start();
         }

@@ -25,10 +25,12 @@ namespace WelreTia.UI
             set
             {
                 _dataSource = value;
-                // Assigning null keeps the groups already shown.
+                // Assigning null keeps the groups already shown; a new source replaces them.
                 if (_dataSource == null)
                     return;
 
+                while (Controls.Count > 0)
+                    Controls[0].Dispose();
                 ShowMarkItems();
             }
         }

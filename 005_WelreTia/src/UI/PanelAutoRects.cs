@@ -210,7 +210,7 @@ namespace WelreTia.UI
                     Program.ShowMessage(textObj.当前处理未结束_请勿重复点击);
                     return;
                 }
-                string btnStr = label_excute_all.Text;
+                string btnStr = (string)this.Invoke(new Func<string>(() => label_excute_all.Text));
 
                 this.Invoke(new Action(() =>
                 {
@@ -319,9 +319,8 @@ namespace WelreTia.UI
                     else
                     {
                         // A name split on '_' into exactly three parts is read as carrying a label
-                        // id in the middle part, e.g. "img_3_a.jpg" gives mark id 3.
-                        // Convert.ToInt32 throws if that part is not a number, which ends the
-                        // whole loop via the catch below.
+                        // id in the middle part, e.g. "img_3_a.jpg" gives mark id 3, when that part
+                        // is a number.
                         var nameArr = item.ImageFileName.Split(new char[] { '_' }, StringSplitOptions.RemoveEmptyEntries);
 
                         //按照每个框图的属性进行
@@ -341,7 +340,7 @@ namespace WelreTia.UI
                                 }
                                 else
                                 {
-                                    if (nameArr.Length == 3)
+                                    if (nameArr.Length == 3 && int.TryParse(nameArr[1], out _))
                                     {
                                         //如果图像名称还包含了标签id
                                         int markId = Convert.ToInt32(nameArr[1]);
@@ -364,7 +363,7 @@ namespace WelreTia.UI
                         }
                         else
                         {
-                            if (nameArr.Length == 3)
+                            if (nameArr.Length == 3 && int.TryParse(nameArr[1], out _))
                             {
                                 //如果图像名称还包含了标签id
                                 int markId = Convert.ToInt32(nameArr[1]);

@@ -265,12 +265,6 @@ namespace WelreTia.UI
                     moveY = Convert.ToInt32(text_move_y.UserInputText);
                 }
 
-                // The size is read once from the first picture and used for every file, so all
-                // pictures are treated as the same size as the first.
-                var bitmapInfo = new BitmapHelper.BitmapInfoDto(items[0].ImageFileFullPath);
-                int w = bitmapInfo.SizeInfo.Width;
-                int h = bitmapInfo.SizeInfo.Height;
-
                 for (var i = startIndex; i < items.Count; i++)
                 {
                     // Stopping is checked once per picture, so the picture already in progress
@@ -289,6 +283,10 @@ namespace WelreTia.UI
                     {
                         continue;
                     }
+                    // The size is read from each picture, so the boxes follow its own size.
+                    var bitmapInfo = new BitmapHelper.BitmapInfoDto(item.ImageFileFullPath);
+                    int w = bitmapInfo.SizeInfo.Width;
+                    int h = bitmapInfo.SizeInfo.Height;
                     foreach (var rect in item.Rects)
                     {
                         if (domNumber != null && domNumber.Value > 0)

@@ -198,7 +198,9 @@ namespace WelreTia.UI
             {
                 this._projectInfo = value;
                 // Clearing first stops labels from a previous project staying alongside the new
-                // ones.
+                // ones; the old labels are released.
+                while (panel_mark_list.Controls.Count > 0)
+                    panel_mark_list.Controls[0].Dispose();
                 panel_mark_list.Controls.Clear();
                 if (_projectInfo == null) return;
                 if (_projectInfo.MarkTypes == null || _projectInfo.MarkTypes.Count == 0) return;

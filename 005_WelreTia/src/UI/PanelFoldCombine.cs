@@ -54,8 +54,8 @@ namespace WelreTia.UI
             try
             {
                 // The path is written to the text box only after a successful selection, so an
-                // empty value means no folder has been chosen yet.
-                string srcFoldPath = text_src_path.Text;
+                // empty value means no folder has been chosen yet. Controls are read on the UI thread.
+                string srcFoldPath = (string)this.Invoke(new Func<string>(() => text_src_path.Text));
                 if (string.IsNullOrEmpty(srcFoldPath))
                 {
                     Program.ShowMessage(textObj.原文件夹不能为空);
@@ -81,13 +81,16 @@ namespace WelreTia.UI
                 // The cast requires every control in the panel to be a PanelCheckBoxLeft; the
                 // panel is filled only by the selection handler. The label text is the bare folder
                 // name, later combined with the parent path.
-                foreach (PanelCheckBoxLeft checkBox in panel_check.Controls)
+                this.Invoke(new Action(() =>
                 {
-                    if (checkBox.Selected)
+                    foreach (PanelCheckBoxLeft checkBox in panel_check.Controls)
                     {
-                        childFolds.Add(checkBox.LabelText);
+                        if (checkBox.Selected)
+                        {
+                            childFolds.Add(checkBox.LabelText);
+                        }
                     }
-                }
+                }));
                 if (childFolds == null || childFolds.Count == 0)
                 {
                     Program.ShowMessage(textObj.未选中需要合并的文件夹);

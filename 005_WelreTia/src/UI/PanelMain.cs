@@ -109,11 +109,12 @@ namespace WelreTia.UI
 			if (File.Exists(text))
 			{
 				// The file is read fully into memory, so the bitmap is not created from the file
-				// path itself.
+				// path itself; a copy is shown, as the decoded bitmap needs its stream, closed here.
 				byte[] buffer = File.ReadAllBytes(text);
 				using (MemoryStream memoryStream = new MemoryStream(buffer))
+				using (System.Drawing.Bitmap decoded = new System.Drawing.Bitmap(memoryStream))
 				{
-					System.Drawing.Bitmap image = new System.Drawing.Bitmap(memoryStream);
+					System.Drawing.Bitmap image = new System.Drawing.Bitmap(decoded);
 					picture_icon.Image = image;
 					picture_icon.SizeMode = PictureBoxSizeMode.StretchImage;
 				}
@@ -354,8 +355,8 @@ namespace WelreTia.UI
 			// Projects are matched by exact path string, so the same folder written differently is
 			// added again as a new project.
 			var projectInfo = WelreTia.Config.SystemConfig.ProjectList.Where((WelreTia.Dto.ProjectDto u) => u.FileFoldPath == text).FirstOrDefault();
-			// A known project is reopened as is, and CurrentProjectFoldPath is left unchanged;
-			// only a newly added project becomes the current one.
+			// A known project is reopened as is; PanelDrawMarks makes it the current one, as it
+			// does a newly added project.
 			if (projectInfo != null)
 			{
 				Program.Url = new PanelDrawMarks(projectInfo);

@@ -149,19 +149,20 @@ namespace WelreTia.UI
         /// </summary>
         public new EventHandler Click
         {
-            // Always returns null, so "+=" reads null and stores only the new handler; a second
-            // subscriber replaces the first.
+            // Returns the stored handler, so "+=" keeps earlier subscribers.
             get
             {
-                return null;
+                return _click;
             }
             set
             {
                 _click = value;
-                // Each assignment subscribes the child controls again, so assigning more than once
-                // makes one click call the stored handler several times.
+                // The child controls are subscribed once, however often this is assigned.
+                label1.Click -= Panel_Click;
                 label1.Click += Panel_Click;
+                textBox1.Click -= Panel_Click;
                 textBox1.Click += Panel_Click;
+                label2.Click -= Panel_Click;
                 label2.Click += Panel_Click;
             }
         }

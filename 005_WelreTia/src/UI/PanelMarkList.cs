@@ -178,9 +178,9 @@ namespace WelreTia.UI
         private void picture_mark_add_Click(object sender, EventArgs e)
         {
             int _count = (panel_list.Controls == null || panel_list.Controls.Count == 0) ? 0 : panel_list.Controls.Count;
-            // Throws only when the current count is already above the default item count, so one
-            // row beyond that number can still be added.
-            if (_count > DefaultConfig.DefaultProjectMarkItems.Count)
+            // Throws once the current count reaches the default item count, so no row beyond that
+            // number is added.
+            if (_count >= DefaultConfig.DefaultProjectMarkItems.Count)
             {
                 throw new Exception(textObj.标签不得超过限制个数 + DefaultConfig.DefaultProjectMarkItems.Count);
             }

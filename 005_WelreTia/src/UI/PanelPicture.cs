@@ -673,8 +673,12 @@ namespace WelreTia.UI
                 }
 
                 // The project must be found before rendering, because its colours are used below.
-                // If the lookup fails, the last found project is kept.
+                // If the lookup fails, the last found project is kept; with none, nothing is shown.
                 FindCurrentProject();
+                if (_currentProject == null)
+                {
+                    return;
+                }
 
                 // The name bar shows the number and file name. For example, Number 3 and "a.jpg"
                 // give "（3）a.jpg".
@@ -691,9 +695,12 @@ namespace WelreTia.UI
                 Bitmap bmp = BitmapHelper.ConvetToBitmap(_fileInfo, pictureBox1.Width, rects, _currentProject.MarkColor.Value, DrawMarkConfig.Instance.MarkColors, _currentProject.MarkTextColor.Value, CheckModeConfig.Instance.ImageScale);
                 pictureBox1.Width = bmp.Width;
                 pictureBox1.Height = bmp.Height;
+                // The previous picture and its copy are released.
+                pictureBox1.Image?.Dispose();
                 pictureBox1.Image = bmp;
                 // _bmp is a separate copy of the rendered image, used as the source for magnifier
                 // crops.
+                _bmp?.Dispose();
                 _bmp = new Bitmap(pictureBox1.Image);
                 // Resize sets the box to the source size and centres it. It then rebuilds the
                 // flows against the new picture.
@@ -758,8 +765,8 @@ namespace WelreTia.UI
             set
             {
                 _hideText = value;
-                //数据源为空
-                if (_pictureInfo == null)
+                //数据源为空，或没有找到项目
+                if (_pictureInfo == null || _currentProject == null)
                 {
                     return;
                 }
@@ -777,6 +784,7 @@ namespace WelreTia.UI
                 _fileInfo = new BitmapHelper.BitmapInfoDto(_pictureInfo.ImageFileFullPath);
                 var rects = _pictureInfo.ConvertToRects(_fileInfo.SizeInfo.Width, _fileInfo.SizeInfo.Height, _hideText);
                 Bitmap bmp = BitmapHelper.ConvetToBitmap(_fileInfo, pictureBox1.Width, rects, _currentProject.MarkColor.Value, DrawMarkConfig.Instance.MarkColors, _currentProject.MarkTextColor.Value, CheckModeConfig.Instance.ImageScale);
+                pictureBox1.Image?.Dispose();
                 pictureBox1.Image = bmp;
             }
         }
@@ -794,7 +802,7 @@ namespace WelreTia.UI
             }
             // The colour is read from a copy of the displayed image at the click point. Clicks
             // outside the image bounds are ignored.
-            Bitmap img = new Bitmap(pictureBox1.Image);
+            using Bitmap img = new Bitmap(pictureBox1.Image);
             if (e.X >= img.Width)
             {
                 return;

@@ -195,6 +195,11 @@ namespace WelreTia.UI
         /// </summary>
         private void Reset()
         {
+            // The removed rows are released with their handles and handlers.
+            while (this.panel1.Controls.Count > 0)
+            {
+                this.panel1.Controls[0].Dispose();
+            }
             this.panel1.Controls.Clear();
             this._selectIndex = -1;
             this.scrollBar.Reset();
@@ -315,8 +320,9 @@ namespace WelreTia.UI
             {
                 if (con.DataSource.ImageFileName == curControl.DataSource.ImageFileName)
                 {
+                    // The field, not SelectedIndex, so RowClick is raised once, below.
                     curControl.IsSelected = true;
-                    this.SelectedIndex = i;
+                    this._selectIndex = i;
                 }
                 else
                 {

@@ -49,6 +49,8 @@ namespace WelreTia.UI
 
         private void ReloadList()
         {
+            while (this.panel_mark_list.Controls.Count > 0)
+                this.panel_mark_list.Controls[0].Dispose();
             this.panel_mark_list.Controls.Clear();
             if (_pictureInfo == null || _pictureInfo.Rects == null || _pictureInfo.Rects.Count == 0) return;
 
@@ -87,6 +89,8 @@ namespace WelreTia.UI
         /// <param name="e"></param>
         private void picture_mark_remove_Click(object sender, EventArgs e)
         {
+            //没有数据源
+            if (this._pictureInfo == null) return;
             //删除标签
             var list = new List<ProjectFileRectDto>();
             foreach (var item_control in this.panel_mark_list.Controls)

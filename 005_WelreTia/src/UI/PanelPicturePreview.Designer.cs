@@ -44,16 +44,27 @@ namespace WelreTia.UI
                 //为空退出
                 if (_dataSource == null) return;
 
+                // The loader keeps the source it was started for, and shows its picture only if that
+                // is still the source; a copy is shown, as the decoded bitmap needs its stream, closed here.
+                var dataSource = _dataSource;
                 System.Threading.Thread thread = new System.Threading.Thread(delegate ()
                 {
-                    var fileBytes = System.IO.File.ReadAllBytes(this._dataSource.ImageFileFullPath);
-                    using (MemoryStream ms = new MemoryStream(fileBytes))
+                    try
                     {
-                        Bitmap img = new Bitmap(ms);
-                        this.pictureBox1.Invoke((Action)(() =>
+                        var fileBytes = System.IO.File.ReadAllBytes(dataSource.ImageFileFullPath);
+                        using (MemoryStream ms = new MemoryStream(fileBytes))
+                        using (Bitmap decoded = new Bitmap(ms))
                         {
-                            this.pictureBox1.Image = img;
-                        }));
+                            Bitmap img = new Bitmap(decoded);
+                            this.pictureBox1.Invoke((Action)(() =>
+                            {
+                                if (this._dataSource == dataSource) this.pictureBox1.Image = img;
+                            }));
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        NormalHelper.LogHelper.WriteLine("PanelPicturePreview.DataSource加载图像异常" + ex.Message);
                     }
                 });
                 thread.Start();

@@ -217,6 +217,11 @@ namespace WelreTia.UI
             get { return _dataSource; }
             set
             {
+                // The previous source stops scrolling these rows.
+                if (_dataSource != null)
+                {
+                    _dataSource.MouseWheel -= ExcuteWheelMove;
+                }
                 _dataSource = value;
                 if (_dataSource != null)
                 {
@@ -262,7 +267,13 @@ namespace WelreTia.UI
             //可以进行滚动
             if (Max_MH <= 0)
             {
-                // Content fits in the view: nothing to scroll, and Enable is left unchanged.
+                // Content fits in the view: nothing to scroll, so the rows go back to the top, and
+                // Enable is left unchanged.
+                for (int i = 0; i < _dataSource.Controls.Count; i++)
+                {
+                    var dt = _dataSource.Controls[i];
+                    dt.Location = new Point(dt.Location.X, i * RH);
+                }
                 return;
             }
             var y = _dataSource.Controls[rowIndex].Location.Y;

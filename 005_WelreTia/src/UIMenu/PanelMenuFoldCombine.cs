@@ -83,7 +83,9 @@ namespace WelreTia.UIMenu
                 return;
             }
             // The merge runs on a separate thread so the UI thread stays free; excute_combine
-            // reads the text boxes from that thread.
+            // reads the text boxes through Invoke. The flag is set before the thread starts and
+            // cleared when the merge ends.
+            excuting = true;
             Thread thread = new Thread(() =>
             {
                 excute_combine();
@@ -99,7 +101,7 @@ namespace WelreTia.UIMenu
         {
             try
             {
-                string srcFold1 = text_src_path1.Text;
+                string srcFold1 = (string)this.Invoke(new Func<string>(() => text_src_path1.Text));
                 if (string.IsNullOrEmpty(srcFold1))
                 {
                     Program.ShowMessage("文件夹1不能为空！");
@@ -112,7 +114,7 @@ namespace WelreTia.UIMenu
                 }
 
 
-                string srcFold2 = text_src_path2.Text;
+                string srcFold2 = (string)this.Invoke(new Func<string>(() => text_src_path2.Text));
                 if (string.IsNullOrEmpty(srcFold2))
                 {
                     Program.ShowMessage("文件夹2不能为空！");
@@ -124,7 +126,7 @@ namespace WelreTia.UIMenu
                     return;
                 }
 
-                string savePath = text_save_path.Text;
+                string savePath = (string)this.Invoke(new Func<string>(() => text_save_path.Text));
                 if (string.IsNullOrEmpty(savePath))
                 {
                     Program.ShowMessage("合并位置不能为空！");
@@ -150,7 +152,7 @@ namespace WelreTia.UIMenu
                     return;
                 }
 
-                string name = text_project_name.Text;
+                string name = (string)this.Invoke(new Func<string>(() => text_project_name.Text));
                 if (string.IsNullOrEmpty(name))
                 {
                     Program.ShowMessage("项目名称不能为空！");
@@ -223,6 +225,10 @@ namespace WelreTia.UIMenu
             catch (Exception ex)
             {
                 Program.ShowMessage(ex.Message);
+            }
+            finally
+            {
+                excuting = false;
             }
         }
 

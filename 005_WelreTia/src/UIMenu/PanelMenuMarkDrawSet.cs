@@ -88,6 +88,7 @@ namespace WelreTia.UIMenu
                 formDialog.ExcuteClick = setPanel.Save;
                 formDialog.BtnExcuteText = textObj.保存;
                 formDialog.ShowDialog();
+                formDialog.Dispose();
             }
             catch (Exception ex)
             {
@@ -106,6 +107,7 @@ namespace WelreTia.UIMenu
                 formDialog.ExcuteClick = setPanel.Save;
                 formDialog.BtnExcuteText = textObj.保存;
                 formDialog.ShowDialog();
+                formDialog.Dispose();
             }
             catch (Exception ex)
             {
@@ -148,6 +150,7 @@ namespace WelreTia.UIMenu
                 formDialog.ExcuteClick = setPanel.Save;
                 formDialog.BtnExcuteText = textObj.保存;
                 formDialog.ShowDialog();
+                formDialog.Dispose();
             }
             catch (Exception ex)
             {
@@ -166,6 +169,7 @@ namespace WelreTia.UIMenu
                 formDialog.ExcuteClick = setPanel.Save;
                 formDialog.BtnExcuteText = textObj.保存;
                 formDialog.ShowDialog();
+                formDialog.Dispose();
             }
             catch (Exception ex)
             {
@@ -184,6 +188,7 @@ namespace WelreTia.UIMenu
                 formDialog.ExcuteClick = setPanel.Save;
                 formDialog.BtnExcuteText = textObj.保存;
                 formDialog.ShowDialog();
+                formDialog.Dispose();
             }
             catch (Exception ex)
             {
@@ -202,6 +207,7 @@ namespace WelreTia.UIMenu
                 formDialog.ExcuteClick = setPanel.Save;
                 formDialog.BtnExcuteText = textObj.保存;
                 formDialog.ShowDialog();
+                formDialog.Dispose();
             }
             catch (Exception ex)
             {
@@ -220,6 +226,7 @@ namespace WelreTia.UIMenu
                 formDialog.ExcuteClick = setPanel.Save;
                 formDialog.BtnExcuteText = textObj.保存;
                 formDialog.ShowDialog();
+                formDialog.Dispose();
             }
             catch (Exception ex)
             {
@@ -237,6 +244,7 @@ namespace WelreTia.UIMenu
                 formDialog.ExcuteClick = setPanel.Save;
                 formDialog.BtnExcuteText = textObj.保存;
                 formDialog.ShowDialog();
+                formDialog.Dispose();
 
             }
             catch (Exception ex)
@@ -258,6 +266,7 @@ namespace WelreTia.UIMenu
             formDialog.HideExcuteButton = true;
             formDialog.BtnCancelText = textObj.关闭;
             formDialog.ShowDialog();
+            formDialog.Dispose();
         }
         /// <summary>
         /// This and ShowPictureAuditDialog have no try/catch and set no execute button text, so an
@@ -271,6 +280,7 @@ namespace WelreTia.UIMenu
             formDialog.Url = setPanel;
             formDialog.ExcuteClick = setPanel.Save;
             formDialog.ShowDialog();
+            formDialog.Dispose();
         }
 
         private void ShowPictureAuditDialog()
@@ -281,6 +291,7 @@ namespace WelreTia.UIMenu
             formDialog.Url = setPanel;
             formDialog.ExcuteClick = setPanel.Save;
             formDialog.ShowDialog();
+            formDialog.Dispose();
         }
         /// <summary>
         /// Needs an open project whose folder still exists; otherwise the user is told why and
@@ -310,6 +321,7 @@ namespace WelreTia.UIMenu
             formDialog.Url = setPanel;
             formDialog.ExcuteClick = setPanel.Save;
             formDialog.ShowDialog();
+            formDialog.Dispose();
         }
 
         protected override void Dispose(bool disposing)

@@ -57,8 +57,8 @@ namespace WelreTia.UIMenu
                               List<NPOI.SS.UserModel.ICell> cells = row.Cells;
                               // Column 0 holds the target label name and must not be blank. Column
                               // 1, which may be empty or missing, must name an existing label type
-                              // of the project.
-                              string projectMarkStr = ExcelHelper.ReadHelper.GetCellValue(cells[0]);
+                              // of the project. Cells are read by column, as Cells skips missing ones.
+                              string projectMarkStr = ExcelHelper.ReadHelper.GetCellValue(row.GetCell(0));
                               if (string.IsNullOrEmpty(projectMarkStr) || projectMarkStr.Trim() == "")
                               {
                                   // Throwing stops the whole read, and the message gives the row
@@ -68,7 +68,7 @@ namespace WelreTia.UIMenu
                               string markStr = "";
                               if (cells.Count > 1)
                               {
-                                  markStr = ExcelHelper.ReadHelper.GetCellValue(cells[1]);
+                                  markStr = ExcelHelper.ReadHelper.GetCellValue(row.GetCell(1));
                               }
                               if (!string.IsNullOrEmpty(markStr))
                               {
@@ -87,6 +87,10 @@ namespace WelreTia.UIMenu
                         Program.ShowMessage(ex.Message);
                         return;
                     }
+                }
+                else
+                {
+                    return;
                 }
             }
             this.Rows = Rows;

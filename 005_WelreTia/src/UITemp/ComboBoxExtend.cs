@@ -36,13 +36,15 @@ namespace WelreTia.UITemp
                 return;
             }
             e.DrawBackground();
-            // Colours are looked up by item index, so items must be added through AddItemWithColor
-            // to stay aligned.
+            // Colours are looked up by item index; both Add methods add one, so they stay aligned.
             Color c = this.Colors[e.Index];
             // The 22-pixel swatch ends at Left+24, where the text begins.
-            e.Graphics.DrawRectangle(new Pen(c), e.Bounds.Left + 2, e.Bounds.Top + 2, 22, 22);
-            e.Graphics.FillRectangle(new SolidBrush(c), e.Bounds.Left + 2, e.Bounds.Top + 2, 22, 22);
-            e.Graphics.DrawString(Items[e.Index].ToString(), e.Font, new SolidBrush(e.ForeColor), e.Bounds.Left + 24, e.Bounds.Top);
+            using Pen pen = new Pen(c);
+            using SolidBrush brush = new SolidBrush(c);
+            using SolidBrush textBrush = new SolidBrush(e.ForeColor);
+            e.Graphics.DrawRectangle(pen, e.Bounds.Left + 2, e.Bounds.Top + 2, 22, 22);
+            e.Graphics.FillRectangle(brush, e.Bounds.Left + 2, e.Bounds.Top + 2, 22, 22);
+            e.Graphics.DrawString(Items[e.Index].ToString(), e.Font, textBrush, e.Bounds.Left + 24, e.Bounds.Top);
             e.DrawFocusRectangle();
         }
 
@@ -55,6 +57,7 @@ namespace WelreTia.UITemp
         public void AddItemWithIcon(string text, Image image)
         {
             this.Items.Add(text);
+            this.Colors.Add(Color.Empty);
             this.imageList.Images.Add(image);
         }
     }

@@ -521,10 +521,10 @@ namespace WelreTia.UITemp
                        // previous label's thumbnails.
                        this.panel_page.UserDataSource = new PageDto(0, Config.CheckModeConfig.Instance.PageSize); ;
 
+                       _markRectList = new List<MarkRectDto>();
                        if (projectDto == null || projectDto.FileItems == null || projectDto.FileItems.Count == 0)
                        { return; }
 
-                       _markRectList = new List<MarkRectDto>();
                        for (int i = 0; i < projectDto.FileItems.Count; i++)
                        {
                            //读取每个文件

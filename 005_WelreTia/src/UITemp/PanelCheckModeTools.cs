@@ -72,6 +72,7 @@ namespace WelreTia.UITemp
                 dlg.Url = page;
                 dlg.ExcuteClick = page.Save;
                 DialogResult dialogResult = dlg.ShowDialog();
+                dlg.Dispose();
                 // The owner is notified whatever the dialog result, including on cancel, so it
                 // must reload the page size from the saved config rather than assume it changed.
                 if (UserActionPageSizeChange != null)

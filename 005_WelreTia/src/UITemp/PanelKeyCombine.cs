@@ -134,9 +134,10 @@ namespace WelreTia.UITemp
             {
                 //输入的值
                 var keyStr = textBox1.Text;
-                // Clearing the box returns early and leaves the last suggestions showing.
+                // Clearing the box hides the last suggestions.
                 if (string.IsNullOrEmpty(keyStr))
                 {
+                    reload_lines(null);
                     return;
                 }
                 if(KeyDic == null || KeyDic.Count == 0)

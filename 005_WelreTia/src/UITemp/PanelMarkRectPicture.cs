@@ -169,7 +169,8 @@ namespace WelreTia.UITemp
                             //重置控制器的宽高
                             this.pictureBox1.Width = showImgWidth;
                             this.pictureBox1.Height = showImgHeight;
-                            //重置图像
+                            //重置图像，释放之前的图像
+                            this.pictureBox1.Image?.Dispose();
                             this.pictureBox1.Image = resultImg;
                             //标题
                             if (CheckModeConfig.Instance.EnabelSeeFileName)

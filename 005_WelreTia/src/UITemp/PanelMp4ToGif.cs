@@ -34,8 +34,8 @@ namespace WelreTia.UITemp
                 return false;
             }
             var fileExt = Path.GetExtension(file);
-            // The extension check is exact and case-sensitive, so ".MP4" is rejected.
-            if (fileExt != ".mp4")
+            // The extension check ignores case, so ".MP4" is taken too.
+            if (!string.Equals(fileExt, ".mp4", StringComparison.OrdinalIgnoreCase))
             {
                 return false;
             }

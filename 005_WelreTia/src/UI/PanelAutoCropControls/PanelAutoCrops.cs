@@ -71,6 +71,7 @@ namespace WelreTia.UI.PanelAutoCropControls
 
             #region 事件
 
+            btn_src_picture_fold.Click += btn_src_picture_fold_Click;
             btn_new_picture_fold.Click += btn_new_picture_fold_Click;
 
             // Starts checked, overriding the designer default of unchecked.

@@ -361,6 +361,7 @@ namespace WelreTia.UI.UIMergeMark
                 };
 
                 form.ShowDialog();
+                form.Dispose();
 
             }
             catch (Exception ex)

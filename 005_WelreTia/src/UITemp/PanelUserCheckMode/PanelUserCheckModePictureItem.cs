@@ -229,6 +229,8 @@ namespace WelreTia.UITemp.PanelUserCheckMode
                             this.pictureBox1.Width = newWidth;
                             this.pictureBox1.Height = newHeight;
 
+                            // The previous crop is released.
+                            this.pictureBox1.Image?.Dispose();
                             this.pictureBox1.Image = bmp;
 
                             if (CheckModeConfig.Instance.EnabelSeeFileName)

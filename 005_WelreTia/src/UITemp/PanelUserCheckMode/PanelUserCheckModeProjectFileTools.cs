@@ -68,6 +68,8 @@ namespace WelreTia.UITemp.PanelUserCheckMode
         {
             try
             {
+                while (this.panel_dock.Controls.Count > 0)
+                    this.panel_dock.Controls[0].Dispose();
                 this.panel_dock.Controls.Clear();
                 // Old tags are cleared first, so an empty or missing project leaves the strip
                 // empty rather than stale.

@@ -26,9 +26,8 @@ namespace WelreTia.Helper.BitmapHelper
             var i1 = range[4];
             var i2 = range[5];
 
-            // h1 < h2 is an ordinary hue interval. When h1 equals h2, no branch matches and the
-            // result is false.
-            if (h1 < h2 && H >= h1 && H <= h2 && S >= s1 && S <= s2 && I >= i1 && I <= i2)
+            // h1 <= h2 is an ordinary hue interval; h1 equal to h2 holds that one hue.
+            if (h1 <= h2 && H >= h1 && H <= h2 && S >= s1 && S <= s2 && I >= i1 && I <= i2)
             {
                 return true;
             }
