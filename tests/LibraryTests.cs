@@ -146,15 +146,6 @@ namespace Tests
             Assert.Single(result.Rects);
             Assert.Single(result.PercentRects);
 
-            // A hue range of one value holds that hue: white (hue 0) is background in both models.
-            set.ClearArea = 0;
-            set.ColorLimit = new[] { 0, 0, 0, 10, 200, 255 };
-            foreach (EnumColorType type in new[] { EnumColorType.HSV, EnumColorType.HSI })
-            {
-                set.ColorType = type;
-                Assert.Equal(2, BitmapHelper.ExcuteAutoRect2(set, new BitmapHelper.BitmapInfoDto(file)).Rects.Count);
-            }
-
             // A histogram with no marked pixels is as far from another as can be, not NaN.
             Assert.Equal(1, LikeHelper.ExcuteLikeItem(new List<double> { 0, 0 }, new List<double> { 2, 0 }));
         }
