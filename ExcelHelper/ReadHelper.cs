@@ -40,8 +40,7 @@ namespace ExcelHelper
                             {
                                 // A null or default value returned by readRowFunc is still added,
                                 // so only missing rows shorten the result.
-                                T obj = readRowFunc.Invoke(row, rowIndex);
-                                list.Add(obj);
+                                list.Add(readRowFunc.Invoke(row, rowIndex));
                             }
                             rowIndex++;
                         }
@@ -118,11 +117,11 @@ namespace ExcelHelper
                         ISheet sheet = workbook.GetSheetAt(0);
 
                         // 获取总共多少列
-                        IRow commonRow = sheet.GetRow(0);
+                        IRow headerRow = sheet.GetRow(0);
                         // LastCellNum is one past the last used column index, so it is the column
                         // count; a header using columns A to E gives 5. Every row is cut or padded
                         // to this width.
-                        int cellCount = commonRow.LastCellNum;
+                        int cellCount = headerRow.LastCellNum;
 
                         for (int rowIndex = 0; rowIndex <= sheet.LastRowNum; rowIndex++)
                         {
