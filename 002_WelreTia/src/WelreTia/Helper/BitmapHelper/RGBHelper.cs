@@ -13,8 +13,8 @@ namespace WelreTia.Helper.BitmapHelper
         /// <returns>返回[H，S，I]</returns>
         public static int[] ConvertToHSV(int r, int g, int b)
         {
-            int h;
-            int s = 0;
+            int s;
+            int h = 0;
             int i;
             int min;
 
@@ -30,37 +30,37 @@ namespace WelreTia.Helper.BitmapHelper
             // would be zero when all channels are equal.
             if (r == g && g == b)
             {
-                s = 0;
+                h = 0;
                 min = r;
             }
             else
             {
                 min = 0;
-                // When two channels tie for the minimum, each later matching block overwrites s,
+                // When two channels tie for the minimum, each later matching block overwrites h,
                 // so the last match wins.
                 if (r <= g && r <= b)   //r<
                 {
-                    // Example: r=10, g=20, b=40 gives s = 85*30/40 + 85 = 148.
-                    s = 85 * (b - r) / (g + b - r - r) + 85;
+                    // Example: r=10, g=20, b=40 gives h = 85*30/40 + 85 = 148.
+                    h = 85 * (b - r) / (g + b - r - r) + 85;
                     min = r;
                 }
                 if (g <= r && g <= b)   //g<
                 {
-                    s = 85 * (r - g) / (r + b - g - g) + 170;
+                    h = 85 * (r - g) / (r + b - g - g) + 170;
                     min = g;
                 }
                 if (b <= g && b <= r)   //b<
                 {
-                    s = 85 * (g - b) / (r + g - b - b);
+                    h = 85 * (g - b) / (r + g - b - b);
                     min = b;
                 }
             }
-            // Because 3*min <= r+g+b, h stays within 0..255, and grays give 0. For 10,20,40: 255 -
+            // Because 3*min <= r+g+b, s stays within 0..255, and grays give 0. For 10,20,40: 255 -
             // 7650/70 = 146.
-            h = 255 - ((765 * min) / (r + g + b));
+            s = 255 - ((765 * min) / (r + g + b));
             i = (r + g + b) / 3;
-            // Order is {s, h, i}.
-            return new int[] { s, h, i };
+            // Order is {h, s, i}.
+            return new int[] { h, s, i };
         }
 
         public static int RgbToInt(byte red, byte green, byte blue)
@@ -79,15 +79,14 @@ namespace WelreTia.Helper.BitmapHelper
         /// <returns></returns>
         public static bool InRange(int r, int g, int b, int[] range)
         {
-            // range[0..1] bounds r, [2..3] bounds g and [4..5] bounds b, all inclusive, despite
-            // the variable names.
-            var b0 = range[0];
-            var b1 = range[1];
+            // range[0..1] bounds r, [2..3] bounds g and [4..5] bounds b, all inclusive.
+            var r0 = range[0];
+            var r1 = range[1];
             var g0 = range[2];
             var g1 = range[3];
-            var r0 = range[4];
-            var r1 = range[5];
-            if (b0 > r || r > b1)
+            var b0 = range[4];
+            var b1 = range[5];
+            if (r0 > r || r > r1)
             {
                 return false;
             }
@@ -95,7 +94,7 @@ namespace WelreTia.Helper.BitmapHelper
             {
                 return false;
             }
-            else if (r0 > b || b > r1)
+            else if (b0 > b || b > b1)
             {
                 return false;
             }
