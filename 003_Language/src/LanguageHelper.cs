@@ -25,8 +25,7 @@ namespace Language
             get
             {
                 //语言文件的相对路径
-                string path = Path.Combine(Application.StartupPath, "Language.xlsx");
-                return path;
+                return Path.Combine(Application.StartupPath, "Language.xlsx");
             }
         }
 
@@ -130,20 +129,20 @@ namespace Language
                 //需要转化的文字词汇
                 foreach (string word in AllWords)
                 {
-                    string[] os = new string[languageNum];
+                    string[] row = new string[languageNum];
 
                     //第一个中文
-                    os[0] = word;
+                    row[0] = word;
 
                     // Other columns are filled with empty strings, which lookups treat as
                     // untranslated and leave the Chinese text in place.
                     for (int i = 1; i < languageNum; i++)
                     {
-                        os[i] = "";
+                        row[i] = "";
                     }
 
                     //添加到集合中
-                    words.Add(os);
+                    words.Add(row);
                 }
 
                 //创建文件
@@ -196,10 +195,10 @@ namespace Language
             foreach (string word in newAllWords)
             {
                 //新的数据行
-                string[] os = new string[languageKeys.Count];
+                string[] row = new string[languageKeys.Count];
 
                 //第一个中文
-                os[0] = word;
+                row[0] = word;
 
                 //增加其他语言
                 for (int i = 1; i < languageKeys.Count; i++)
@@ -208,13 +207,11 @@ namespace Language
                     string targetLanguage = languageKeys[i];
 
                     //如果已经存在的直接赋值
-                    string value = GetDicValue(languageDic, targetLanguage, word);
-
-                    os[i] = value;
+                    row[i] = GetDicValue(languageDic, targetLanguage, word);
                 }
 
                 //添加到集合中
-                words.Add(os);
+                words.Add(row);
             }
 
             #region 重写转译文件
@@ -274,10 +271,9 @@ namespace Language
                 }
 
                 //检查是否有中文
-                var result = CheckWordHasChinese(t);
                 // Texts without any basic CJK ideograph are not translated, so pure numbers or
                 // English labels never reach the sheet.
-                if (result == false)
+                if (CheckWordHasChinese(t) == false)
                 {
                     continue;
                 }
@@ -311,26 +307,25 @@ namespace Language
         private static List<string> FindAllUserControlTexts()
         {
             //找到所有继承自 UserControl 的类
-            Type interfaceType = typeof(UserControl);
+            Type baseType = typeof(UserControl);
 
             //所在的程序集
             Assembly controlAssembly = Assembly.Load(_controlAssemblyName);
 
             // Every concrete UserControl in the assembly is constructed with its parameterless
             // constructor; a type without one is skipped.
-            List<string> lst3 = new List<string>();
+            List<string> texts = new List<string>();
 
             var derivedTypes = from t in controlAssembly.GetTypes()
-                               where t.IsClass && !t.IsAbstract && interfaceType.IsAssignableFrom(t) && t.GetConstructor(Type.EmptyTypes) != null
+                               where t.IsClass && !t.IsAbstract && baseType.IsAssignableFrom(t) && t.GetConstructor(Type.EmptyTypes) != null
                                select t;
             foreach (Type t in derivedTypes)
             {
-                var obj = Activator.CreateInstance(t);
-                Control c = obj as Control;
-                GetControlTexts(c, lst3);
+                Control c = Activator.CreateInstance(t) as Control;
+                GetControlTexts(c, texts);
             }
 
-            return lst3;
+            return texts;
         }
 
         /// <summary>
@@ -340,26 +335,25 @@ namespace Language
         private static List<string> FindAllFormTexts()
         {
             //增加所有窗体
-            Type interfaceType = typeof(Form);
+            Type baseType = typeof(Form);
 
             //所在的程序集
             Assembly controlAssembly = Assembly.Load(_controlAssemblyName); 
 
-            List<string> lst3 = new List<string>();
+            List<string> texts = new List<string>();
 
             var derivedTypes = from t in controlAssembly.GetTypes()
-                               where t.IsClass && !t.IsAbstract && interfaceType.IsAssignableFrom(t) && t.GetConstructor(Type.EmptyTypes) != null
+                               where t.IsClass && !t.IsAbstract && baseType.IsAssignableFrom(t) && t.GetConstructor(Type.EmptyTypes) != null
                                select t;
             foreach (Type t in derivedTypes)
             {
                 // Forms are built only to read their designer texts; the instances are never
                 // shown.
-                var obj = Activator.CreateInstance(t);
-                Control c = obj as Control;
-                GetControlTexts(c, lst3);
+                Control c = Activator.CreateInstance(t) as Control;
+                GetControlTexts(c, texts);
             }
 
-            return lst3;
+            return texts;
         }
 
         /// <summary>
@@ -560,8 +554,7 @@ namespace Language
         /// <param name="languageFileFullPath"></param>
         public static Dictionary<string, LanguageDto> ReadLanguageFile(string languageFileFullPath)
         {
-            List<string[]> data = new List<string[]>();
-            data = ReadHelper.ReadAll(languageFileFullPath);
+            List<string[]> data = ReadHelper.ReadAll(languageFileFullPath);
             if (data == null || data.Count == 0)
             {
                 return null;
@@ -580,15 +573,15 @@ namespace Language
             //语言词汇
             for (int i = 1; i < data.Count; i++)//从1开始
             {
-                string[] ds = data[i];
-                string zhWord = ds[0];
+                string[] row = data[i];
+                string zhWord = row[0];
                 for (int languageIndex = 0; languageIndex < languageKeys.Length; languageIndex++)
                 {
                     // The first row for a Chinese word wins; later duplicates are ignored.
                     if (dic[languageKeys[languageIndex]].WordsDic.ContainsKey(zhWord) == false)
                     {
                         // A row shorter than the header throws IndexOutOfRangeException here.
-                        dic[languageKeys[languageIndex]].WordsDic.Add(zhWord, ds[languageIndex]);
+                        dic[languageKeys[languageIndex]].WordsDic.Add(zhWord, row[languageIndex]);
                     }
                 }
             }
@@ -633,8 +626,7 @@ namespace Language
 
             if (dic[languageKey].WordsDic.ContainsKey(workKey))
             {
-                string value = dic[languageKey].WordsDic[workKey];
-                return value;
+                return dic[languageKey].WordsDic[workKey];
             }
 
             return "";
@@ -669,9 +661,7 @@ namespace Language
                 return srcText;
             }
 
-            string targetText = wordDic[srcText];
-
-            return targetText;
+            return wordDic[srcText];
         }
 
         /// <summary>

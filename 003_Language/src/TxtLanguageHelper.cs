@@ -38,7 +38,7 @@ namespace Language
                 string line = lines[i];
 
                 //分割
-                string[] result = line.Split('|').ToArray();
+                string[] result = line.Split('|');
 
                 dataList.Add(result);
             }

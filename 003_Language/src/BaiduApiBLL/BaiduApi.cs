@@ -38,11 +38,11 @@ namespace Language.BaiduApiBLL
         {
             // The signature is the lower-case hex MD5 of appid + text + salt + secret, computed
             // over UTF-8 bytes.
-            MD5 mD5 = MD5.Create();
+            MD5 md5 = MD5.Create();
             // 将字符串转换为字节数组  
             byte[] fromData = Encoding.UTF8.GetBytes(str); 
             // Hash运算
-            byte[] targetData = mD5.ComputeHash(fromData);
+            byte[] targetData = md5.ComputeHash(fromData);
             // 将运算结果转换为字符串 
             StringBuilder byte2String = new StringBuilder();
             foreach (byte b in targetData)
@@ -96,9 +96,9 @@ namespace Language.BaiduApiBLL
                 //读取响应内容
                 Stream respStream = wResp.GetResponseStream();                   //声明一个StreamReader流，由WebResponse对象的GetResponseStream方法返回。   
                 StreamReader reader = new StreamReader(respStream, Encoding.GetEncoding("utf-8"));
-                string strlistr = reader.ReadToEnd();
+                string responseText = reader.ReadToEnd();
                 reader.Close(); respStream.Close();
-                Console.WriteLine(targetLanguage + ":" + strlistr);
+                Console.WriteLine(targetLanguage + ":" + responseText);
 
                 //示例： 
                 //{
@@ -115,7 +115,7 @@ namespace Language.BaiduApiBLL
 
 
                 //字符串转  Newtonsoft
-                ResultDto resultDto = JsonConvert.DeserializeObject<ResultDto>(strlistr);
+                ResultDto resultDto = JsonConvert.DeserializeObject<ResultDto>(responseText);
                 // An error reply from the service has no trans_result, so it returns null rather
                 // than throwing.
                 if (resultDto == null || resultDto.trans_result == null || resultDto.trans_result.Count == 0)
