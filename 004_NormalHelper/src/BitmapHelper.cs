@@ -57,7 +57,8 @@ namespace NormalHelper
 
             /// <summary>
             /// Writes straight into Bytes using the same bottom-up mapping as GetRGB. Nothing
-            /// checks the range, so coordinates outside the image throw.
+            /// checks the range, so coordinates outside the image write into another pixel, the
+            /// row padding or the header, or throw past either end of Bytes.
             /// </summary>
             public void SetColor(int rowIndex, int columnIndex, Color color)
             {
@@ -163,8 +164,7 @@ namespace NormalHelper
             try
             {
                 //从原始图像中克隆指定的区域转换成新的图像
-                Bitmap retBitmap = srcBitmap.Clone(rect, srcBitmap.PixelFormat);
-                return retBitmap;
+                return srcBitmap.Clone(rect, srcBitmap.PixelFormat);
             }
             catch (Exception ex)
             {
@@ -296,15 +296,15 @@ namespace NormalHelper
                     continue;
                 }
                 //矩形框保存为：矩形中心点坐标x，矩形中心点坐标y，宽度，高度
-                var temp_x = rect.X + rect.Width / 2;//矩形中心点坐标x
-                var temp_y = rect.Y + rect.Height / 2;//矩形中心点坐标y
+                var centerX = rect.X + rect.Width / 2;//矩形中心点坐标x
+                var centerY = rect.Y + rect.Height / 2;//矩形中心点坐标y
                 var width = rect.Width;//宽度
                 var height = rect.Height;//高度
 
-                var temp_x_val = (decimal)temp_x * 1.0M / fileInfo.SizeInfo.Width;
-                var temp_y_val = (decimal)temp_y * 1.0M / fileInfo.SizeInfo.Height;
-                var width_val = (decimal)width * 1.0M / fileInfo.SizeInfo.Width;
-                var height_val = (decimal)height * 1.0M / fileInfo.SizeInfo.Height;
+                var temp_x_val = centerX * 1.0M / fileInfo.SizeInfo.Width;
+                var temp_y_val = centerY * 1.0M / fileInfo.SizeInfo.Height;
+                var width_val = width * 1.0M / fileInfo.SizeInfo.Width;
+                var height_val = height * 1.0M / fileInfo.SizeInfo.Height;
 
                 percentRects.Add(new decimal[] { temp_x_val, temp_y_val, width_val, height_val });
             }
@@ -317,7 +317,7 @@ namespace NormalHelper
         /// <param name="fileInfo"></param>
         /// <param name="aloneRects"></param>
         /// <param name="limitArea"></param>
-        /// <returns>大小，X，Y，宽，高</returns>
+        /// <returns>标签，X，Y，宽，高</returns>
         public static string[] ConvertToMarkLines(BitmapInfoDto fileInfo, List<Rectangle> aloneRects, int limitArea = 0)
         {
             // Returns null for empty input, the same as ConvertToPercentRects.
@@ -333,21 +333,21 @@ namespace NormalHelper
                     continue;
                 }
                 //矩形框保存为：矩形中心点坐标x，矩形中心点坐标y，宽度，高度
-                var temp_x = rect.X + rect.Width / 2;//矩形中心点坐标x
-                var temp_y = rect.Y + rect.Height / 2;//矩形中心点坐标y
+                var centerX = rect.X + rect.Width / 2;//矩形中心点坐标x
+                var centerY = rect.Y + rect.Height / 2;//矩形中心点坐标y
                 var width = rect.Width;//宽度
                 var height = rect.Height;//高度
 
-                var temp_x_val = (decimal)temp_x * 1.0M / fileInfo.SizeInfo.Width;
-                var temp_y_val = (decimal)temp_y * 1.0M / fileInfo.SizeInfo.Height;
-                var width_val = (decimal)width * 1.0M / fileInfo.SizeInfo.Width;
-                var height_val = (decimal)height * 1.0M / fileInfo.SizeInfo.Height;
+                var temp_x_val = centerX * 1.0M / fileInfo.SizeInfo.Width;
+                var temp_y_val = centerY * 1.0M / fileInfo.SizeInfo.Height;
+                var width_val = width * 1.0M / fileInfo.SizeInfo.Width;
+                var height_val = height * 1.0M / fileInfo.SizeInfo.Height;
 
                 // The leading field is always 0 here, so every line carries the same label index.
-                var markSize = 0;
+                var markId = 0;
                 // The decimals are formatted with the current culture, so the separator can be a
                 // comma on some systems.
-                var item = string.Format("{0} {1} {2} {3} {4}", markSize, temp_x_val, temp_y_val, width_val, height_val);
+                var item = string.Format("{0} {1} {2} {3} {4}", markId, temp_x_val, temp_y_val, width_val, height_val);
                 markLines.Add(item);
             }
             return markLines.ToArray();
@@ -363,19 +363,19 @@ namespace NormalHelper
         public static List<Rectangle> ConvertToRects(List<ObjectPoint> objects)
         {
             List<Rectangle> tempRects = new List<Rectangle>();
-            foreach (var i in objects)
+            foreach (var obj in objects)
             {
                 // Needs at least one point per object. An empty Points list throws.
-                int minX = i.Points[0].X;
-                int maxX = i.Points[0].X;
-                int minY = i.Points[0].Y;
-                int maxY = i.Points[0].Y;
-                foreach (var j in i.Points)
+                int minX = obj.Points[0].X;
+                int maxX = obj.Points[0].X;
+                int minY = obj.Points[0].Y;
+                int maxY = obj.Points[0].Y;
+                foreach (var point in obj.Points)
                 {
-                    minX = j.X < minX ? j.X : minX;
-                    maxX = j.X > maxX ? j.X : maxX;
-                    minY = j.Y < minY ? j.Y : minY;
-                    maxY = j.Y > maxY ? j.Y : maxY;
+                    minX = point.X < minX ? point.X : minX;
+                    maxX = point.X > maxX ? point.X : maxX;
+                    minY = point.Y < minY ? point.Y : minY;
+                    maxY = point.Y > maxY ? point.Y : maxY;
                 }
                 // Adding 1 makes the bounds inclusive. Points spanning x = 3 to 7 give a width of
                 // 5.
@@ -627,12 +627,12 @@ namespace NormalHelper
                         continue;
                     }
                     bool erose = true;
-                    for (int x = 0; x < size.Height; x++)
+                    for (int rowOffset = 0; rowOffset < size.Height; rowOffset++)
                     {
-                        for (int y = 0; y < size.Width; y++)
+                        for (int columnOffset = 0; columnOffset < size.Width; columnOffset++)
                         {
-                            int heightIndex = (i - size.Height + x + 1);
-                            int widthIndex = (j - size.Width + y + 1);
+                            int heightIndex = (i - size.Height + rowOffset + 1);
+                            int widthIndex = (j - size.Width + columnOffset + 1);
                             // Only negative indices can occur, because the block never reaches
                             // past i or j.
                             if (widthIndex < 0 || heightIndex < 0)
@@ -782,19 +782,18 @@ namespace NormalHelper
 
             //获取物体对象的点列表信息
             var objects = new Dictionary<string, BitmapHelper.ObjectPoint>();
-            foreach (var item in objectsDic)
+            foreach (var row in objectsDic)
             {
-                foreach (var temp in item.Value)
+                foreach (var cell in row.Value)
                 {
-                    if (temp.Value == "") continue;
-                    if (!objects.ContainsKey(temp.Value))
-                        objects.Add(temp.Value, new BitmapHelper.ObjectPoint());
+                    if (cell.Value == "") continue;
+                    if (!objects.ContainsKey(cell.Value))
+                        objects.Add(cell.Value, new BitmapHelper.ObjectPoint());
                     // Points are stored as (column, row).
-                    objects[temp.Value].Points.Add(new BitmapHelper.TempPoint(temp.Key, item.Key));
+                    objects[cell.Value].Points.Add(new BitmapHelper.TempPoint(cell.Key, row.Key));
                 }
             }
-            var list = objects.Values.ToList();
-            return list;
+            return objects.Values.ToList();
         }
         /// <summary>
         ///查找物体唯一key
@@ -809,8 +808,7 @@ namespace NormalHelper
             // Returns "" for background, which the caller reads as no neighbour.
             var isObject = binaryData[y, x];
             if (!isObject) return "";
-            var tempKey = dic[y][x];
-            return tempKey;
+            return dic[y][x];
         }
         #endregion
 
@@ -825,8 +823,7 @@ namespace NormalHelper
             //22~25：高度
             var bytesHeightValue = new byte[] { bytes[22], bytes[23], bytes[24], bytes[25] };
             var height = BitConverter.ToInt32(bytesHeightValue, 0);
-            var size = new Size(width, height);
-            return size;
+            return new Size(width, height);
         }
 
         /// <summary>
@@ -852,23 +849,23 @@ namespace NormalHelper
         /// <summary>
         /// 执行自动化框选操作
         /// </summary>
-        /// <param name="obj">框选参数</param>
+        /// <param name="rectSet">框选参数</param>
         /// <param name="fileInfo">图像信息</param>
         /// <returns></returns>
-        public static BitmapAutoRectResultDto ExcuteAutoRect(AuteRectSetDto obj, BitmapInfoDto fileInfo)
+        public static BitmapAutoRectResultDto ExcuteAutoRect(AuteRectSetDto rectSet, BitmapInfoDto fileInfo)
         {
             //算法二值化处理
-            BitmapHelper.ExcuteBinary(fileInfo, obj.ColorType, obj.ColorLimit);
+            BitmapHelper.ExcuteBinary(fileInfo, rectSet.ColorType, rectSet.ColorLimit);
             //执行腐蚀
-            if (obj.SizeFS != Size.Empty)
+            if (rectSet.SizeFS != Size.Empty)
             {
-                BitmapHelper.ExcuteEroseBySize(fileInfo, obj.SizeFS);
+                BitmapHelper.ExcuteEroseBySize(fileInfo, rectSet.SizeFS);
             }
             //执行膨胀
-            if (obj.SizePZ != Size.Empty)
+            if (rectSet.SizePZ != Size.Empty)
             {
                 // Only the width of SizePZ is used. The dilation square is always square.
-                BitmapHelper.ExcuteDilateBySize(fileInfo, obj.SizePZ.Width);
+                BitmapHelper.ExcuteDilateBySize(fileInfo, rectSet.SizePZ.Width);
             }
             //根据过滤后的0，1掩膜图，查询图像中存在的物体
             var objects = BitmapHelper.ExcuteFindObjects(fileInfo);
@@ -886,51 +883,50 @@ namespace NormalHelper
                 return null;
 
             //清除边界的标记
-            if (obj.BorderWidth > 0)
+            if (rectSet.BorderWidth > 0)
             {
-                tempRects = BitmapHelper.ClearBorderMarks(fileInfo, tempRects, obj.BorderWidth);
+                tempRects = BitmapHelper.ClearBorderMarks(fileInfo, tempRects, rectSet.BorderWidth);
                 if (tempRects == null || tempRects.Count == 0)
                     return null;
             }
             //如果有偏移设置就矩形框移动
-            if (obj.MoveX != 0 || obj.MoveY != 0)
+            if (rectSet.MoveX != 0 || rectSet.MoveY != 0)
             {
                 // Moved boxes are not clipped, so they can extend past the image. The percentages
                 // can then go above 1.
-                tempRects = BitmapHelper.ExcuteMoveRects(fileInfo, obj, tempRects);
+                tempRects = BitmapHelper.ExcuteMoveRects(fileInfo, rectSet, tempRects);
             }
 
             //移除数据量较小的矩形框，两个结果集合按序号对应
-            if (obj.ClearArea > 0)
+            if (rectSet.ClearArea > 0)
             {
-                tempRects = tempRects.Where(u => u.Width * u.Height > obj.ClearArea).ToList();
+                tempRects = tempRects.Where(u => u.Width * u.Height > rectSet.ClearArea).ToList();
             }
 
             //转换为百分比坐标
-            var percentRects = BitmapHelper.ConvertToPercentRects(fileInfo, tempRects, obj.ClearArea);
-            BitmapAutoRectResultDto result = new BitmapAutoRectResultDto(tempRects, percentRects);
-            return result;
+            var percentRects = BitmapHelper.ConvertToPercentRects(fileInfo, tempRects, rectSet.ClearArea);
+            return new BitmapAutoRectResultDto(tempRects, percentRects);
         }
 
         /// <summary>
         /// 二代执行自动化框选操作(按膨胀尺寸扩展矩形框)
         /// </summary>
-        /// <param name="obj">框选参数</param>
+        /// <param name="rectSet">框选参数</param>
         /// <param name="fileInfo">图像信息</param>
         /// <returns></returns>
-        public static BitmapAutoRectResultDto ExcuteAutoRect2(AuteRectSetDto obj, BitmapInfoDto fileInfo)
+        public static BitmapAutoRectResultDto ExcuteAutoRect2(AuteRectSetDto rectSet, BitmapInfoDto fileInfo)
         {
             //算法二值化处理
-            BitmapHelper.ExcuteBinary(fileInfo, obj.ColorType, obj.ColorLimit);
+            BitmapHelper.ExcuteBinary(fileInfo, rectSet.ColorType, rectSet.ColorLimit);
             //执行腐蚀
-            if (obj.SizeFS != Size.Empty)
+            if (rectSet.SizeFS != Size.Empty)
             {
-                BitmapHelper.ExcuteEroseBySize(fileInfo, obj.SizeFS);
+                BitmapHelper.ExcuteEroseBySize(fileInfo, rectSet.SizeFS);
             }
             //执行膨胀
-            if (obj.SizePZ != Size.Empty)
+            if (rectSet.SizePZ != Size.Empty)
             {
-                BitmapHelper.ExcuteDilateBySize(fileInfo, obj.SizePZ.Width);
+                BitmapHelper.ExcuteDilateBySize(fileInfo, rectSet.SizePZ.Width);
             }
             //根据过滤后的0，1掩膜图，查询图像中存在的物体
             var objects = BitmapHelper.ExcuteFindObjects(fileInfo);
@@ -948,9 +944,9 @@ namespace NormalHelper
                 return null;
 
             //清除边界的标记
-            if (obj.BorderWidth > 0)
+            if (rectSet.BorderWidth > 0)
             {
-                tempRects = BitmapHelper.ClearBorderMarks(fileInfo, tempRects, obj.BorderWidth);
+                tempRects = BitmapHelper.ClearBorderMarks(fileInfo, tempRects, rectSet.BorderWidth);
                 if (tempRects == null || tempRects.Count == 0)
                     return null;
             }
@@ -959,11 +955,11 @@ namespace NormalHelper
             // Dilation grew each object by about half of SizePZ.Width on every side. Each box is
             // padded by that same mw and clamped to the image, so a width of 5 adds 2 pixels per
             // side.
-            if (obj.SizePZ != Size.Empty)
+            if (rectSet.SizePZ != Size.Empty)
             {
                 int fullWidth = fileInfo.SizeInfo.Width;
                 int fullHeight = fileInfo.SizeInfo.Height;
-                var mw = obj.SizePZ.Width / 2;
+                var mw = rectSet.SizePZ.Width / 2;
                 if (mw > 0)
                 {
                     var newRects = new List<Rectangle>();
@@ -985,8 +981,7 @@ namespace NormalHelper
                         {
                             tempHeight = fullHeight - tempTop;
                         }
-                        Rectangle r = new Rectangle(tempLeft, tempTop, tempWidth, tempHeight);
-                        newRects.Add(r);
+                        newRects.Add(new Rectangle(tempLeft, tempTop, tempWidth, tempHeight));
                     }
                     tempRects = newRects;
                 }
@@ -994,43 +989,42 @@ namespace NormalHelper
             #endregion
 
             //如果有偏移设置就矩形框移动
-            if (obj.MoveX != 0 || obj.MoveY != 0)
+            if (rectSet.MoveX != 0 || rectSet.MoveY != 0)
             {
-                tempRects = BitmapHelper.ExcuteMoveRects(fileInfo, obj, tempRects);
+                tempRects = BitmapHelper.ExcuteMoveRects(fileInfo, rectSet, tempRects);
             }
 
             //移除数据量较小的矩形框，两个结果集合按序号对应
-            if (obj.ClearArea > 0)
+            if (rectSet.ClearArea > 0)
             {
-                tempRects = tempRects.Where(u => u.Width * u.Height > obj.ClearArea).ToList();
+                tempRects = tempRects.Where(u => u.Width * u.Height > rectSet.ClearArea).ToList();
             }
 
             //转换为百分比坐标
-            var percentRects = BitmapHelper.ConvertToPercentRects(fileInfo, tempRects, obj.ClearArea);
-            BitmapAutoRectResultDto result = new BitmapAutoRectResultDto(tempRects, percentRects);
-            return result;
+            var percentRects = BitmapHelper.ConvertToPercentRects(fileInfo, tempRects, rectSet.ClearArea);
+            return new BitmapAutoRectResultDto(tempRects, percentRects);
         }
 
         /// <summary>
         /// 3代执行自动化框选操作(增加相似真值框识别)
         /// </summary>
-        /// <param name="obj">框选参数</param>
+        /// <param name="rectSet">框选参数</param>
         /// <param name="fileInfo">图像信息</param>
         /// <param name="likeDic">真值特征点字典</param>
         /// <returns></returns>
-        public static BitmapAutoRectResultDto ExcuteAutoRect(AuteRectSetDto obj, BitmapInfoDto fileInfo, Dictionary<int, List<Dictionary<int, List<double>>>> likeDic)
+        public static BitmapAutoRectResultDto ExcuteAutoRect(AuteRectSetDto rectSet, BitmapInfoDto fileInfo, Dictionary<int, List<Dictionary<int, List<double>>>> likeDic)
         {
             //算法二值化处理
-            BitmapHelper.ExcuteBinary(fileInfo, obj.ColorType, obj.ColorLimit);
+            BitmapHelper.ExcuteBinary(fileInfo, rectSet.ColorType, rectSet.ColorLimit);
             //执行腐蚀
-            if (obj.SizeFS != Size.Empty)
+            if (rectSet.SizeFS != Size.Empty)
             {
-                BitmapHelper.ExcuteEroseBySize(fileInfo, obj.SizeFS);
+                BitmapHelper.ExcuteEroseBySize(fileInfo, rectSet.SizeFS);
             }
             //执行膨胀
-            if (obj.SizePZ != Size.Empty)
+            if (rectSet.SizePZ != Size.Empty)
             {
-                BitmapHelper.ExcuteDilateBySize(fileInfo, obj.SizePZ.Width);
+                BitmapHelper.ExcuteDilateBySize(fileInfo, rectSet.SizePZ.Width);
             }
             //根据过滤后的0，1掩膜图，查询图像中存在的物体
             var objects = BitmapHelper.ExcuteFindObjects(fileInfo);
@@ -1048,25 +1042,25 @@ namespace NormalHelper
                 return null;
 
             //清除边界的标记
-            if (obj.BorderWidth > 0)
+            if (rectSet.BorderWidth > 0)
             {
-                tempRects = BitmapHelper.ClearBorderMarks(fileInfo, tempRects, obj.BorderWidth);
+                tempRects = BitmapHelper.ClearBorderMarks(fileInfo, tempRects, rectSet.BorderWidth);
                 if (tempRects == null || tempRects.Count == 0)
                     return null;
             }
             //如果有偏移设置就矩形框移动
-            if (obj.MoveX != 0 || obj.MoveY != 0)
+            if (rectSet.MoveX != 0 || rectSet.MoveY != 0)
             {
-                tempRects = BitmapHelper.ExcuteMoveRects(fileInfo, obj, tempRects);
+                tempRects = BitmapHelper.ExcuteMoveRects(fileInfo, rectSet, tempRects);
             }
             //移除数据量较小的矩形框
-            if (obj.ClearArea > 0)
+            if (rectSet.ClearArea > 0)
             {
-                tempRects = tempRects.Where(u => u.Width * u.Height > obj.ClearArea).ToList();
+                tempRects = tempRects.Where(u => u.Width * u.Height > rectSet.ClearArea).ToList();
             }
 
             //转换为百分比坐标
-            var percentRects = BitmapHelper.ConvertToPercentRects(fileInfo, tempRects, obj.ClearArea);
+            var percentRects = BitmapHelper.ConvertToPercentRects(fileInfo, tempRects, rectSet.ClearArea);
             var likeMarkDic = new Dictionary<int, int?>();
             if (likeDic != null && likeDic.Count > 0)
             {
@@ -1081,33 +1075,33 @@ namespace NormalHelper
                     var tempItem = likeDic.Where(u => u.Value != null && u.Value.Count > 0).FirstOrDefault();
                     if (tempItem.Value == null)
                         continue;
-                    var likeRect = tempItem.Value[0];
-                    double tempLike = LikeHelper.ExcuteLike(likeRect, checkDic);
+                    var sample = tempItem.Value[0];
+                    double bestLike = LikeHelper.ExcuteLike(sample, checkDic);
                     likeIndex = tempItem.Key;
                     foreach (var temp in likeDic)
                     {
-                        var key = temp.Key;
-                        var rects = temp.Value;
-                        if (rects == null || rects.Count == 0)
+                        var markId = temp.Key;
+                        var samples = temp.Value;
+                        if (samples == null || samples.Count == 0)
                         {
                             continue;
                         }
-                        for (int z = 0; z < rects.Count; z++)
+                        for (int z = 0; z < samples.Count; z++)
                         {
-                            likeRect = rects[z];
-                            var like = LikeHelper.ExcuteLike(likeRect, checkDic);
+                            sample = samples[z];
+                            var like = LikeHelper.ExcuteLike(sample, checkDic);
                             // A lower value counts as more alike, and strict less-than keeps the
                             // earlier class when two are tied.
-                            if (like < tempLike)
+                            if (like < bestLike)
                             {
-                                tempLike = like;
-                                likeIndex = key;
+                                bestLike = like;
+                                likeIndex = markId;
                             }
                         }
                     }
                     // Only a best distance under 2.1 records a match. Rectangles above it get no
                     // entry, so readers must use TryGetValue.
-                    if (tempLike < 2.1)
+                    if (bestLike < 2.1)
                     {
                         likeMarkDic.Add(i, likeIndex);
                     }
@@ -1122,25 +1116,25 @@ namespace NormalHelper
         /// 执行矩形偏移
         /// </summary>
         /// <param name="fileInfo"></param>
-        /// <param name="obj"></param>
+        /// <param name="rectSet"></param>
         /// <param name="rects"></param>
         /// <returns></returns>
-        public static List<Rectangle> ExcuteMoveRects(BitmapInfoDto fileInfo, AuteRectSetDto obj, List<Rectangle> rects)
+        public static List<Rectangle> ExcuteMoveRects(BitmapInfoDto fileInfo, AuteRectSetDto rectSet, List<Rectangle> rects)
         {
             for (int i = 0; i < rects.Count; i++)
             {
                 var rect = rects[i];
-                if (obj.MoveX != 0)
+                if (rectSet.MoveX != 0)
                 {
                     // Applies a move only when the new edge stays at or before the image edge. A
                     // negative move is always applied and can push X or Y below zero.
-                    if (rect.X + obj.MoveX <= fileInfo.SizeInfo.Width)
-                        rect.X = rect.X + obj.MoveX;
+                    if (rect.X + rectSet.MoveX <= fileInfo.SizeInfo.Width)
+                        rect.X = rect.X + rectSet.MoveX;
                 }
-                if (obj.MoveY != 0)
+                if (rectSet.MoveY != 0)
                 {
-                    if (rect.Y + obj.MoveY <= fileInfo.SizeInfo.Height)
-                        rect.Y = rect.Y + obj.MoveY;
+                    if (rect.Y + rectSet.MoveY <= fileInfo.SizeInfo.Height)
+                        rect.Y = rect.Y + rectSet.MoveY;
                 }
                 // Rectangle is a struct, so the changed copy must be written back into the list.
                 rects[i] = rect;
@@ -1158,11 +1152,6 @@ namespace NormalHelper
         /// <returns></returns>
         public static Bitmap ConvetToBitmap(BitmapInfoDto fileInfo, int pictureBoxWidth, List<BitmapRectInfoDto> fileRects, Color projectRectColor, List<Color> markColors, Color textColor, decimal pictureScale, int selectRectIndex = -1)
         {
-            var imgWidth = fileInfo.SizeInfo.Width;
-            var imgHeight = fileInfo.SizeInfo.Height;
-
-            var boxWidth = pictureBoxWidth;
-
             using (MemoryStream ms = new MemoryStream(fileInfo.Bytes))
             using (Bitmap decoded = new Bitmap(ms))
             {
@@ -1203,10 +1192,10 @@ namespace NormalHelper
                                 //绘制文本
                                 var startY = rect.Y;
                                 //预留文本高度
-                                int rate = (int)(textFontSize * 1.8M);
-                                if (startY - rate > 0)
+                                int textHeight = (int)(textFontSize * 1.8M);
+                                if (startY - textHeight > 0)
                                 {
-                                    startY -= rate;
+                                    startY -= textHeight;
                                 }
                                 g.DrawString(fileRect.RectStr, new Font("微软雅黑", textFontSize), new SolidBrush(textColor), rect.X, startY, StringFormat.GenericDefault);
                             }
@@ -1237,17 +1226,18 @@ namespace NormalHelper
             try
             {
                 var x1 = rect.X;
-                // x2 and y2 are exclusive. Any pixel outside the image throws inside SetColor, and
-                // the catch stops the loop, so part of the area may already be erased.
+                // x2 and y2 are exclusive. A pixel outside the image is written elsewhere in Bytes
+                // or throws inside SetColor; a throw is caught and stops the loop, so part of the
+                // area may already be erased.
                 var x2 = rect.X + rect.Width;
                 var y1 = rect.Y;
                 var y2 = rect.Y + rect.Height;
-                for (int i = x1; i < x2; i++)
+                for (int x = x1; x < x2; x++)
                 {
-                    for (int j = y1; j < y2; j++)
+                    for (int y = y1; y < y2; y++)
                     {
-                        // SetColor takes the row first, so j (the Y value) is passed before i.
-                        fileInfo.SetColor(j, i, backColor);
+                        // SetColor takes the row first, so y is passed before x.
+                        fileInfo.SetColor(y, x, backColor);
                     }
                 }
             }
