@@ -98,13 +98,13 @@ namespace NormalHelper
             {
                 for (int j = checkxStartValue; j < checkxEndValue; j++)
                 {
-                    int[] rgb2 = bitmapInfo.GetRGB(i, j);
-                    int R2 = rgb2[0];
-                    int G2 = rgb2[1];
-                    int B2 = rgb2[2];
-                    int hh = ConvertToH(R2, G2, B2);
-                    int ss = ConvertToS(R2, G2, B2);
-                    int ii = ConvertToI(R2, G2, B2);
+                    int[] rgb = bitmapInfo.GetRGB(i, j);
+                    int r = rgb[0];
+                    int g = rgb[1];
+                    int b = rgb[2];
+                    int hh = ConvertToH(r, g, b);
+                    int ss = ConvertToS(r, g, b);
+                    int ii = ConvertToI(r, g, b);
                     Hp_Array[hh]++;
                     Sp_Array[ss]++;
                     Ip_Array[ii]++;
@@ -132,7 +132,7 @@ namespace NormalHelper
             int h200To255Min = 0;
             int h200To255Max = 0;
             int h200To255Flag = 0;
-            int hMax1 = 0;
+            int hFlag = 0;
             int sFlag = 0;
             int iFlag = 0;
 
@@ -146,8 +146,8 @@ namespace NormalHelper
                         // min ends up one below the first non-empty bin, because it is only
                         // updated while no non-empty bin has been seen yet; max ends up as the
                         // last non-empty bin.
-                        if (Hp_Array[i] == 0 && hMax1 == 0) min = i;
-                        if (Hp_Array[i] > 0) hMax1 = 1;
+                        if (Hp_Array[i] == 0 && hFlag == 0) min = i;
+                        if (Hp_Array[i] > 0) hFlag = 1;
                         if (Hp_Array[i] > 0) max = i;
                     }
                     else
@@ -161,8 +161,8 @@ namespace NormalHelper
                 }
                 else
                 {
-                    if (Hp_Array[i] == 0 && hMax1 == 0) min = i;
-                    if (Hp_Array[i] > 0) hMax1 = 1;
+                    if (Hp_Array[i] == 0 && hFlag == 0) min = i;
+                    if (Hp_Array[i] > 0) hFlag = 1;
                     if (Hp_Array[i] > 0) max = i;
                 }
                 if (Sp_Array[i] == 0 && sFlag == 0) sMin = i;
@@ -246,14 +246,14 @@ namespace NormalHelper
                 {
                     // A full pass calls GetRGB and three conversions per pixel, so the cost grows
                     // with the image area.
-                    int[] rgb2 = bitmapInfo.GetRGB(i, j);
-                    int R2 = rgb2[0];
-                    int G2 = rgb2[1];
-                    int B2 = rgb2[2];
+                    int[] rgb = bitmapInfo.GetRGB(i, j);
+                    int r = rgb[0];
+                    int g = rgb[1];
+                    int b = rgb[2];
                     #region 获取H S I
-                    int hh = ConvertToH(R2, G2, B2);
-                    int ss = ConvertToS(R2, G2, B2);
-                    int ii = ConvertToI(R2, G2, B2);
+                    int hh = ConvertToH(r, g, b);
+                    int ss = ConvertToS(r, g, b);
+                    int ii = ConvertToI(r, g, b);
                     Hp_Array[hh]++;
                     Sp_Array[ss]++;
                     Ip_Array[ii]++;
@@ -279,7 +279,7 @@ namespace NormalHelper
             int h200To255Min = 0;
             int h200To255Max = 0;
             int h200To255Flag = 0;
-            int hMax1 = 0;
+            int hFlag = 0;
             int sFlag = 0;
             int iFlag = 0;
 
@@ -290,8 +290,8 @@ namespace NormalHelper
                 {
                     if (i < 128)
                     {
-                        if (Hp_Array[i] == 0 && hMax1 == 0) min = i;
-                        if (Hp_Array[i] > 0) hMax1 = 1;
+                        if (Hp_Array[i] == 0 && hFlag == 0) min = i;
+                        if (Hp_Array[i] > 0) hFlag = 1;
                         if (Hp_Array[i] > 0) max = i;
                     }
                     else
@@ -303,8 +303,8 @@ namespace NormalHelper
                 }
                 else
                 {
-                    if (Hp_Array[i] == 0 && hMax1 == 0) min = i;
-                    if (Hp_Array[i] > 0) hMax1 = 1;
+                    if (Hp_Array[i] == 0 && hFlag == 0) min = i;
+                    if (Hp_Array[i] > 0) hFlag = 1;
                     if (Hp_Array[i] > 0) max = i;
                 }
                 if (Sp_Array[i] == 0 && sFlag == 0) sMin = i;
@@ -414,8 +414,8 @@ namespace NormalHelper
             else
             {
                 // These ifs are not exclusive. On a tie for the minimum, the later branch
-                // overwrites h; for example, yellow (255,255,0) takes the b branch and gives
-                // 85*255/510 = 42.
+                // overwrites h; for example, red (255,0,0) ties g and b, so the 255 of the g branch
+                // is overwritten by the 0 of the b branch.
                 if (r <= g && r <= b)
                 {
                     h = 85 * (b - r) / (g + b - r - r) + 85;
@@ -448,8 +448,6 @@ namespace NormalHelper
         {
             // Saturation from 0 (grey) to 255 (one channel is zero): 255 - 3*min*255/sum. For
             // example, (200,100,50): 255 - 765*50/350 = 146.
-            int s = 0;
-
             int min = 0;
 
             // Replacing black with 1,1,1 keeps the sum nonzero for the division below.
@@ -477,8 +475,7 @@ namespace NormalHelper
                     min = b;
                 }
             }
-            s = 255 - 765 * min / (r + g + b);
-            return s;
+            return 255 - 765 * min / (r + g + b);
         }
 
 
@@ -491,17 +488,13 @@ namespace NormalHelper
         /// <returns></returns>
         public static int ConvertToI(int r, int g, int b)
         {
-            int i = 0;
-
             if (r == 0 && g == 0 && b == 0)
             {
                 r = 1; g = 1; b = 1;
             }
             // Integer mean, so the result stays within 0..255 for byte inputs. Black returns 1
             // rather than 0.
-            i = (r + g + b) / 3;
-
-            return i;
+            return (r + g + b) / 3;
         }
 
 
