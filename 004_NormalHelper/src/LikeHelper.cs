@@ -45,12 +45,12 @@ namespace NormalHelper
                     // ExcuteBinary, where true means the pixel was outside its range.
                     if (existsRed)
                     {
-                        int[] rgb2 = bmpInfo.GetRGB(i, j);
-                        int H = HSIHelper.ConvertToH(rgb2[0], rgb2[1], rgb2[2]);
+                        int[] rgb = bmpInfo.GetRGB(i, j);
+                        int H = HSIHelper.ConvertToH(rgb[0], rgb[1], rgb[2]);
                         Hp_Array[H]++;
-                        int S = HSIHelper.ConvertToS(rgb2[0], rgb2[1], rgb2[2]);
+                        int S = HSIHelper.ConvertToS(rgb[0], rgb[1], rgb[2]);
                         Sp_Array[S]++;
-                        int I = HSIHelper.ConvertToI(rgb2[0], rgb2[1], rgb2[2]);
+                        int I = HSIHelper.ConvertToI(rgb[0], rgb[1], rgb[2]);
                         Ip_Array[I]++;
                     }
 
@@ -97,12 +97,12 @@ namespace NormalHelper
                     var existsRed = bmpInfo.BinaryData[i, j];
                     if (existsRed)
                     {
-                        int[] rgb2 = bmpInfo.GetRGB(i, j);
-                        int H = HSIHelper.ConvertToH(rgb2[0], rgb2[1], rgb2[2]);
+                        int[] rgb = bmpInfo.GetRGB(i, j);
+                        int H = HSIHelper.ConvertToH(rgb[0], rgb[1], rgb[2]);
                         Hp_Array[H]++;
-                        int S = HSIHelper.ConvertToS(rgb2[0], rgb2[1], rgb2[2]);
+                        int S = HSIHelper.ConvertToS(rgb[0], rgb[1], rgb[2]);
                         Sp_Array[S]++;
-                        int I = HSIHelper.ConvertToI(rgb2[0], rgb2[1], rgb2[2]);
+                        int I = HSIHelper.ConvertToI(rgb[0], rgb[1], rgb[2]);
                         Ip_Array[I]++;
                     }
 
@@ -135,8 +135,8 @@ namespace NormalHelper
             var likeH = ExcuteLikeItem(obj1H, obj2Dic[0]);
             var obj1S = obj1Dic[1];
             var likeS = ExcuteLikeItem(obj1S, obj2Dic[1]);
-            var obj11I = obj1Dic[2];
-            var likeI = ExcuteLikeItem(obj11I, obj2Dic[2]);
+            var obj1I = obj1Dic[2];
+            var likeI = ExcuteLikeItem(obj1I, obj2Dic[2]);
             return likeH + likeS + likeI;
 
         }
@@ -156,16 +156,16 @@ namespace NormalHelper
             }
             // L1 distance between the two histograms after scaling each to sum 1, ranging from 0
             // to 2. For example, [2,0] against [0,1] gives |0-1| + |1-0| = 2.
-            int num = obj1.Count;
-            var obj1Temp = obj1.Sum(x => x);
+            int count = obj1.Count;
+            var obj1Sum = obj1.Sum(x => x);
             // A histogram that is all zeros (no marked pixels) scales to all zeros, so against
             // any other it gives 1, and two empty ones give 0.
-            var obj2Temp = obj2.Sum(x => x);
+            var obj2Sum = obj2.Sum(x => x);
             double tempSum = 0;
-            for (int i = 0; i < num; i++)
+            for (int i = 0; i < count; i++)
             {
-                double item1n = obj1Temp == 0 ? 0 : (obj1[i]) / (obj1Temp);
-                double item2n = obj2Temp == 0 ? 0 : (obj2[i]) / (obj2Temp);
+                double item1n = obj1Sum == 0 ? 0 : (obj1[i]) / (obj1Sum);
+                double item2n = obj2Sum == 0 ? 0 : (obj2[i]) / (obj2Sum);
                 tempSum += Math.Abs(item2n - item1n);
             }
             return tempSum;
