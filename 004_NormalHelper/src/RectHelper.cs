@@ -28,14 +28,14 @@ namespace NormalHelper
             BW = rectB.Width;
             BH = rectB.Height;
 
-            bool th = false, ta = false, ts = false, tg = false;
-            th = (ALY >= BLY + BH);
-            ta = (ALX + AW <= BLX);
-            ts = (ALY + AH <= BLY);
-            tg = (ALX >= BLX + BW);
+            bool aBelowB = false, aLeftOfB = false, aAboveB = false, aRightOfB = false;
+            aBelowB = (ALY >= BLY + BH);
+            aLeftOfB = (ALX + AW <= BLX);
+            aAboveB = (ALY + AH <= BLY);
+            aRightOfB = (ALX >= BLX + BW);
 
             // 没有交叉
-            if (th || ta || ts || tg)
+            if (aBelowB || aLeftOfB || aAboveB || aRightOfB)
             {
                 return EnumCrossType.NotCross;
             }
@@ -87,9 +87,9 @@ namespace NormalHelper
                 int minY = Math.Max(rectA.Y, rectB.Y);    // 重叠区域最小Y坐标
                 int maxX = Math.Min(rectA.X + rectA.Width, rectB.X + rectB.Width);     // 重叠区域最大X坐标
                 int maxY = Math.Min(rectA.Y + rectA.Height, rectB.Y + rectB.Height);   // 重叠区域最大Y坐标
-                int endWid = maxX - minX;  // 重叠长方形宽度
-                int endHei = maxY - minY;  // 重叠长方形高度
-                return endWid * endHei;
+                int overlapWidth = maxX - minX;  // 重叠长方形宽度
+                int overlapHeight = maxY - minY;  // 重叠长方形高度
+                return overlapWidth * overlapHeight;
             }
             return 0;
         }
@@ -111,9 +111,9 @@ namespace NormalHelper
             int maxX = rect.X + rect.Width - 1;
             int minY = rect.Y;
             int maxY = rect.Y + rect.Height - 1;
-            var endX = minX <= point.X && point.X <= maxX;
-            var endY = minY <= point.Y && point.Y <= maxY;
-            return endX && endY;
+            var insideX = minX <= point.X && point.X <= maxX;
+            var insideY = minY <= point.Y && point.Y <= maxY;
+            return insideX && insideY;
         }
 
     }
