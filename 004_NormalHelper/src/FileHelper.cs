@@ -23,8 +23,7 @@ namespace NormalHelper
             // Path.Combine returns path unchanged when it is already rooted, so only relative
             // paths are resolved against the process's current directory, not the executable's
             // folder.
-            var fullPath = Path.Combine(Environment.CurrentDirectory, path);
-            return fullPath;
+            return Path.Combine(Environment.CurrentDirectory, path);
         }
         #endregion
         #region 写日志
@@ -63,8 +62,7 @@ namespace NormalHelper
         /// <returns></returns>
         public static FileInfo GetFileInfo(string fileFullPath)
         {
-            FileInfo fileInfo = new FileInfo(fileFullPath);
-            return fileInfo;
+            return new FileInfo(fileFullPath);
         }
 
 
@@ -112,8 +110,7 @@ namespace NormalHelper
             {
                 return null;
             }
-            string[] lines = File.ReadAllLines(fullPath);
-            return lines;
+            return File.ReadAllLines(fullPath);
         }
 
 
@@ -130,8 +127,7 @@ namespace NormalHelper
             // Returns null when the user cancels; the dialog is never disposed here.
             if (openFileDialog1.ShowDialog() == DialogResult.OK)
             {
-                var fullPath = openFileDialog1.FileName;
-                return fullPath;
+                return openFileDialog1.FileName;
             }
 
             return null;

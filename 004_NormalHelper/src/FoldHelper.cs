@@ -23,8 +23,7 @@ namespace NormalHelper
             using (FolderBrowserDialog folderDialog = new FolderBrowserDialog())
             {
                 folderDialog.Description = "请选择一个文件夹";
-                DialogResult result = folderDialog.ShowDialog();
-                if (result == DialogResult.OK)
+                if (folderDialog.ShowDialog() == DialogResult.OK)
                 {
                     path = folderDialog.SelectedPath;
                 }
@@ -97,8 +96,7 @@ namespace NormalHelper
         public static string GetFoldName(string foldFullPath)
         {
             // Path.GetFileName returns an empty string when the path ends with a separator.
-            var foldName = Path.GetFileName(foldFullPath);
-            return foldName;
+            return Path.GetFileName(foldFullPath);
         }
 
         /// <summary>
@@ -117,8 +115,7 @@ namespace NormalHelper
             {
                 throw new Exception("文件夹路径不存在!");
             }
-            var childFolds = Directory.GetDirectories(foldFullPath);
-            return childFolds;
+            return Directory.GetDirectories(foldFullPath);
         }
         /// <summary>
         /// 获取文件夹列表
@@ -126,13 +123,13 @@ namespace NormalHelper
         /// <param name="list"></param>
         public static void GetDirectoryDetail(string foldPath, string foldRelativePath, List<DirectoryItemDto> list)
         {
-            string[] lists = Directory.GetFiles(foldPath);
-            if (lists != null && lists.Length > 0)
+            string[] files = Directory.GetFiles(foldPath);
+            if (files != null && files.Length > 0)
             {
-                foreach (var item in lists)
+                foreach (var item in files)
                 {
-                    var menu = new DirectoryItemDto(item, foldRelativePath);
-                    list.Add(menu);
+                    var fileItem = new DirectoryItemDto(item, foldRelativePath);
+                    list.Add(fileItem);
                 }
             }
             var folds = Directory.GetDirectories(foldPath);
@@ -142,9 +139,9 @@ namespace NormalHelper
             }
             foreach (string fold in folds)
             {
-                var entity = new DirectoryItemDto(fold, foldRelativePath);
-                list.Add(entity);
-                var path = Path.Combine(foldRelativePath, entity.Name);
+                var foldItem = new DirectoryItemDto(fold, foldRelativePath);
+                list.Add(foldItem);
+                var path = Path.Combine(foldRelativePath, foldItem.Name);
                 // No cycle check, so a junction that points back to an ancestor would recurse
                 // until the stack overflows.
                 GetDirectoryDetail(fold, path, list);

@@ -78,15 +78,13 @@ namespace NormalHelper
                     {
 
                         message += Environment.NewLine;
-                        var firstJson = JsonConvert.SerializeObject(obj1);
-                        message += firstJson;
+                        message += JsonConvert.SerializeObject(obj1);
                     }
 
                     if (obj2 != null)
                     {
                         message += Environment.NewLine;
-                        var secondJson = JsonConvert.SerializeObject(obj2);
-                        message += secondJson;
+                        message += JsonConvert.SerializeObject(obj2);
                     }
 
 
