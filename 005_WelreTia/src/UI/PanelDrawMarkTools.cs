@@ -135,8 +135,7 @@ namespace WelreTia.UI
                       _projectInfo.ExcuteFilesCheck(frm);
                       this.Invoke(new Action(() =>
                       {
-                          PanelDrawMarks panelDrawMarks = new PanelDrawMarks(_projectInfo,false,null);
-                          Program.Url = panelDrawMarks;
+                          Program.Url = new PanelDrawMarks(_projectInfo,false,null);
                       }));
                   };
 
@@ -235,12 +234,11 @@ namespace WelreTia.UI
                     panel_mark_list.Controls.Add(btn);
                 }
 
-                // verticalSpace is added to X and horizontalSpace to Y, so labels sit 16 apart in
-                // a row and rows sit 8 apart.
+                // Labels sit 16 apart in a row and rows sit 8 apart.
                 int currentX = 0;
                 int currentY = 0;
-                int verticalSpace = 16;
-                int horizontalSpace = 8;
+                int columnGap = 16;
+                int rowGap = 8;
 
                 // 遍历Panel中的所有控件
                 for (int i = 0; i < panel_mark_list.Controls.Count; i++)
@@ -253,15 +251,15 @@ namespace WelreTia.UI
                         currentX = 0;
                         // Uses the height of the label that wraps. Rows of mixed heights could
                         // overlap if an earlier label was taller.
-                        currentY += control.Height + horizontalSpace;
+                        currentY += control.Height + rowGap;
                         control.Location = new Point(currentX, currentY);
-                        currentX += control.Width + verticalSpace;
+                        currentX += control.Width + columnGap;
                     }
                     else
                     {
                        
                         control.Location = new Point(currentX, currentY);
-                        currentX += control.Width + verticalSpace;
+                        currentX += control.Width + columnGap;
                     }
                 }
                 var firstControl = panel_mark_list.Controls[0];
