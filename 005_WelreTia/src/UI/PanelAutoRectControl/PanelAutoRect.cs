@@ -65,17 +65,17 @@ namespace WelreTia.UI.PanelAutoRectControl
                 ReloadMarkTypes();
                 //3. 第一张图片
                 _fileIndex = 0;
-                // Loading the first picture goes through Invoke, like the other paths that reload
-                // the picture.
+                // Loading the first picture goes through Invoke, like the buttons that reload the
+                // picture.
                 this.Invoke(new Action(() =>
                 {
                     ReloadPicture(_fileIndex);
                 }));
                 this.panel_picture.Focus();
             }
-            catch (Exception el)
+            catch (Exception ex)
             {
-                LogHelper.WriteLine("PanelAutoRect.Load执行异常" + el.Message);
+                LogHelper.WriteLine("PanelAutoRect.Load执行异常" + ex.Message);
             }
         }
         #endregion
@@ -130,17 +130,17 @@ namespace WelreTia.UI.PanelAutoRectControl
                     // depends on it.
                     _dataSource.FindAllFiles();
 
-                    var httemp = new ProjectAutoRectDto(value);
-                    httemp.ReadConfig();
-                    this.panel_attr.DataSource = httemp;
+                    var autoRectConfig = new ProjectAutoRectDto(value);
+                    autoRectConfig.ReadConfig();
+                    this.panel_attr.DataSource = autoRectConfig;
 
                     // A new data source always starts from the first image.
                     _fileIndex = 0;
                     ReloadPicture(_fileIndex);
                 }
-                catch (Exception el)
+                catch (Exception ex)
                 {
-                    LogHelper.WriteLine("PanelAutoRect.DataSource执行异常" + el.Message);
+                    LogHelper.WriteLine("PanelAutoRect.DataSource执行异常" + ex.Message);
                 }
             }
         }
@@ -156,9 +156,9 @@ namespace WelreTia.UI.PanelAutoRectControl
                     // for the run to end.
                     this._isStop = true;
                 }
-                catch (Exception ec)
+                catch (Exception ex)
                 {
-                    LogHelper.WriteLine("PanelAutoRect.Btn_stop_Click执行异常" + ec.Message);
+                    LogHelper.WriteLine("PanelAutoRect.Btn_stop_Click执行异常" + ex.Message);
                 }
             });
         }
@@ -169,51 +169,51 @@ namespace WelreTia.UI.PanelAutoRectControl
             {
                 try
                 {
-                    var pt = panel_picture.DataSource;
+                    var pictureData = panel_picture.DataSource;
                     //1. 获取图片信息
-                    var pic = new BitmapHelper.BitmapInfoDto(pt.ImageFileFullPath);
+                    var pic = new BitmapHelper.BitmapInfoDto(pictureData.ImageFileFullPath);
                     //2. 查找标签
-                    var rect = pt.Rects.Where(u => u.MarkId == this._markBackId).FirstOrDefault();
+                    var rect = pictureData.Rects.Where(u => u.MarkId == this._markBackId).FirstOrDefault();
                     if (rect == null)
                     {
                         Program.ShowMessage("请先框出一块标签类型为空背景的区域");
                         return;
                     }
-                    var stand = rect.ConvertToRect(pic.SizeInfo.Width, pic.SizeInfo.Height);
+                    var backRect = rect.ConvertToRect(pic.SizeInfo.Width, pic.SizeInfo.Height);
                     // The limits apply to pixel size after converting the stored rectangle to the
                     // image's width and height. For example, a 120x40 box is rejected because its
                     // height is under 50.
-                    if (stand.Width < 100 || stand.Height < 50)
+                    if (backRect.Width < 100 || backRect.Height < 50)
                     {
                         Program.ShowMessage("框定的背景区域，宽度不得少于100，高度不得少于50");
                         return;
                     }
                     //3 裁剪出背景图
                     //3.1 文件路径
-                    var tfp = Path.Combine(Application.StartupPath, "data", "temp_back.bmp");
+                    var tempFilePath = Path.Combine(Application.StartupPath, "data", "temp_back.bmp");
                     using (MemoryStream ms = new MemoryStream(pic.Bytes))
                     {
-                        using (Bitmap bpp = new Bitmap(ms))
+                        using (Bitmap bitmap = new Bitmap(ms))
                         {
-                            using (var cpp = BitmapHelper.CropBitmap(bpp, stand))
+                            using (var croppedBitmap = BitmapHelper.CropBitmap(bitmap, backRect))
                             {
                                 //保存图片
-                                cpp.Save(tfp, System.Drawing.Imaging.ImageFormat.Bmp);
+                                croppedBitmap.Save(tempFilePath, System.Drawing.Imaging.ImageFormat.Bmp);
                             }
                         }
                     }
                     //3.2 读取出裁剪的图片
-                    var piccrcp = new BitmapHelper.BitmapInfoDto(tfp);
+                    var backPicture = new BitmapHelper.BitmapInfoDto(tempFilePath);
                     //3.3 计算背景色范围
-                    var range = HSIHelper.ExcuteRangeHSI(piccrcp);
+                    var range = HSIHelper.ExcuteRangeHSI(backPicture);
                     //3.4 显示该色彩范围
                     this.panel_attr.SetHSIRange(range);
                     //3.5 删除图片
-                    File.Delete(tfp);
+                    File.Delete(tempFilePath);
                 }
-                catch (Exception pcc)
+                catch (Exception ex)
                 {
-                    LogHelper.WriteLine("PanelAutoRect.btn_select_back_click执行异常" + pcc.Message);
+                    LogHelper.WriteLine("PanelAutoRect.btn_select_back_click执行异常" + ex.Message);
                 }
             }));
         }
@@ -226,9 +226,9 @@ namespace WelreTia.UI.PanelAutoRectControl
                 {
                     this.ExcuteAutoRect(_dataSource.FileItems, _fileIndex, false);
                 }
-                catch (Exception ec)
+                catch (Exception ex)
                 {
-                    LogHelper.WriteLine("PanelAutoRect.btn_excute_all_click执行异常" + ec.Message);
+                    LogHelper.WriteLine("PanelAutoRect.btn_excute_all_click执行异常" + ex.Message);
                 }
             });
         }
@@ -241,9 +241,9 @@ namespace WelreTia.UI.PanelAutoRectControl
                 {
                     this.ExcuteAutoRect(_dataSource.FileItems, _fileIndex, true);
                 }
-                catch (Exception ec)
+                catch (Exception ex)
                 {
-                    LogHelper.WriteLine("PanelAutoRect.btn_excute_one_click执行异常" + ec.Message);
+                    LogHelper.WriteLine("PanelAutoRect.btn_excute_one_click执行异常" + ex.Message);
                 }
             });
         }
@@ -268,15 +268,14 @@ namespace WelreTia.UI.PanelAutoRectControl
                         var id = item.UserId;
                         // If the selected button's id is no longer in MarkTypes, this returns null
                         // and the run does nothing.
-                        var type = this._dataSource.MarkTypes.Where(u => u.Id == id).FirstOrDefault();
-                        return type;
+                        return this._dataSource.MarkTypes.Where(u => u.Id == id).FirstOrDefault();
                     }
                 }
                 return null;
             }
-            catch (Exception el)
+            catch (Exception ex)
             {
-                LogHelper.WriteLine("PanelAutoRect.GetSelectedMarkType执行异常" + el.Message);
+                LogHelper.WriteLine("PanelAutoRect.GetSelectedMarkType执行异常" + ex.Message);
                 return null;
             }
         }
@@ -330,7 +329,7 @@ namespace WelreTia.UI.PanelAutoRectControl
                     return;
                 }
                 //移除该标签原有的数据
-                var lableIds = new List<int>() { this._markBackId };//不删除空背景的，因为空背景专用于确定背景色
+                var notSaveIds = new List<int>() { this._markBackId };//不删除空背景的，因为空背景专用于确定背景色
                 var defaultMarkId = markType.Id;
                 // The loop starts at the image currently shown. "Execute current" leaves after the
                 // first pass, and "execute all" goes on to the last image.
@@ -365,12 +364,12 @@ namespace WelreTia.UI.PanelAutoRectControl
                     else
                     {
                         // When nothing is found, Rects is set to null and still saved, so the
-                        // file's earlier boxes for other marks are replaced as well. Only ids in
-                        // the keep list are passed to the save.
+                        // file's earlier boxes for other marks are replaced as well. The ids
+                        // passed to the save are the ones left out of the file.
                         item.Rects = null;
                     }
                     //保存数据
-                    item.SaveRectsData(lableIds);
+                    item.SaveRectsData(notSaveIds);
                     // The image list is changed on this worker thread, but the picture panel must
                     // be updated on the UI thread. The number shown is one-based, for example
                     // index 0 shows as 1.
@@ -382,11 +381,11 @@ namespace WelreTia.UI.PanelAutoRectControl
                     }));
                 }
             }
-            catch (Exception ec)
+            catch (Exception ex)
             {
                 this.Invoke(new Action(() =>
                 {
-                    Program.ShowMessage(ec.Message);
+                    Program.ShowMessage(ex.Message);
                 }));
             }
         }
@@ -394,29 +393,28 @@ namespace WelreTia.UI.PanelAutoRectControl
         /// <summary>
         /// 转换为计算参数
         /// </summary>
-        /// <param name="temp"></param>
+        /// <param name="config"></param>
         /// <returns></returns>
-        private BitmapHelper.AuteRectSetDto ConvertToRectParam(ProjectAutoRectDto temp)
+        private BitmapHelper.AuteRectSetDto ConvertToRectParam(ProjectAutoRectDto config)
         {
             try
             {
-                var pram = new BitmapHelper.AuteRectSetDto()
+                return new BitmapHelper.AuteRectSetDto()
                 {
-                    BorderWidth = temp.SizeEdge ?? 0,
-                    ClearArea = temp.SizeFilterArea ?? 0,
-                    ColorLimit = temp.HSIRange,
+                    BorderWidth = config.SizeEdge ?? 0,
+                    ClearArea = config.SizeFilterArea ?? 0,
+                    ColorLimit = config.HSIRange,
                     ColorType = EnumColorType.HSI,
-                    DBD = temp.SizeDBD ?? 0,
-                    MoveX = temp.SizeMoveX ?? 0,
-                    MoveY = temp.SizeMoveY ?? 0,
-                    SizeFS = temp.SizeFS == null ? Size.Empty : new Size(temp.SizeFS.Value, temp.SizeFS.Value),
-                    SizePZ = temp.SizePZ == null ? Size.Empty : new Size(temp.SizePZ.Value, temp.SizePZ.Value)
+                    DBD = config.SizeDBD ?? 0,
+                    MoveX = config.SizeMoveX ?? 0,
+                    MoveY = config.SizeMoveY ?? 0,
+                    SizeFS = config.SizeFS == null ? Size.Empty : new Size(config.SizeFS.Value, config.SizeFS.Value),
+                    SizePZ = config.SizePZ == null ? Size.Empty : new Size(config.SizePZ.Value, config.SizePZ.Value)
                 };
-                return pram;
             }
-            catch (Exception el)
+            catch (Exception ex)
             {
-                Program.ShowMessage(el.Message);
+                Program.ShowMessage(ex.Message);
                 return null;
             }
         }
@@ -434,13 +432,12 @@ namespace WelreTia.UI.PanelAutoRectControl
                     {
                         // Returning to manual labelling passes on the same project, so boxes saved
                         // here are visible there.
-                        var pane = new PanelDrawMarks(this._dataSource, false, (MarkSearchDto)null);
-                        Program.Url = pane;
+                        Program.Url = new PanelDrawMarks(this._dataSource, false, null);
                     }));
                 }
-                catch (Exception el)
+                catch (Exception ex)
                 {
-                    LogHelper.WriteLine("PanelAutoRect.btn_back_click执行异常" + el.Message);
+                    LogHelper.WriteLine("PanelAutoRect.btn_back_click执行异常" + ex.Message);
                 }
             });
         }
@@ -460,9 +457,9 @@ namespace WelreTia.UI.PanelAutoRectControl
                         ReloadPicture(_fileIndex);
                     }));
                 }
-                catch (Exception el)
+                catch (Exception ex)
                 {
-                    LogHelper.WriteLine("PanelAutoRect.btn_refresh_click执行异常" + el.Message);
+                    LogHelper.WriteLine("PanelAutoRect.btn_refresh_click执行异常" + ex.Message);
                 }
             });
         }
@@ -487,9 +484,9 @@ namespace WelreTia.UI.PanelAutoRectControl
                         ReloadPicture(_fileIndex);
                     }));
                 }
-                catch (Exception el)
+                catch (Exception ex)
                 {
-                    LogHelper.WriteLine("PanelAutoRect.btn_next_click执行异常" + el.Message);
+                    LogHelper.WriteLine("PanelAutoRect.btn_next_click执行异常" + ex.Message);
                 }
             });
         }
@@ -512,9 +509,9 @@ namespace WelreTia.UI.PanelAutoRectControl
                         ReloadPicture(_fileIndex);
                     }));
                 }
-                catch (Exception el)
+                catch (Exception ex)
                 {
-                    LogHelper.WriteLine("PanelAutoRect.btn_last_click执行异常" + el.Message);
+                    LogHelper.WriteLine("PanelAutoRect.btn_last_click执行异常" + ex.Message);
                 }
             });
         }
@@ -539,14 +536,14 @@ namespace WelreTia.UI.PanelAutoRectControl
                 // A new file object is built from the image path instead of showing the list item
                 // directly. This picks up the boxes saved on disk rather than whatever is held in
                 // memory.
-                var pp = new ProjectFileDto(curr.ImageFileFullPath);
-                var temp = new PanelPictureDataSourceDto(pp, this._dataSource.MarkTypes);
+                var savedFile = new ProjectFileDto(curr.ImageFileFullPath);
+                var temp = new PanelPictureDataSourceDto(savedFile, this._dataSource.MarkTypes);
                 temp.Number = index + 1;
                 this.panel_picture.DataSource = temp;
             }
-            catch (Exception el)
+            catch (Exception ex)
             {
-                LogHelper.WriteLine("PanelAutoRect.ReloadPicture执行异常" + el.Message);
+                LogHelper.WriteLine("PanelAutoRect.ReloadPicture执行异常" + ex.Message);
             }
         }
         #endregion
@@ -577,9 +574,9 @@ namespace WelreTia.UI.PanelAutoRectControl
                 var first = this.panel_mark_dock.Controls[0] as PanelBaseCheckbox;
                 first.UserTriggerClick();
             }
-            catch (Exception el)
+            catch (Exception ex)
             {
-                LogHelper.WriteLine("PanelAutoRect.ReloadMarkTypes执行异常" + el.Message);
+                LogHelper.WriteLine("PanelAutoRect.ReloadMarkTypes执行异常" + ex.Message);
             }
         }
         /// <summary>
@@ -614,9 +611,9 @@ namespace WelreTia.UI.PanelAutoRectControl
                         item.UserSelected = false;
                 }
             }
-            catch (Exception el)
+            catch (Exception ex)
             {
-                LogHelper.WriteLine("PanelAutoRect.MarkTypeClick执行异常" + el.Message);
+                LogHelper.WriteLine("PanelAutoRect.MarkTypeClick执行异常" + ex.Message);
             }
         }
 
