@@ -54,7 +54,7 @@ namespace WelreTia.UI.PanelAutoCropControls
             _panelPicture.Enabled = true;
             _panelPicture.Width = panel_center.Width;
             _panelPicture.Height = panel_center.Height;
-            _panelPicture.BackColor = Color.FromArgb(29, 32, 36);
+            _panelPicture.BackColor = StyleHelper.BackColorImage;
             _panelPicture.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Bottom)
   | AnchorStyles.Left)
   | AnchorStyles.Right));
@@ -117,8 +117,7 @@ namespace WelreTia.UI.PanelAutoCropControls
         private void Picture_back_Click(object sender, EventArgs e)
         {
             // Returns to the marking screen by replacing Program.Url.
-            PanelDrawMarks panel = new PanelDrawMarks(_projectInfo, false, null);
-            Program.Url = panel;
+            Program.Url = new PanelDrawMarks(_projectInfo, false, null);
 
         }
 
@@ -317,12 +316,12 @@ namespace WelreTia.UI.PanelAutoCropControls
                 int y_end = Convert.ToInt32(text_y_end.Text);
                 // End coordinates are inclusive, so the +1 is needed: with the defaults X 1..1024
                 // and Y 1..64, the rectangle is 1024 x 64 starting at (1,1).
-                int width2 = x_end - x_start + 1;
-                int height2 = y_end - y_start + 1;
-                Rectangle newRect = new Rectangle(x_start, y_start, width2, height2);
+                int cropWidth = x_end - x_start + 1;
+                int cropHeight = y_end - y_start + 1;
+                Rectangle newRect = new Rectangle(x_start, y_start, cropWidth, cropHeight);
                 // Checked after the rectangle is built. An end before its start gives a width or
                 // height of zero or less and stops the run before any file is read.
-                if (width2 <= 0 || height2 <= 0)
+                if (cropWidth <= 0 || cropHeight <= 0)
                 {
                     this.Invoke(new Action(() =>
                     {
@@ -369,14 +368,14 @@ namespace WelreTia.UI.PanelAutoCropControls
                     {
                         using (Bitmap bitmap = new Bitmap(stream))
                         {
-                            using (Bitmap bitmap2 = NormalHelper.BitmapHelper.CropBitmap(bitmap, newRect))
+                            using (Bitmap croppedBitmap = NormalHelper.BitmapHelper.CropBitmap(bitmap, newRect))
                             {
                                 var fileName = Path.GetFileName(file);
                                 // The output keeps the source file name, so an existing file with
                                 // that name in the target folder is replaced.
                                 var newPath = Path.Combine(newFolder, fileName);
 
-                                bitmap2.Save(newPath, ImageFormat.Bmp);
+                                croppedBitmap.Save(newPath, ImageFormat.Bmp);
                             }
                             fileCount++;
                             // Invoke is synchronous, so the label shows the count as it stands
@@ -445,13 +444,13 @@ namespace WelreTia.UI.PanelAutoCropControls
         /// </summary>
         private void btn_excute_64_Click(object sender, EventArgs e)
         {
-            crop2();
+            CropIntoStrips();
         }
         /// <summary>
         /// Cuts every .bmp in the source folder into 1024-pixel-wide strips of 96 rows, starting at
         /// the top-left corner.
         /// </summary>
-        private void crop2()
+        private void CropIntoStrips()
         {
             string srcFolder = label_src_picture_fold.Text;
             if (string.IsNullOrEmpty(srcFolder))
@@ -521,7 +520,7 @@ namespace WelreTia.UI.PanelAutoCropControls
                         for (int i = 0; i < count; i++)
                         {
                             Rectangle newRect = new Rectangle(0, i * newHeight, newWidth, newHeight);
-                            using (Bitmap bitmap2 = NormalHelper.BitmapHelper.CropBitmap(bitmap, newRect))
+                            using (Bitmap croppedBitmap = NormalHelper.BitmapHelper.CropBitmap(bitmap, newRect))
                             {
                                 #region 保存位图
 
@@ -532,7 +531,7 @@ namespace WelreTia.UI.PanelAutoCropControls
                                 fileName = fileName + "_" + i.ToString() + ".bmp";
                                 var newPath = Path.Combine(newFolder, fileName);
 
-                                bitmap2.Save(newPath, ImageFormat.Bmp);
+                                croppedBitmap.Save(newPath, ImageFormat.Bmp);
                                 #endregion
                                 fileCount++;
                                 text_new_file_count.Invoke(new Action(() =>
