@@ -40,7 +40,7 @@ namespace WelreTia.UI
             // Starting at -4 puts the first group at x = 0, and every later group 4 pixels after
             // the previous one. For example, with widths of 200, the groups sit at x = 0, 204 and
             // 408.
-            int tmp = -4;
+            int x = -4;
             for (int i = 0; i < _dataSource.MarkItems.Count; i++)
             {
                 PanelAutoRectMarkLikeSet set = new PanelAutoRectMarkLikeSet();
@@ -48,10 +48,10 @@ namespace WelreTia.UI
                 set.Height = Height;
                 set.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left;
                 set.SelectedClick += MarkItemSelectedClick;
-                tmp += 4;
-                set.Location = new Point(tmp, 0);
+                x += 4;
+                set.Location = new Point(x, 0);
                 Controls.Add(set);
-                tmp += set.Width;
+                x += set.Width;
             }
 
             if (Controls != null && Controls.Count > 0)
@@ -118,7 +118,7 @@ namespace WelreTia.UI
             if (Controls == null || Controls.Count == 0)
                 return null;
 
-            Dictionary<int, List<Dictionary<int, List<double>>>> mark = new Dictionary<int, List<Dictionary<int, List<double>>>>();
+            Dictionary<int, List<Dictionary<int, List<double>>>> pointsByMarkId = new Dictionary<int, List<Dictionary<int, List<double>>>>();
             for(int i =0; i < Controls.Count;i++)
             {
                 PanelAutoRectMarkLikeSet set = Controls[i] as PanelAutoRectMarkLikeSet;
@@ -145,10 +145,10 @@ namespace WelreTia.UI
                 }
                 // Add throws if two groups share a mark Id. Each list holds one band dictionary
                 // per file, in file order.
-                mark.Add(id, points);
+                pointsByMarkId.Add(id, points);
             }
 
-            return mark;
+            return pointsByMarkId;
         }
     }
 }
