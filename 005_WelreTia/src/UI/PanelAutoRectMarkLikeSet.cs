@@ -1,4 +1,5 @@
 using WelreTia.Dto;
+using WelreTia.Helper;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -87,7 +88,7 @@ namespace WelreTia.UI
 
         private void ShowPicture(Bitmap bmp)
         {
-            PictureBox box = new PictureBox() { Image = bmp, SizeMode = PictureBoxSizeMode.Zoom, Size = new Size(80, 80), BackColor = Color.FromArgb(29, 32, 36) };
+            PictureBox box = new PictureBox() { Image = bmp, SizeMode = PictureBoxSizeMode.Zoom, Size = new Size(80, 80), BackColor = StyleHelper.BackColorImage };
             box.DoubleClick += Set_DoubleClick;
             this.panel_pictures.Controls.Add(box);
         }
