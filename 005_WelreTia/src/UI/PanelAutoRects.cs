@@ -49,7 +49,7 @@ namespace WelreTia.UI
             Config.SystemConfig.SaveConfig();
 
             panel_center_top.BackColor = StyleHelper.BackColorCenter;
-            panel_picture.BackColor = Color.FromArgb(29, 32, 36);
+            panel_picture.BackColor = StyleHelper.BackColorImage;
             panel_right_other_set.BackColor = StyleHelper.BackColorModule;
             panel_back_color.BackColor = StyleHelper.BackColorModule;
             //刷新
@@ -113,10 +113,10 @@ namespace WelreTia.UI
         /// <summary>
         /// 某个位置新增了框图
         /// </summary>
-        /// <param name="obj"></param>
-        private void GetAddRect(ProjectFileRectDto obj)
+        /// <param name="addedRect"></param>
+        private void GetAddRect(ProjectFileRectDto addedRect)
         {
-            if (obj == null)
+            if (addedRect == null)
                 return;
 
             // The image is loaded from bytes so the crop uses the real pixel size; the stored rect
@@ -125,7 +125,7 @@ namespace WelreTia.UI
             using (var stream = new MemoryStream(info.Bytes))
             {
                 Bitmap bitmap = new Bitmap(stream);
-                Rectangle rect = obj.ConvertToRect(bitmap.Width, bitmap.Height);
+                Rectangle rect = addedRect.ConvertToRect(bitmap.Width, bitmap.Height);
                 Bitmap newImg = NormalHelper.BitmapHelper.CropBitmap(bitmap, rect);
                 panel_mark_set.AddMarkPicture(newImg);
             }
@@ -134,10 +134,10 @@ namespace WelreTia.UI
         /// <summary>
         /// 双击选择标签
         /// </summary>
-        /// <param name="obj"></param>
-        private void SelectedMark(ProjectMarkItemDto obj)
+        /// <param name="markItem"></param>
+        private void SelectedMark(ProjectMarkItemDto markItem)
         {
-            panel_picture.SelectMarkItem = obj;
+            panel_picture.SelectMarkItem = markItem;
         }
 
         /// <summary>
@@ -154,8 +154,7 @@ namespace WelreTia.UI
             // edge width is passed.
             Program.ShowMessage(textObj.请确认当前显示的图像是纯背景图像_不包含任何物体和或杂质);
 
-            string allFile = panel_picture.DataSource.ImageFileFullPath;
-            BitmapInfoDto bitmapDto = new BitmapInfoDto(allFile);
+            BitmapInfoDto bitmapDto = new BitmapInfoDto(panel_picture.DataSource.ImageFileFullPath);
 
             int[] colorRange = NormalHelper.HSIHelper.ExcuteRange(bitmapDto, borderWidth);
 
@@ -335,8 +334,7 @@ namespace WelreTia.UI
                                     int markId = resultDto.LikeMarkDic[j].Value;
                                     // The four values of each percent rect are passed in order to
                                     // ProjectFileRectDto along with the mark id.
-                                    ProjectFileRectDto add = new ProjectFileRectDto(markId, line[0], line[1], line[2], line[3]);
-                                    addItems.Add(add);
+                                    addItems.Add(new ProjectFileRectDto(markId, line[0], line[1], line[2], line[3]));
                                 }
                                 else
                                 {
@@ -344,13 +342,11 @@ namespace WelreTia.UI
                                     {
                                         //如果图像名称还包含了标签id
                                         int markId = Convert.ToInt32(nameArr[1]);
-                                        ProjectFileRectDto add = new ProjectFileRectDto(markId, line[0], line[1], line[2], line[3]);
-                                        addItems.Add(add);
+                                        addItems.Add(new ProjectFileRectDto(markId, line[0], line[1], line[2], line[3]));
                                     }
                                     else
                                     {
-                                        ProjectFileRectDto add = new ProjectFileRectDto(defaultMarkId, line[0], line[1], line[2], line[3]);
-                                        addItems.Add(add);
+                                        addItems.Add(new ProjectFileRectDto(defaultMarkId, line[0], line[1], line[2], line[3]));
                                     }
 
                                 }
@@ -449,8 +445,7 @@ namespace WelreTia.UI
 
         private void Picture_back_Click(object sender, EventArgs e)
         {
-            PanelDrawMarks url = new PanelDrawMarks(_projectInfo);
-            Program.Url = url;
+            Program.Url = new PanelDrawMarks(_projectInfo);
         }
 
         private void Picture_next_Click(object sender, EventArgs e)
@@ -476,14 +471,12 @@ namespace WelreTia.UI
             try
             {
                 //范围 
-                int[] hsiItems = panel_back_color.GetColors();
-                _autoRectConfig.HSIRange = hsiItems;
+                _autoRectConfig.HSIRange = panel_back_color.GetColors();
 
                 string strValue = text_fs.AttrInputValue;
                 if (!string.IsNullOrEmpty(strValue))
                 {
-                    int value1 = Convert.ToInt32(strValue);
-                    _autoRectConfig.SizeFS = value1;
+                    _autoRectConfig.SizeFS = Convert.ToInt32(strValue);
                 }
                 else
                 {
@@ -494,8 +487,7 @@ namespace WelreTia.UI
                 strValue = text_pz.AttrInputValue;
                 if (!string.IsNullOrEmpty(strValue))
                 {
-                    int value2 = Convert.ToInt32(strValue);
-                    _autoRectConfig.SizePZ = value2;
+                    _autoRectConfig.SizePZ = Convert.ToInt32(strValue);
                 }
                 else
                 {
@@ -506,8 +498,7 @@ namespace WelreTia.UI
                 strValue = text_dbd.AttrInputValue;
                 if (!string.IsNullOrEmpty(strValue))
                 {
-                    int value3 = Convert.ToInt32(strValue);
-                    _autoRectConfig.SizeDBD = value3;
+                    _autoRectConfig.SizeDBD = Convert.ToInt32(strValue);
                 }
                 else
                 {
@@ -518,8 +509,7 @@ namespace WelreTia.UI
                 strValue = text_border_width.AttrInputValue;
                 if (!string.IsNullOrEmpty(strValue))
                 {
-                    int value4 = Convert.ToInt32(strValue);
-                    _autoRectConfig.SizeEdge = value4;
+                    _autoRectConfig.SizeEdge = Convert.ToInt32(strValue);
                 }
                 else
                 {
@@ -529,8 +519,7 @@ namespace WelreTia.UI
                 strValue = text_clear_area.AttrInputValue;
                 if (!string.IsNullOrEmpty(strValue))
                 {
-                    int value5 = Convert.ToInt32(strValue);
-                    _autoRectConfig.SizeFilterArea = value5;
+                    _autoRectConfig.SizeFilterArea = Convert.ToInt32(strValue);
                 }
                 else
                 {
@@ -540,8 +529,7 @@ namespace WelreTia.UI
                 strValue = text_move_x.AttrInputValue;
                 if (!string.IsNullOrEmpty(strValue))
                 {
-                    int value6 = Convert.ToInt32(strValue);
-                    _autoRectConfig.SizeMoveX = value6;
+                    _autoRectConfig.SizeMoveX = Convert.ToInt32(strValue);
                 }
                 else
                 {
@@ -551,15 +539,14 @@ namespace WelreTia.UI
                 strValue = text_move_y.AttrInputValue;
                 if (!string.IsNullOrEmpty(strValue))
                 {
-                    int value7 = Convert.ToInt32(strValue);
-                    _autoRectConfig.SizeMoveY = value7;
+                    _autoRectConfig.SizeMoveY = Convert.ToInt32(strValue);
                 }
                 else
                 {
                     _autoRectConfig.SizeMoveY = null;
                 }
 
-                AuteRectSetDto rectParam = new NormalHelper.BitmapHelper.AuteRectSetDto()
+                return new NormalHelper.BitmapHelper.AuteRectSetDto()
                 {
                     BorderWidth = _autoRectConfig.SizeEdge.GetValueOrDefault(),
                     ClearArea = _autoRectConfig.SizeFilterArea.GetValueOrDefault(),
@@ -571,7 +558,6 @@ namespace WelreTia.UI
                     SizeFS = _autoRectConfig.SizeFS == null ? Size.Empty : new Size(_autoRectConfig.SizeFS.Value, _autoRectConfig.SizeFS.Value),
                     SizePZ = _autoRectConfig.SizePZ == null ? Size.Empty : new Size(_autoRectConfig.SizePZ.Value, _autoRectConfig.SizePZ.Value),
                 };
-                return rectParam;
             }
             catch (Exception ex)
             {
