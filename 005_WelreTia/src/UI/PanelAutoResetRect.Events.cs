@@ -292,8 +292,8 @@ namespace WelreTia.UI
                         if (domNumber != null && domNumber.Value > 0)
                         {
                             //指定某一个元素
-                            int temp = domNumber.Value - 1;
-                            if (rect.MarkId != temp)
+                            int markId = domNumber.Value - 1;
+                            if (rect.MarkId != markId)
                             {
                                 continue;
                             }
@@ -379,8 +379,7 @@ namespace WelreTia.UI
                     {
                         // Going back hands the same project to the manual drawing page, which
                         // picks up the saved boxes.
-                        var page = new PanelDrawMarks(DataSource, false, null);
-                        Program.Url = page;
+                        Program.Url = new PanelDrawMarks(DataSource, false, null);
                     }));
                 });
             }
