@@ -149,13 +149,13 @@ namespace WelreTia.UI
                         // For example, a row "mark A greater than 2" holds for a file with three A
                         // rects and fails for one with two.
                         int count = item.Rects.Where(u => u.MarkId == filter.MarkId).Count();
-                        bool isTrue = false;
+                        bool matches = false;
                         switch (filter.CompareType) {
-                            case EnumCompareType.DaYu: isTrue = count > filter.Val; break;
-                            case EnumCompareType.XiaoYu: isTrue = count < filter.Val; break;
-                            case EnumCompareType.DengYu: isTrue = count == filter.Val; break;
+                            case EnumCompareType.DaYu: matches = count > filter.Val; break;
+                            case EnumCompareType.XiaoYu: matches = count < filter.Val; break;
+                            case EnumCompareType.DengYu: matches = count == filter.Val; break;
                         }
-                        if (isTrue) {
+                        if (matches) {
                             results.Add(item);
                             break;
                         }
@@ -163,21 +163,21 @@ namespace WelreTia.UI
                     continue;
                 }
                 //and条件
-                bool _result = true;
+                bool allMatch = true;
                 foreach (MarkSearchRowDto filter in param.Items) {
                     int count = item.Rects.Where(u => u.MarkId == filter.MarkId).Count();
-                    // A compare type outside these three leaves _result as it is, so under AND
+                    // A compare type outside these three leaves allMatch as it is, so under AND
                     // such a row never excludes a file. Under OR it never matches.
                     switch (filter.CompareType) {
-                        case EnumCompareType.DaYu: _result &= count > filter.Val; break;
-                        case EnumCompareType.XiaoYu: _result &= count < filter.Val; break;
-                        case EnumCompareType.DengYu: _result &= count == filter.Val; break;
+                        case EnumCompareType.DaYu: allMatch &= count > filter.Val; break;
+                        case EnumCompareType.XiaoYu: allMatch &= count < filter.Val; break;
+                        case EnumCompareType.DengYu: allMatch &= count == filter.Val; break;
                     }
-                    if (_result == false) {
+                    if (allMatch == false) {
                         break;
                     }
                 }
-                if (_result) {
+                if (allMatch) {
                     results.Add(item);
                 }
             }
@@ -222,8 +222,7 @@ namespace WelreTia.UI
         }
         private void AuditClick() {
             // Only a successful toggle advances to the next picture.
-            bool _result = picture_list.AuditToggle();
-            if (_result) {
+            if (picture_list.AuditToggle()) {
                 //如果审核成功，那么自动进行一次跳转操作
                 NextPictureClick();
             }
@@ -246,17 +245,14 @@ namespace WelreTia.UI
             // The deletions run only inside the confirm callback.
             Program.ShowMessage("发现" + files.Count + "个图片将被清除，请确认！", () => {
                 for (int i = 0; i < files.Count; i++) {
-                    ProjectFileDto f = files[i];
-                    _projectInfo.DeletePicture(f);
+                    _projectInfo.DeletePicture(files[i]);
                 }
                 return true;
             });
 
             // A new panel built from the folder path replaces this one, which drops any active
             // filter.
-            ProjectDto prj = new ProjectDto(_projectInfo.FileFoldPath);
-            PanelDrawMarks p = new PanelDrawMarks(prj);
-            Program.Url = p;
+            Program.Url = new PanelDrawMarks(new ProjectDto(_projectInfo.FileFoldPath));
         }
         private void RecycleBinClick() {
             FoldHelper.OpenFold(_projectInfo.CycleBinFullPath);
@@ -271,8 +267,7 @@ namespace WelreTia.UI
             if (_projectInfo.FileItems != null && _projectInfo.FileItems.Count > 0) {
                 foreach (ProjectFileDto item in _projectInfo.FileItems) {
                     if (item.Rects != null && item.Rects.Count > 0) {
-                        bool isHave = item.Rects.Where(u => u.MarkId == markItem.Id).Any();
-                        if (isHave) {
+                        if (item.Rects.Where(u => u.MarkId == markItem.Id).Any()) {
                             results.Add(item);
                         }
                     }
@@ -303,8 +298,7 @@ namespace WelreTia.UI
             if (_projectInfo.FileItems != null && _projectInfo.FileItems.Count > 0) {
                 foreach (ProjectFileDto item in _projectInfo.FileItems) {
                     if (item.Rects != null && item.Rects.Count > 0) {
-                        bool isHave = item.Rects.Where(u => u.MarkId == markItem.Id).Any();
-                        if (isHave) {
+                        if (item.Rects.Where(u => u.MarkId == markItem.Id).Any()) {
                             results.Add(item);
                         }
                     }
@@ -327,19 +321,17 @@ namespace WelreTia.UI
         /// row, so edits made in either place show in both.
         /// </summary>
         private void PictureMarkChange() {
-            PanelPictureDataSourceDto dot = panel_picture.DataSource;
-            this.panel_picture_mark_items.DataSource = dot;
-            ProjectFileDto project = dot;
-            picture_list.UpdateRow(project);
+            PanelPictureDataSourceDto pictureData = panel_picture.DataSource;
+            this.panel_picture_mark_items.DataSource = pictureData;
+            picture_list.UpdateRow(pictureData);
         }
         private void PictureMarkItemsChange() {
-            PanelPictureDataSourceDto dot = panel_picture_mark_items.DataSource;
-            this.panel_picture.DataSource = dot;
-            ProjectFileDto project = dot;
-            picture_list.UpdateRow(project);
+            PanelPictureDataSourceDto pictureData = panel_picture_mark_items.DataSource;
+            this.panel_picture.DataSource = pictureData;
+            picture_list.UpdateRow(pictureData);
         }
-        private void HideTextClick(bool obj) {
-            this.panel_picture.HideText = obj;
+        private void HideTextClick(bool hide) {
+            this.panel_picture.HideText = hide;
         }
         private void ExceptTagClick() {
 
@@ -349,8 +341,7 @@ namespace WelreTia.UI
             }
             // The exception tag toggles: if present it is removed, if absent it is added, both in
             // the project and in the list.
-            bool result = _projectInfo.ExceptTagExist(select);
-            if (result) {
+            if (_projectInfo.ExceptTagExist(select)) {
                 _projectInfo.ExceptTagRemove(select);
                 picture_list.ExceptTagClear(select);
             } else {
