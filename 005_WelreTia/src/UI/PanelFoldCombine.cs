@@ -37,12 +37,12 @@ namespace WelreTia.UI
             // The flag is set before the worker thread starts, so a second click is refused at
             // once. It is cleared only in the finally block of the worker.
             excuting = true;
-            System.Threading.Thread excute = new System.Threading.Thread(() =>
+            System.Threading.Thread thread = new System.Threading.Thread(() =>
             {
                 excute_combine();
             });
 
-            excute.Start();
+            thread.Start();
         }
 
         private void excute_combine()
@@ -122,35 +122,35 @@ namespace WelreTia.UI
                         {
                             string imgFile = imgFiles[j];
                             string imgFileTitle = Path.GetFileNameWithoutExtension(imgFile);
-                            string imgXmlFile = Path.Combine(childFoldPath, imgFileTitle + ".txt");
+                            string labelFile = Path.Combine(childFoldPath, imgFileTitle + ".txt");
 
-                            bool exsitXml = File.Exists(imgXmlFile);
-                            bool haveDots = false;
-                            if (exsitXml)
+                            bool labelFileExists = File.Exists(labelFile);
+                            bool hasLabels = false;
+                            if (labelFileExists)
                             {
-                                string[] labels = File.ReadAllLines(imgXmlFile);
+                                string[] labels = File.ReadAllLines(labelFile);
                                 if (labels == null || labels.Length == 0)
                                 {
-                                    haveDots = false;
+                                    hasLabels = false;
                                 }
                                 else
                                 {
-                                    haveDots = true;
+                                    hasLabels = true;
                                 }
                             }
 
                             // An image counts as unlabelled when its .txt is missing or has no
                             // lines. If deletion is off, the pair stays in the subfolder, and that
                             // subfolder then keeps files and is not removed in the last pass.
-                            if (exsitXml == false || haveDots == false)
+                            if (labelFileExists == false || hasLabels == false)
                             {
                                 //不符合标签标准，删除文件
                                 if (check_delete_empty.Selected)
                                 {
                                     File.Delete(imgFile);
-                                    if (exsitXml)
+                                    if (labelFileExists)
                                     {
-                                        File.Delete(imgXmlFile);
+                                        File.Delete(labelFile);
                                     }
                                 }
                                 continue;
@@ -167,20 +167,20 @@ namespace WelreTia.UI
                             {
                                 File.Copy(imgFile, newImgFile, true);
                                 File.Delete(imgFile);
-                                if (exsitXml)
+                                if (labelFileExists)
                                 {
-                                    string newImgXmlFile = Path.Combine(srcFoldPath, imgFileTitle + ".txt");
-                                    File.Copy(imgXmlFile, newImgXmlFile, true);
-                                    File.Delete(imgXmlFile);
+                                    string newLabelFile = Path.Combine(srcFoldPath, imgFileTitle + ".txt");
+                                    File.Copy(labelFile, newLabelFile, true);
+                                    File.Delete(labelFile);
                                 }
                             }
                             else
                             {
                                 File.Move(imgFile, newImgFile);
-                                if (exsitXml)
+                                if (labelFileExists)
                                 {
-                                    string newImgXmlFile = Path.Combine(srcFoldPath, imgFileTitle + ".txt");
-                                    File.Move(imgXmlFile, newImgXmlFile);
+                                    string newLabelFile = Path.Combine(srcFoldPath, imgFileTitle + ".txt");
+                                    File.Move(labelFile, newLabelFile);
                                 }
                             }
 
@@ -227,8 +227,7 @@ namespace WelreTia.UI
                 return;
             }
 
-            PanelHome panelHome = new PanelHome();
-            Program.Url = panelHome;
+            Program.Url = new PanelHome();
         }
 
         private void Btn_select_src_Click(object sender, EventArgs e)
