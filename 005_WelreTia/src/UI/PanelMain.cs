@@ -105,17 +105,16 @@ namespace WelreTia.UI
 			label_title.Text = WelreTia.Config.SystemConfig.AppTitle;
 			// The optional logo file replaces the built-in icon; if it is missing, the designer
 			// image stays.
-			string text = Path.Combine(Application.StartupPath, "logo.jpg");
-			if (File.Exists(text))
+			string logoPath = Path.Combine(Application.StartupPath, "logo.jpg");
+			if (File.Exists(logoPath))
 			{
 				// The file is read fully into memory, so the bitmap is not created from the file
 				// path itself; a copy is shown, as the decoded bitmap needs its stream, closed here.
-				byte[] buffer = File.ReadAllBytes(text);
+				byte[] buffer = File.ReadAllBytes(logoPath);
 				using (MemoryStream memoryStream = new MemoryStream(buffer))
 				using (System.Drawing.Bitmap decoded = new System.Drawing.Bitmap(memoryStream))
 				{
-					System.Drawing.Bitmap image = new System.Drawing.Bitmap(decoded);
-					picture_icon.Image = image;
+					picture_icon.Image = new System.Drawing.Bitmap(decoded);
 					picture_icon.SizeMode = PictureBoxSizeMode.StretchImage;
 				}
 			}
@@ -230,8 +229,7 @@ namespace WelreTia.UI
 
 		private void Picture_2048_512_Click(object sender, EventArgs e)
 		{
-			var panel = new PanelPictureChangeSize();
-			Program.Url = panel;
+			Program.Url = new PanelPictureChangeSize();
 		}
 
 		private void Picture_close_Click(object sender, EventArgs e)
@@ -265,8 +263,7 @@ namespace WelreTia.UI
 
 		private void Picture_to_bmp_Click(object sender, EventArgs e)
 		{
-			PanelConvertToBmp panelConvertToBmp = new PanelConvertToBmp();
-			Program.Url = panelConvertToBmp;
+			Program.Url = new PanelConvertToBmp();
 		}
 
 		protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
@@ -293,15 +290,13 @@ namespace WelreTia.UI
 			if (control is PanelDrawMarks)
 			{
 				PanelDrawMarks panelDrawMarks = control as PanelDrawMarks;
-				WelreTia.UI.PanelAutoCropControls.PanelAutoCrops url = new WelreTia.UI.PanelAutoCropControls.PanelAutoCrops(panelDrawMarks._projectInfo);
-				Program.Url = url;
+				Program.Url = new WelreTia.UI.PanelAutoCropControls.PanelAutoCrops(panelDrawMarks._projectInfo);
 				return;
 			}
 			if (control is WelreTia.UI.PanelAutoRectControl.PanelAutoRect)
 			{
-				WelreTia.UI.PanelAutoRectControl.PanelAutoRect panelAutoRects = control as WelreTia.UI.PanelAutoRectControl.PanelAutoRect;
-				WelreTia.UI.PanelAutoCropControls.PanelAutoCrops url2 = new WelreTia.UI.PanelAutoCropControls.PanelAutoCrops(panelAutoRects.DataSource);
-				Program.Url = url2;
+				WelreTia.UI.PanelAutoRectControl.PanelAutoRect panelAutoRect = control as WelreTia.UI.PanelAutoRectControl.PanelAutoRect;
+				Program.Url = new WelreTia.UI.PanelAutoCropControls.PanelAutoCrops(panelAutoRect.DataSource);
 				return;
 			}
 		}
@@ -326,23 +321,22 @@ namespace WelreTia.UI
 			if (control is WelreTia.UI.PanelAutoCropControls.PanelAutoCrops)
 			{
 				WelreTia.UI.PanelAutoCropControls.PanelAutoCrops panelAutoCrops = control as WelreTia.UI.PanelAutoCropControls.PanelAutoCrops;
-				WelreTia.UI.PanelAutoRectControl.PanelAutoRect panelAutoRect2 = new WelreTia.UI.PanelAutoRectControl.PanelAutoRect();
-				panelAutoRect2.DataSource = panelAutoCrops._projectInfo;
-				Program.Url = panelAutoRect2;
+				WelreTia.UI.PanelAutoRectControl.PanelAutoRect panelAutoRect = new WelreTia.UI.PanelAutoRectControl.PanelAutoRect();
+				panelAutoRect.DataSource = panelAutoCrops._projectInfo;
+				Program.Url = panelAutoRect;
 				return;
 			}
 		}
 
 		private void Picture_new_project_Click(object sender, EventArgs e)
 		{
-			PanelNewProject url = new PanelNewProject();
-			Program.Url = url;
+			Program.Url = new PanelNewProject();
 		}
 
 		private void Picture_open_fold_Click(object sender, EventArgs e)
 		{
-			string text = FoldHelper.SelectFold();
-			if (string.IsNullOrEmpty(text))
+			string foldPath = FoldHelper.SelectFold();
+			if (string.IsNullOrEmpty(foldPath))
 			{
 				return;
 			}
@@ -354,7 +348,7 @@ namespace WelreTia.UI
 			}
 			// Projects are matched by exact path string, so the same folder written differently is
 			// added again as a new project.
-			var projectInfo = WelreTia.Config.SystemConfig.ProjectList.Where((WelreTia.Dto.ProjectDto u) => u.FileFoldPath == text).FirstOrDefault();
+			var projectInfo = WelreTia.Config.SystemConfig.ProjectList.Where((WelreTia.Dto.ProjectDto u) => u.FileFoldPath == foldPath).FirstOrDefault();
 			// A known project is reopened as is; PanelDrawMarks makes it the current one, as it
 			// does a newly added project.
 			if (projectInfo != null)
@@ -362,17 +356,15 @@ namespace WelreTia.UI
 				Program.Url = new PanelDrawMarks(projectInfo);
 				return;
 			}
-			WelreTia.Dto.ProjectDto projectInfo2 = new WelreTia.Dto.ProjectDto(text);
-			WelreTia.Config.SystemConfig.AddProject(projectInfo2);
-			WelreTia.Config.SystemConfig.CurrentProjectFoldPath = text;
-			PanelDrawMarks url = new PanelDrawMarks(projectInfo2);
-			Program.Url = url;
+			WelreTia.Dto.ProjectDto newProject = new WelreTia.Dto.ProjectDto(foldPath);
+			WelreTia.Config.SystemConfig.AddProject(newProject);
+			WelreTia.Config.SystemConfig.CurrentProjectFoldPath = foldPath;
+			Program.Url = new PanelDrawMarks(newProject);
 		}
 
 		private void Picture_home_Click(object sender, EventArgs e)
 		{
-			PanelHome url = new PanelHome();
-			Program.Url = url;
+			Program.Url = new PanelHome();
 		}
 
 		private void PanelMain_Load(object sender, EventArgs e)
