@@ -85,12 +85,12 @@ namespace WelreTia.UI
         /// <summary>
         /// 初始化
         /// </summary>
-        /// <param name="_obj"></param>
-        public PanelMarkItem(ProjectMarkItemDto _obj, ProjectDto projectInfo)
+        /// <param name="markItem"></param>
+        public PanelMarkItem(ProjectMarkItemDto markItem, ProjectDto projectInfo)
         {
             InitializeComponent();
             _projectInfo = projectInfo;
-            ProjectMarkItem = _obj;
+            ProjectMarkItem = markItem;
             // MouseClick rather than Click, because the Click member below hides the base event
             // and only stores a handler.
             this.MouseClick += Panel_Click;
@@ -119,7 +119,7 @@ namespace WelreTia.UI
                 label1.Text = shortKey;
             }
             //相应式样
-            var nObj = new StyleHoverHelper(this);
+            new StyleHoverHelper(this);
             //编辑状态
             AllowEdit = _allowEdit;
             //语言包
@@ -183,10 +183,9 @@ namespace WelreTia.UI
         /// </summary>
         private void TextBox1_KeyPress(object sender, KeyPressEventArgs e)
         {
-            char keyCode = e.KeyChar;
             // Enter ends editing the same way a second double-click does; the name is saved as
             // typed, including an empty string.
-            if (keyCode == (char)Keys.Enter)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 AllowEdit = false;
                 SaveMarkItem();
