@@ -150,20 +150,20 @@ namespace WelreTia.UI
             {
                 return;
             }
-            var _rowData = sender as PanelMarkItem;
-            _selectRow = _rowData.ProjectMarkItem;
+            var clickedRow = sender as PanelMarkItem;
+            _selectRow = clickedRow.ProjectMarkItem;
             foreach (Control _item in panel_list.Controls)
             {
                 var itemPanel = _item as PanelMarkItem;
                 // Exactly one row ends up selected; all others are cleared, assuming Ids are
                 // unique.
-                if (itemPanel.ProjectMarkItem.Id != _rowData.ProjectMarkItem.Id)
+                if (itemPanel.ProjectMarkItem.Id != clickedRow.ProjectMarkItem.Id)
                 {
                     itemPanel.IsSelected = false;
                 }
                 else
                 {
-                    _rowData.IsSelected = true;
+                    clickedRow.IsSelected = true;
                 }
             }
             SelectChange?.Invoke();
@@ -185,8 +185,8 @@ namespace WelreTia.UI
                 throw new Exception(textObj.标签不得超过限制个数 + DefaultConfig.DefaultProjectMarkItems.Count);
             }
             ProjectMarkItemDto _newMarkItem = _projectInfo.AddNewMarkItem();
-            var _obj = new PanelMarkItem(_newMarkItem, _projectInfo);
-            _obj.Click += RowClick;
+            var itemPanel = new PanelMarkItem(_newMarkItem, _projectInfo);
+            itemPanel.Click += RowClick;
             int _offsety = 0;
             if (_count > 0)
             {
@@ -195,8 +195,8 @@ namespace WelreTia.UI
                 // ReloadList, and the new row is not selected.
                 _offsety = lastItem.Location.Y + lastItem.Height;
             }
-            _obj.Location = new Point(8, _offsety);
-            panel_list.Controls.Add(_obj);
+            itemPanel.Location = new Point(8, _offsety);
+            panel_list.Controls.Add(itemPanel);
         }
 
         /// <summary>
