@@ -76,7 +76,7 @@ namespace WelreTia.UI
         {
             // Setting Program.Url switches back to the drawing screen for this project, with no
             // search filter.
-            Program.Url = new PanelDrawMarks(this._projectInfo, false, (MarkSearchDto)null);
+            Program.Url = new PanelDrawMarks(this._projectInfo, false, null);
         }
 
         /// <summary>
@@ -115,11 +115,10 @@ namespace WelreTia.UI
                 for (int i = 0; i < this._projectInfo.MarkTypes.Count; i++)
                 {
                     ProjectMarkItemDto m = this._projectInfo.MarkTypes[i];
-                    string tmp = m.Name;
                     int count = 0;
                     if (dicts.ContainsKey(m.Id)) { count = dicts[m.Id]; }
 
-                    colTitles.Add(tmp);
+                    colTitles.Add(m.Name);
                     colCounts.Add(count.ToString());
                     colOrders.Add((i + 1).ToString());
                 }
@@ -207,11 +206,10 @@ namespace WelreTia.UI
             List<int> counts = new List<int>();
             foreach (ProjectMarkItemDto m in this._projectInfo.MarkTypes)
             {
-                string tmp = m.Name;
                 int count = 0;
                 if (dicts.ContainsKey(m.Id)) { count = dicts[m.Id]; }
 
-                labels.Add(tmp);
+                labels.Add(m.Name);
                 counts.Add(count);
             }
 
