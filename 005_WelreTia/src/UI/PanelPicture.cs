@@ -528,8 +528,7 @@ namespace WelreTia.UI
         {
             set
             {
-                var enable = value;
-                if (enable == false)
+                if (value == false)
                 {
                     // An empty list turns off every mouse and key route to the flows. Null and
                     // empty lists are treated the same everywhere.
@@ -578,12 +577,12 @@ namespace WelreTia.UI
             _flowList.Add(addRectFlow);
         }
 
-        private void user_move_image(bool obj)
+        private void user_move_image(bool hasSelectedRect)
         {
             try
             {
                 // Only false hides the panel. A true value leaves its current state unchanged.
-                if (obj == false)
+                if (hasSelectedRect == false)
                 {
                     _markPanel.ExcuteClear();
                     _markPanel.Visible = false;
@@ -980,8 +979,8 @@ namespace WelreTia.UI
         /// <summary>
         /// 初始化
         /// </summary>
-        /// <param name="obj"></param>
-        public PanelPictureDataSourceDto(ProjectFileDto obj, List<ProjectMarkItemDto> markItems) : base(obj)
+        /// <param name="file"></param>
+        public PanelPictureDataSourceDto(ProjectFileDto file, List<ProjectMarkItemDto> markItems) : base(file)
         {
             // MarkItems is used to look up label text and colour index by mark id.
             MarkItems = markItems;
@@ -1009,17 +1008,17 @@ namespace WelreTia.UI
             List<BitmapHelper.BitmapRectInfoDto> rects = new List<BitmapHelper.BitmapRectInfoDto>();
             for (int i = 0; i < Rects.Count; i++)
             {
-                var svr = Rects[i];
-                var rect = svr.ConvertToRect(srcImageWidth, srcImageHeight);
+                var fileRect = Rects[i];
+                var rect = fileRect.ConvertToRect(srcImageWidth, srcImageHeight);
                 // With no matching mark type, the text stays empty and the index stays 0.
                 string text = "";
-                int flag = 0;
+                int colorIndex = 0;
                 if (MarkItems != null && MarkItems.Count > 0)
                 {
                     for (int j = 0; j < MarkItems.Count; j++)
                     {
                         var item = MarkItems[j];
-                        if (item.Id == svr.MarkId)
+                        if (item.Id == fileRect.MarkId)
                         {
                             if (!hideText)
                             {
@@ -1027,15 +1026,14 @@ namespace WelreTia.UI
                                 // name, for example "2.Cat".
                                 text = $"{i + 1}.{item.Name}";
                             }
-                            // flag is the index of the mark type in MarkItems. It selects the
+                            // colorIndex is the index of the mark type in MarkItems. It selects the
                             // colour for this rectangle.
-                            flag = j;
+                            colorIndex = j;
                             break;
                         }
                     }
                 }
-                var rectInfo = new BitmapHelper.BitmapRectInfoDto(text, rect, flag);
-                rects.Add(rectInfo);
+                rects.Add(new BitmapHelper.BitmapRectInfoDto(text, rect, colorIndex));
             }
             return rects;
         }
