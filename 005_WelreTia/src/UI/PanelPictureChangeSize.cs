@@ -166,13 +166,12 @@ namespace WelreTia.UI
                 return;
             }
 
-            FormProgress fo = new FormProgress();
-            fo.Text = textObj.正在删除文件;
-            // Every file counts towards the maximum, including skipped non-bmp files, so the bar
-            // still reaches the end.
-            fo.Max = files.Length;
+            FormProgress progress = new FormProgress();
+            progress.Text = textObj.正在删除文件;
+            // Every file counts towards the maximum, including skipped non-bmp files.
+            progress.Max = files.Length;
 
-            fo.ExcuteShowInvoke = () =>
+            progress.ExcuteShowInvoke = () =>
             {
                 for (int i = 0; i < files.Length; i++)
                 {
@@ -207,60 +206,58 @@ namespace WelreTia.UI
                         }
 
                         //标注文件
-                        string jsonFileName = Path.GetFileNameWithoutExtension(imageFileFullPath) + ".txt";
-                        string jsonPath = Path.Combine(srcFoldPath, jsonFileName);
-                        if (!File.Exists(jsonPath))
+                        string labelFileName = Path.GetFileNameWithoutExtension(imageFileFullPath) + ".txt";
+                        string labelPath = Path.Combine(srcFoldPath, labelFileName);
+                        if (!File.Exists(labelPath))
                         {
                             // This continue also skips the progress update below, so the bar lags
                             // for images without labels.
                             continue;
                         }
-                        string[] lines = File.ReadAllLines(jsonPath);
+                        string[] lines = File.ReadAllLines(labelPath);
                         if (lines == null || lines.Length == 0)
                         {
                             continue;
                         }
-                        List<string> f = new List<string>();
+                        List<string> newLines = new List<string>();
                         foreach (string line in lines)
                         {
-                            string[] cs = line.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                            string[] fields = line.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
                             // Only lines with exactly five space-separated fields are kept; other
                             // lines are dropped from the rewritten file rather than copied.
-                            if (cs.Length != 5)
+                            if (fields.Length != 5)
                             {
                                 continue;
                             }
-                            string classTypeString = cs[0];
+                            string classTypeString = fields[0];
 
                             // Each value is multiplied by old size over new size; e.g. 100 with a
                             // 1024-wide source and a 2048-wide target becomes 100 * 1024 / 2048 =
                             // 50.
-                            decimal newX = Convert.ToDecimal(cs[1]) * srcImage.Width / newImage.Width;
-                            decimal newY = Convert.ToDecimal(cs[2]) * srcImage.Height / newImage.Height;
-                            decimal newWidth = Convert.ToDecimal(cs[3]) * srcImage.Width / newImage.Width;
-                            decimal newHeight = Convert.ToDecimal(cs[4]) * srcImage.Height / newImage.Height;
+                            decimal newX = Convert.ToDecimal(fields[1]) * srcImage.Width / newImage.Width;
+                            decimal newY = Convert.ToDecimal(fields[2]) * srcImage.Height / newImage.Height;
+                            decimal newWidth = Convert.ToDecimal(fields[3]) * srcImage.Width / newImage.Width;
+                            decimal newHeight = Convert.ToDecimal(fields[4]) * srcImage.Height / newImage.Height;
 
                             // Decimal.ToString and Convert.ToDecimal use the current culture, so
                             // the separator written follows the machine's locale.
-                            string txt = $"{classTypeString} {newX.ToString()} {newY.ToString()} {newWidth.ToString()} {newHeight.ToString()}";
-
-                            f.Add(txt);
+                            newLines.Add($"{classTypeString} {newX.ToString()} {newY.ToString()} {newWidth.ToString()} {newHeight.ToString()}");
                         }
 
                         // In overwrite mode the source label file is rewritten in place; otherwise
                         // it stays untouched and the copy goes to the save-as folder.
                         if (EnableCover)
                         {
-                            File.WriteAllLines(jsonPath, f);
+                            File.WriteAllLines(labelPath, newLines);
                         }
                         else
                         {
-                            string newJsonPath = Path.Combine(movePath, jsonFileName);
-                            File.WriteAllLines(newJsonPath, f);
+                            string newLabelPath = Path.Combine(movePath, labelFileName);
+                            File.WriteAllLines(newLabelPath, newLines);
                         }
                     }
 
-                    fo.Val = i + 1;
+                    progress.Val = i + 1;
                 }
             };
         }
