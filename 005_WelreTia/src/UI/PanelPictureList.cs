@@ -85,16 +85,16 @@ namespace WelreTia.UI
                 this._selectIndex = value;
                 for (int i = 0; i < this.panel1.Controls.Count; i++)
                 {
-                    PanelPictureListRow ppi = this.panel1.Controls[i] as PanelPictureListRow;
+                    PanelPictureListRow row = this.panel1.Controls[i] as PanelPictureListRow;
                     if (i == this._selectIndex)
                     {
-                        ppi.IsSelected = true;
+                        row.IsSelected = true;
                     }
                     else
                     {
-                        if (ppi.IsSelected)
+                        if (row.IsSelected)
                         {
-                            ppi.IsSelected = false;
+                            row.IsSelected = false;
                         }
                     }
                 }
@@ -132,8 +132,8 @@ namespace WelreTia.UI
                 {
                     return null;
                 }
-                PanelPictureListRow ppi = this.panel1.Controls[this.SelectedIndex] as PanelPictureListRow;
-                return ppi.DataSource;
+                PanelPictureListRow row = this.panel1.Controls[this.SelectedIndex] as PanelPictureListRow;
+                return row.DataSource;
             }
         }
 
@@ -157,8 +157,8 @@ namespace WelreTia.UI
                 {
                     return 0;
                 }
-                PanelPictureListRow ppi = this.panel1.Controls[this.SelectedIndex] as PanelPictureListRow;
-                return ppi.Number;
+                PanelPictureListRow row = this.panel1.Controls[this.SelectedIndex] as PanelPictureListRow;
+                return row.Number;
             }
         }
 
@@ -166,7 +166,7 @@ namespace WelreTia.UI
         /// Copies only Rects into the matching project item, then gives the row the new object
         /// itself; matching is by full path.
         /// </summary>
-        public void UpdateRow(ProjectFileDto obj)
+        public void UpdateRow(ProjectFileDto file)
         {
             if (this.panel1.Controls == null || this.panel1.Controls.Count == 0)
             {
@@ -175,17 +175,17 @@ namespace WelreTia.UI
 
             foreach (ProjectFileDto item in this._dataSource.FileItems)
             {
-                if (item.ImageFileFullPath == obj.ImageFileFullPath)
+                if (item.ImageFileFullPath == file.ImageFileFullPath)
                 {
-                    item.Rects = obj.Rects;
+                    item.Rects = file.Rects;
                     break;
                 }
             }
             foreach (PanelPictureListRow r in this.panel1.Controls)
             {
-                if (r.DataSource.ImageFileFullPath == obj.ImageFileFullPath)
+                if (r.DataSource.ImageFileFullPath == file.ImageFileFullPath)
                 {
-                    r.DataSource = obj;
+                    r.DataSource = file;
                 }
             }
         }
@@ -255,9 +255,9 @@ namespace WelreTia.UI
             int start = pageInfo.PageSize * (pageInfo.CurrentPage - 1);
             List<ProjectFileDto> itemCollection = this._dataSource.FileItems.Skip(start).Take(pageInfo.PageSize).ToList();
 
-            PanelPictureListRow ppi = new PanelPictureListRow();
-            int rowHeight = ppi.Height;
-            int rowWidth = ppi.Width;
+            PanelPictureListRow sampleRow = new PanelPictureListRow();
+            int rowHeight = sampleRow.Height;
+            int rowWidth = sampleRow.Width;
 
             // With no scroll bar needed, the rows and header are centred horizontally; otherwise
             // they sit at the left edge beside the bar.
@@ -278,26 +278,24 @@ namespace WelreTia.UI
             }
 
             int y = 0;
-            int id = start;
+            int number = start;
             foreach (ProjectFileDto item in itemCollection)
             {
-                id++;
+                number++;
 
                 PanelPictureListRow control = new PanelPictureListRow();
                 control.DataSource = item;
-                control.Number = id;
+                control.Number = number;
 
                 // Flags are read from the project so a rebuilt page shows the current excluded and
                 // reviewed state.
-                bool except = this._dataSource.ExceptTagExist(item);
-                control.IsExcept = except;
-                bool hasAudited = this._dataSource.CheckHasAudited(item);
-                if (hasAudited)
+                control.IsExcept = this._dataSource.ExceptTagExist(item);
+                if (this._dataSource.CheckHasAudited(item))
                 {
                     control.HasAudited = true;
                 }
                 control.Location = new System.Drawing.Point(0, y);
-                control.Click += this.PanelPicture_MouseClick;
+                control.Click += this.Row_Click;
                 this.panel1.Controls.Add(control);
                 y += control.Height;
             }
@@ -312,7 +310,7 @@ namespace WelreTia.UI
         /// Matches rows by file name, so rows with duplicate names would all be treated as the
         /// clicked row.
         /// </summary>
-        private void PanelPicture_MouseClick(object sender, EventArgs e)
+        private void Row_Click(object sender, EventArgs e)
         {
             PanelPictureListRow curControl = sender as PanelPictureListRow;
             int i = 0;
@@ -388,14 +386,13 @@ namespace WelreTia.UI
                 PanelPictureListRow control = new PanelPictureListRow();
                 control.DataSource = imageFileInfo;
                 control.Number = lastRow.Number + 1;
-                bool except = this._dataSource.ExceptTagExist(imageFileInfo);
-                control.IsExcept = except;
+                control.IsExcept = this._dataSource.ExceptTagExist(imageFileInfo);
                 if (this._dataSource.CheckHasAudited(imageFileInfo))
                 {
                     control.HasAudited = true;
                 }
                 control.Location = new System.Drawing.Point(0, lastRow.Location.Y + lastRow.Height);
-                control.Click += this.PanelPicture_MouseClick;
+                control.Click += this.Row_Click;
                 this.panel1.Controls.Add(control);
             }
 
