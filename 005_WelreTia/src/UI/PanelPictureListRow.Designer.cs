@@ -176,7 +176,7 @@ namespace WelreTia.UI
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void PanelPicturePreview_MouseClick(object sender, EventArgs e)
+        private void Row_Click(object sender, EventArgs e)
         {
             if (_click != null) _click.Invoke(this, e);
         }
@@ -211,9 +211,9 @@ namespace WelreTia.UI
             set
             {
                 _click = value;
-                this.label_count.Click += PanelPicturePreview_MouseClick;
-                this.label_name.Click += PanelPicturePreview_MouseClick;
-                this.MouseClick += PanelPicturePreview_MouseClick;
+                this.label_count.Click += Row_Click;
+                this.label_name.Click += Row_Click;
+                this.MouseClick += Row_Click;
             }
         }
 
