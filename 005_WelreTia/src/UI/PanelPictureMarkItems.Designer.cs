@@ -55,8 +55,8 @@ namespace WelreTia.UI
             if (_pictureInfo == null || _pictureInfo.Rects == null || _pictureInfo.Rects.Count == 0) return;
 
             //加载当前图片的标签
-            int position_height = 10;
-            int position_width = 10;
+            int top = 10;
+            int left = 10;
 
             int panel_width = this.panel_mark_list.Width;
             int panel_height = this.panel_mark_list.Height;
@@ -67,18 +67,18 @@ namespace WelreTia.UI
                 var rect = this._pictureInfo.Rects[i];
                 var item_data = this._pictureInfo.MarkItems.Where(u => u.Id == rect.MarkId).FirstOrDefault();
                 PanelPictureMarkItem item = new PanelPictureMarkItem(item_data, rect, i + 1);
-                if (position_width + item.Width > panel_width - 10)
+                if (left + item.Width > panel_width - 10)
                 {
-                    position_width = 10;
-                    position_height += (10 + item.Height);
+                    left = 10;
+                    top += (10 + item.Height);
                 }
-                item.Location = new Point(position_width, position_height);
+                item.Location = new Point(left, top);
 
                 //是要界面
                 this.panel_mark_list.Controls.Add(item);
 
                 //更新位置
-                position_width += (item.Width + 10);
+                left += (item.Width + 10);
             }
         }
 
@@ -92,7 +92,7 @@ namespace WelreTia.UI
             //没有数据源
             if (this._pictureInfo == null) return;
             //删除标签
-            var list = new List<ProjectFileRectDto>();
+            var keptRects = new List<ProjectFileRectDto>();
             foreach (var item_control in this.panel_mark_list.Controls)
             {
                 //不是标签
@@ -100,9 +100,9 @@ namespace WelreTia.UI
 
                 var item = item_control as PanelPictureMarkItem;
                 //不是选中标签
-                if (!item.IsChecked) { list.Add(item.DataSource); continue; }
+                if (!item.IsChecked) { keptRects.Add(item.DataSource); continue; }
             }
-            this._pictureInfo.Rects = list;
+            this._pictureInfo.Rects = keptRects;
 
             ///保存数据
             this._pictureInfo.SaveRectsData();
