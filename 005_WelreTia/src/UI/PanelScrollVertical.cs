@@ -27,18 +27,18 @@ namespace WelreTia.UI
 
         private void ExcuteWheelMove(object sender, MouseEventArgs e)
         {
-            if (!hasValue)
+            if (!CanScroll)
             {
                 return;
             }
             // One wheel notch moves the rows by MH pixels; wheel down (negative Delta) shifts them
             // up.
-            int d = e.Delta < 0 ? -1 * MH : MH;
+            int step = e.Delta < 0 ? -1 * MH : MH;
 
             // The first row's Y is taken as the current offset, so rows are assumed laid out at i
             // * RH from it.
             int start = _dataSource.Controls[0].Location.Y;
-            start = start + d;
+            start = start + step;
             //最开始位置
             if (start > 0)
             {
@@ -53,18 +53,18 @@ namespace WelreTia.UI
             //处理显示偏移
             for (int i = 0; i < _dataSource.Controls.Count; i++)
             {
-                var dt = _dataSource.Controls[i];
-                int ra = dt.Location.X;
-                int rto = i * RH + start;
-                dt.Location = new Point(ra, rto);
+                var row = _dataSource.Controls[i];
+                int rowX = row.Location.X;
+                int rowY = i * RH + start;
+                row.Location = new Point(rowX, rowY);
             }
             //移动滚动条
-            int BX = bar.Location.X;
+            int barX = bar.Location.X;
             // Bar travel maps the offset onto the free track. Example: PH 360, bar height 20,
             // Max_MH 200, start -100 gives bar Y 170.
             decimal scroll_sp = (decimal)(PH - bar.Height) * -1;
-            decimal d1 = scroll_sp * (decimal)start / (decimal)Max_MH;
-            bar.Location = new Point(BX, (int)d1);
+            decimal barY = scroll_sp * start / Max_MH;
+            bar.Location = new Point(barX, (int)barY);
         }
 
         private void ExcuteStartMove(object sender, MouseEventArgs e)
@@ -79,13 +79,13 @@ namespace WelreTia.UI
         /// True only when there are rows and the content is taller than the view; otherwise
         /// scrolling does nothing.
         /// </summary>
-        bool hasValue
+        bool CanScroll
         {
             get
             {
-                bool isSure = _dataSource != null && _dataSource.Controls != null && _dataSource.Controls.Count > 0;
-                isSure &= Max_MH > 0;
-                return isSure;
+                bool canScroll = _dataSource != null && _dataSource.Controls != null && _dataSource.Controls.Count > 0;
+                canScroll &= Max_MH > 0;
+                return canScroll;
             }
         }
         private void ExcuteDragMove(object sender, MouseEventArgs e)
@@ -94,36 +94,36 @@ namespace WelreTia.UI
             {
                 return;
             }
-            if (!hasValue)
+            if (!CanScroll)
             {
                 return;
             }
 
             // Thumb travel is the view height minus the bar height; the drag position is clamped
             // to it.
-            int spn = PH - bar.Height;
+            int track = PH - bar.Height;
             int show_pos = e.Y + bar.Location.Y;
             show_pos = show_pos < 0 ? 0 : show_pos;
-            show_pos = show_pos > spn ? spn : show_pos;
+            show_pos = show_pos > track ? track : show_pos;
 
-            // Maps thumb position back to content offset. Example: Max_MH 200, spn 340, show_pos
+            // Maps thumb position back to content offset. Example: Max_MH 200, track 340, show_pos
             // 170 gives 100, so each row sits at i * RH - 100.
-            decimal overhang = (decimal)(Max_MH * show_pos) / (decimal)spn;
+            decimal overhang = (decimal)(Max_MH * show_pos) / (decimal)track;
             //处理显示偏移
             for (int i = 0; i < _dataSource.Controls.Count; i++)
             {
-                var dt = _dataSource.Controls[i];
-                int ra = dt.Location.X;
-                decimal rto = i * RH - overhang;
-                dt.Location = new Point(ra, (int)rto);
+                var row = _dataSource.Controls[i];
+                int rowX = row.Location.X;
+                decimal rowY = i * RH - overhang;
+                row.Location = new Point(rowX, (int)rowY);
             }
 
-            int BX = bar.Location.X;
-            bar.Location = new Point(BX, show_pos);
+            int barX = bar.Location.X;
+            bar.Location = new Point(barX, show_pos);
 
         }
         /// <summary>
-        /// Resizing recomputes heights and re-centres on the last requested row.
+        /// Resizing recomputes heights and scrolls to the last requested row.
         /// </summary>
         private void PanelScrollVertical_SizeChanged(object sender, EventArgs e)
         {
@@ -271,8 +271,8 @@ namespace WelreTia.UI
                 // Enable is left unchanged.
                 for (int i = 0; i < _dataSource.Controls.Count; i++)
                 {
-                    var dt = _dataSource.Controls[i];
-                    dt.Location = new Point(dt.Location.X, i * RH);
+                    var row = _dataSource.Controls[i];
+                    row.Location = new Point(row.Location.X, i * RH);
                 }
                 return;
             }
@@ -283,28 +283,28 @@ namespace WelreTia.UI
                 return;
             }
 
-            int SH = rowIndex * RH;//滚动条位置
+            int offset = rowIndex * RH;//滚动条位置
             //滚动区域
 
-            if (SH > Max_MH)
+            if (offset > Max_MH)
             {
-                SH = Max_MH;
+                offset = Max_MH;
             }
             
             //处理显示偏移
             for (int i = 0; i < _dataSource.Controls.Count; i++)
             {
-                var dt = _dataSource.Controls[i];
-                int ra = dt.Location.X;
-                int rto = i * RH - SH;
-                dt.Location = new Point(ra, rto);
+                var row = _dataSource.Controls[i];
+                int rowX = row.Location.X;
+                int rowY = i * RH - offset;
+                row.Location = new Point(rowX, rowY);
             }
             //移动滚动条
-            int BX = bar.Location.X;
-            int BH = bar.Location.Y;
-            // Example: PH 360, bar height 20, SH 100, Max_MH 200 gives bar Y 170.
-            BH = (PH - bar.Height) * SH / Max_MH;
-            bar.Location = new Point(BX, BH);
+            int barX = bar.Location.X;
+            int barY = bar.Location.Y;
+            // Example: PH 360, bar height 20, offset 100, Max_MH 200 gives bar Y 170.
+            barY = (PH - bar.Height) * offset / Max_MH;
+            bar.Location = new Point(barX, barY);
 
         }
 
