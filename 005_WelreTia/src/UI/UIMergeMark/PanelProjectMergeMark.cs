@@ -165,12 +165,12 @@ namespace WelreTia.UI.UIMergeMark
                     var nextIndex = i + 1;
                     var nextItem = src[nextIndex];
 
-                    var nextlIocation = nextItem.Location;
+                    var nextLocation = nextItem.Location;
                     var curLocation = item.Location;
 
                     // Swapping locations swaps the on-screen order. The MarkIds are swapped too,
                     // so each id still matches its row's index until the next reload.
-                    item.Location = nextlIocation;
+                    item.Location = nextLocation;
                     nextItem.Location = curLocation;
                     int nextMarkId = nextItem.UserDataSource.MarkId;
                     int curMarkId = item.UserDataSource.MarkId;
@@ -206,12 +206,9 @@ namespace WelreTia.UI.UIMergeMark
 
                 foreach (PanelBaseMarkItem mark in panel_list.Controls)
                 {
-                    var y = mark.Location.Y;
-                    dict.Add(y, mark);
+                    dict.Add(mark.Location.Y, mark);
                 }
-                var list = dict.OrderBy(u => u.Key).Select(u => u.Value).ToList();
-
-                return list;
+                return dict.OrderBy(u => u.Key).Select(u => u.Value).ToList();
 
             }
             catch (Exception ex)
@@ -247,18 +244,18 @@ namespace WelreTia.UI.UIMergeMark
                     {
                         continue;
                     }
-                    var nextIndex = i - 1;
-                    var nextItem = src[nextIndex];
+                    var prevIndex = i - 1;
+                    var prevItem = src[prevIndex];
 
-                    var nextlIocation = nextItem.Location;
+                    var prevLocation = prevItem.Location;
                     var curLocation = item.Location;
 
-                    item.Location = nextlIocation;
-                    nextItem.Location = curLocation;
-                    int nextMarkId = nextItem.UserDataSource.MarkId;
+                    item.Location = prevLocation;
+                    prevItem.Location = curLocation;
+                    int prevMarkId = prevItem.UserDataSource.MarkId;
                     int curMarkId = item.UserDataSource.MarkId;
-                    nextItem.UserDataSource.MarkId = curMarkId;
-                    item.UserDataSource.MarkId = nextMarkId;
+                    prevItem.UserDataSource.MarkId = curMarkId;
+                    item.UserDataSource.MarkId = prevMarkId;
 
                     break;
                 }
@@ -537,7 +534,7 @@ namespace WelreTia.UI.UIMergeMark
         /// In single-select mode, clicking a row deselects every other row. The clicked row is
         /// matched by MarkId, which is unique because ReloadMarkList numbers the rows by index.
         /// </summary>
-        private void PanelMarkClick(TempMarkItemDto obj)
+        private void PanelMarkClick(TempMarkItemDto clickedItem)
         {
             try
             {
@@ -554,8 +551,7 @@ namespace WelreTia.UI.UIMergeMark
                 }
                 foreach (var item in src)
                 {
-                    var tmp = item.UserDataSource;
-                    if (tmp.MarkId == obj.MarkId)
+                    if (item.UserDataSource.MarkId == clickedItem.MarkId)
                     {
                         continue;
                     }
@@ -597,8 +593,8 @@ namespace WelreTia.UI.UIMergeMark
                 var progress = new FormProgress();
                 progress.Text = "正在修改标签类型...";
                 progress.Max = _projectInfo.FileItems.Count;
-                // Only the work is assigned here; it runs when FormProgress invokes it, so the
-                // true returned below means the job was queued, not that the files were saved.
+                // Assigning the work runs it while FormProgress is shown and returns once it is
+                // done; the true returned below is returned even if the work failed.
                 progress.ExcuteShowInvoke = () =>
                 {
                     var dict = new Dictionary<int, int>();
@@ -613,7 +609,7 @@ namespace WelreTia.UI.UIMergeMark
                         {
                             // Each source id may map to only one target; a duplicate source id
                             // makes Dictionary.Add throw, which the outer catch does not reach
-                            // because this lambda runs later inside the progress form.
+                            // because this lambda runs on a worker thread inside the progress form.
                             dict.Add(srcItem.MarkId, tmp.MarkId);
                             containerIds.Add(srcItem.MarkId);
                         }
