@@ -16,13 +16,13 @@ namespace WelreTia.UI.UIMergeMark
         {
             this.MarkId = markId;
             this.Name = name;
-            var sample = new TempMarkItemDto
+            var ownSource = new TempMarkItemDto
             {
                 MarkId = markId,
                 Name = name
             };
             SrcList = new List<TempMarkItemDto>();
-            SrcList.Add(sample);
+            SrcList.Add(ownSource);
         }
         /// <summary>
         /// Sets id and name only; SrcList stays as it is, so merging this item contributes nothing.
@@ -32,20 +32,19 @@ namespace WelreTia.UI.UIMergeMark
             this.MarkId = markId;
             this.Name = name;
         }
-        public void Merge(TempMarkItemDto obj)
+        public void Merge(TempMarkItemDto other)
         {
             if (SrcList == null || SrcList.Count == 0)
             {
                 SrcList = new List<TempMarkItemDto>();
             }
-            if (obj.SrcList != null && obj.SrcList.Count > 0)
+            if (other.SrcList != null && other.SrcList.Count > 0)
             {
-                SrcList.AddRange(obj.SrcList);
+                SrcList.AddRange(other.SrcList);
                 // Appends source names with "/". Example: "A" merged with sources "B","C" becomes
                 // "A/B/C".
-                var names = obj.SrcList.Select(u => u.Name).ToList();
-                var nstr = string.Join("/", names);
-                Name = Name + "/" + nstr;
+                var names = other.SrcList.Select(u => u.Name).ToList();
+                Name = Name + "/" + string.Join("/", names);
             }
         }
         public int MarkId { get; set; }
