@@ -198,7 +198,7 @@ namespace WelreTia.UIMenu
             }
 
             List<ProjectFileDto> wantDeleteFiles = new List<ProjectFileDto>();
-            // Names are matched against ImageFileName exactly, through List or set Contains.
+            // Names are matched against ImageFileName exactly, through List.Contains.
             if (projectInfo.ExceptFileNames == null || projectInfo.ExceptFileNames.Count == 0)
             {
                 wantDeleteFiles = projectInfo.FileItems;
@@ -240,8 +240,7 @@ namespace WelreTia.UIMenu
             // A fresh ProjectDto re-reads the folder so the drawing panel does not show the
             // deleted files held in the old instance.
             projectInfo = new ProjectDto(projectInfo.FileFoldPath);
-            PanelDrawMarks panel = new PanelDrawMarks(projectInfo);
-            Program.Url = panel;
+            Program.Url = new PanelDrawMarks(projectInfo);
         }
 
         /// <summary>
@@ -273,25 +272,25 @@ namespace WelreTia.UIMenu
                 return;
             }
 
-            var reules = projectInfo.FileItems.Where(u => projectInfo.ExceptFileNames.Contains(u.ImageFileName)).ToList();
+            var exceptFiles = projectInfo.FileItems.Where(u => projectInfo.ExceptFileNames.Contains(u.ImageFileName)).ToList();
             // Names may point at files that no longer exist, so the filtered list can still be
             // empty.
-            if (reules == null || reules.Count == 0)
+            if (exceptFiles == null || exceptFiles.Count == 0)
             {
                 Program.ShowMessage("异常文件为空！");
                 return;
             }
 
-            Program.ShowMessage("即将删除" + reules.Count + "个异常文件，请确认！", () =>
+            Program.ShowMessage("即将删除" + exceptFiles.Count + "个异常文件，请确认！", () =>
             {
                 FormProgress form = new FormProgress();
-                form.Max = reules.Count;
-                form.Text = "正在删除异常文件" + reules.Count + "个";
+                form.Max = exceptFiles.Count;
+                form.Text = "正在删除异常文件" + exceptFiles.Count + "个";
                 form.ExcuteShowInvoke = () =>
                 {
-                    for (int i = 0; i < reules.Count; i++)
+                    for (int i = 0; i < exceptFiles.Count; i++)
                     {
-                        var item = reules[i];
+                        var item = exceptFiles[i];
                         projectInfo.DeletePicture(item);
                         form.Val = i + 1;
                     }
@@ -301,8 +300,7 @@ namespace WelreTia.UIMenu
 
             // Reloads from disk so the displayed project reflects what was removed.
             projectInfo = new ProjectDto(projectInfo.FileFoldPath);
-            PanelDrawMarks panel = new PanelDrawMarks(projectInfo);
-            Program.Url = panel;
+            Program.Url = new PanelDrawMarks(projectInfo);
         }
 
         /// <summary>
@@ -310,26 +308,22 @@ namespace WelreTia.UIMenu
         /// </summary>
         void ShowSplitDialog()
         {
-            PanelFoldSplit panel = new PanelFoldSplit();
-            Program.Url = panel;
+            Program.Url = new PanelFoldSplit();
         }
 
         void ShowCombineProject()
         {
-            PanelMenuFoldCombine panel = new PanelMenuFoldCombine();
-            Program.Url = panel;
+            Program.Url = new PanelMenuFoldCombine();
         }
 
         void ShowCombineDialog()
         {
-            PanelFoldCombine panel = new PanelFoldCombine();
-            Program.Url = panel;
+            Program.Url = new PanelFoldCombine();
         }
 
         void ShowClear1216()
         {
-            Panel1216 panel = new Panel1216();
-            Program.Url = panel;
+            Program.Url = new Panel1216();
         }
 
         /// <summary>
