@@ -15,8 +15,8 @@ namespace WelreTia.UIMenu
 
             //1、初始化数据源
             //指定条件查询
-            MenuRowDto fileOpenProject = new MenuRowDto("指定条件查询", ShowSpecialSearch);
-            rows.Add(fileOpenProject);
+            MenuRowDto specialSearch = new MenuRowDto("指定条件查询", ShowSpecialSearch);
+            rows.Add(specialSearch);
 
             this.DataSource = rows;
         }
