@@ -36,8 +36,8 @@ namespace WelreTia.UIMenu
         private TextBox text_project_name;
 
         /// <summary>
-        /// Set nowhere in the shown code, so the "busy" guards in the cancel and execute handlers
-        /// never fire as written.
+        /// True while a merge runs (set in Btn_excute_Click, cleared when excute_combine ends); the
+        /// "busy" guards in the cancel and execute handlers refuse while it is set.
         /// </summary>
         private bool excuting = false;
 
@@ -71,8 +71,7 @@ namespace WelreTia.UIMenu
                 Program.ShowMessage("执行中");
                 return;
             }
-            PanelHome panelHome = new PanelHome();
-            Program.Url = panelHome;
+            Program.Url = new PanelHome();
         }
 
         private void Btn_excute_Click(object sender, EventArgs e)
@@ -191,35 +190,35 @@ namespace WelreTia.UIMenu
                         // Files land flat in the target under their own names. Example: a.jpg from
                         // both sources ends up as a single a.jpg.
                         string imgCopyPath = Path.Combine(savePath, fileDto.ImageFileName);
-                        string jsonCopyPath = Path.Combine(savePath, fileDto.ImageFileDataName);
+                        string txtCopyPath = Path.Combine(savePath, fileDto.ImageFileDataName);
                         File.Copy(fileDto.ImageFileFullPath, imgCopyPath, true);
                         // A picture without boxes may have no label file (as in ProjectFileDto.ExcuteCopy).
                         if (File.Exists(fileDto.ImageFileDataFullPath))
-                        File.Copy(fileDto.ImageFileDataFullPath, jsonCopyPath, true);
+                        File.Copy(fileDto.ImageFileDataFullPath, txtCopyPath, true);
 
                         // Val is set after both copies, so it counts pairs that are fully copied.
                         progress.Val = i + 1;
                     }
                 };
-                ProjectDto pdto = new ProjectDto(savePath);
-                pdto.Name = name;
+                ProjectDto mergedProject = new ProjectDto(savePath);
+                mergedProject.Name = name;
                 // Label types are taken only from folder 1; folder 2's types are not merged in.
-                pdto.MarkTypes = srcProject1.MarkTypes;
+                mergedProject.MarkTypes = srcProject1.MarkTypes;
                 // Excluded names are concatenated without removing duplicates, so a name excluded
                 // in both sources appears twice.
-                pdto.ExceptFileNames = new List<string>();
+                mergedProject.ExceptFileNames = new List<string>();
                 if (srcProject1.ExceptFileNames != null && srcProject1.ExceptFileNames.Count > 0)
                 {
-                    pdto.ExceptFileNames.AddRange(srcProject1.ExceptFileNames);
+                    mergedProject.ExceptFileNames.AddRange(srcProject1.ExceptFileNames);
                 }
                 if (srcProject2.ExceptFileNames != null && srcProject2.ExceptFileNames.Count > 0)
                 {
-                    pdto.ExceptFileNames.AddRange(srcProject2.ExceptFileNames);
+                    mergedProject.ExceptFileNames.AddRange(srcProject2.ExceptFileNames);
                 }
                 // The project's own config is saved before it is added to the system config, and
                 // that config is then saved.
-                pdto.SaveConfig();
-                SystemConfig.AddProject(pdto);
+                mergedProject.SaveConfig();
+                SystemConfig.AddProject(mergedProject);
                 SystemConfig.SaveConfig();
             }
             catch (Exception ex)
@@ -242,8 +241,7 @@ namespace WelreTia.UIMenu
             }
             // The project name defaults to the chosen target folder's name. It is left unchanged
             // when the selection is cancelled, even though the path box is cleared.
-            string foldName = FoldHelper.GetFoldName(selectedFold);
-            text_project_name.Text = foldName;
+            text_project_name.Text = FoldHelper.GetFoldName(selectedFold);
         }
 
         private void Btn_select_src2_Click(object sender, EventArgs e)
