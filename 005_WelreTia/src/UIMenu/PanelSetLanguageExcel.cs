@@ -72,8 +72,7 @@ namespace WelreTia.UIMenu
                 List<string[]> excelRows = new List<string[]>();
                 foreach (var line in lines)
                 {
-                    var arr = line.Split('|');
-                    excelRows.Add(arr);
+                    excelRows.Add(line.Split('|'));
                 }
                 // This path is not checked for being empty before use. Any error is shown to the
                 // user as a message.
@@ -101,13 +100,13 @@ namespace WelreTia.UIMenu
         {
             try
             {
-                var excelPath = FoldHelper.SelectFold();
-                if (string.IsNullOrEmpty(excelPath) || !Directory.Exists(excelPath))
+                var selectedFold = FoldHelper.SelectFold();
+                if (string.IsNullOrEmpty(selectedFold) || !Directory.Exists(selectedFold))
                 {
                     return;
                 }
                 // The output file name is always language.xlsx inside the chosen folder.
-                this.text_excel_fold_path.Text = Path.Combine(excelPath,"language.xlsx");
+                this.text_excel_fold_path.Text = Path.Combine(selectedFold,"language.xlsx");
             }
             catch (Exception ex)
             {
