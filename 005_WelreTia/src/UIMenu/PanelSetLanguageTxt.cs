@@ -79,8 +79,7 @@ namespace WelreTia.UIMenu
                     // Cells are joined with '|', which mirrors the split used when converting text
                     // to a spreadsheet. A cell that itself contains '|' will split into extra
                     // fields on the next round trip.
-                    var rowStr = string.Join("|", row);
-                    fileRows.Add(rowStr);
+                    fileRows.Add(string.Join("|", row));
                 }
                 // WriteAllLines overwrites any existing file at this path.
                 File.WriteAllLines(filePath, fileRows.ToArray());
