@@ -32,20 +32,20 @@ namespace WelreTia.UIMenu
                 int StartY = 20+6;
                 int OffY = 60;
 
-                int sx = 0;
-                int sy = 0;
+                int row = 0;
+                int column = 0;
                 int x = 0;
                 int y = 0;
-                List<Color> cs = Config.DrawMarkConfig.Instance.MarkColors ?? new List<Color>();
+                List<Color> savedColors = Config.DrawMarkConfig.Instance.MarkColors ?? new List<Color>();
                 for (int i = 0; i < count; i++)
                 {
                     // Pickers are laid out three per row: i / 3 picks the row and i % 3 the
                     // column. For example, i = 4 gives row 1 and column 1, so x = 333 and y = 86.
-                    sx = i / 3;
-                    sy = i % 3;
+                    row = i / 3;
+                    column = i % 3;
                     x = 0;
-                    y = sx * OffY + StartY;
-                    switch (sy)
+                    y = row * OffY + StartY;
+                    switch (column)
                     {
                         case 0:
                             x = StartX1;
@@ -62,9 +62,9 @@ namespace WelreTia.UIMenu
                     item.Location = new System.Drawing.Point(x, y);
                     // Saved colours are matched to pickers by index. If fewer colours are saved
                     // than pickers exist, the extra pickers keep their own default colour.
-                    if (cs!=null&&cs.Count>i)
+                    if (savedColors!=null&&savedColors.Count>i)
                     {
-                        item.UserSelectColor = Color.FromArgb(cs[i].ToArgb());
+                        item.UserSelectColor = Color.FromArgb(savedColors[i].ToArgb());
                     }
                     this.Controls.Add(item);
                 }
@@ -88,8 +88,7 @@ namespace WelreTia.UIMenu
                 // would make this cast throw, and Save would return false.
                 foreach (UITemp.PanelColorSelect item in this.Controls)
                 {
-                    var color = item.UserSelectColor;
-                    markColors.Add(color);
+                    markColors.Add(item.UserSelectColor);
                 }
                 // The saved colour list is replaced as a whole, so its length becomes the number
                 // of pickers on the panel.
