@@ -36,11 +36,10 @@ namespace WelreTia.UIMenu
         /// <param name="e"></param>
         private void btn_select_excel_Click(object sender, EventArgs e)
         {
-            List<string> marks = new List<string>();
-            marks = _projectInfo.MarkTypes.Select(u => u.Name).ToList();
-            // This local list shadows the field. The field is only replaced after a successful
-            // read, so a failed read or a cancelled dialog keeps the previously loaded rows.
-            List<TempMergeDto> Rows = new List<TempMergeDto>();
+            List<string> marks = _projectInfo.MarkTypes.Select(u => u.Name).ToList();
+            // The field is only replaced after a successful read, so a failed read or a cancelled
+            // dialog keeps the previously loaded rows.
+            List<TempMergeDto> readRows = new List<TempMergeDto>();
             using (OpenFileDialog dialog = new OpenFileDialog())
             {
                 dialog.Filter = "Files|*.xls;*.xlsx";   //设置文件类型  
@@ -52,34 +51,32 @@ namespace WelreTia.UIMenu
                     text_excel_path.Text = filePath;
                     try
                     {
-                        Rows = ExcelHelper.ReadHelper.ReadExcelFile<TempMergeDto>(filePath, (row,index) =>
+                        readRows = ExcelHelper.ReadHelper.ReadExcelFile<TempMergeDto>(filePath, (row,index) =>
                           {
                               List<NPOI.SS.UserModel.ICell> cells = row.Cells;
                               // Column 0 holds the target label name and must not be blank. Column
                               // 1, which may be empty or missing, must name an existing label type
                               // of the project. Cells are read by column, as Cells skips missing ones.
-                              string projectMarkStr = ExcelHelper.ReadHelper.GetCellValue(row.GetCell(0));
-                              if (string.IsNullOrEmpty(projectMarkStr) || projectMarkStr.Trim() == "")
+                              string nowMarkStr = ExcelHelper.ReadHelper.GetCellValue(row.GetCell(0));
+                              if (string.IsNullOrEmpty(nowMarkStr) || nowMarkStr.Trim() == "")
                               {
                                   // Throwing stops the whole read, and the message gives the row
                                   // index and column of the bad cell.
                                   throw new Exception("表格不能为空的位置" + index + "，0");
                               }
-                              string markStr = "";
+                              string srcMarkStr = "";
                               if (cells.Count > 1)
                               {
-                                  markStr = ExcelHelper.ReadHelper.GetCellValue(row.GetCell(1));
+                                  srcMarkStr = ExcelHelper.ReadHelper.GetCellValue(row.GetCell(1));
                               }
-                              if (!string.IsNullOrEmpty(markStr))
+                              if (!string.IsNullOrEmpty(srcMarkStr))
                               {
-                                  bool exits = _projectInfo.MarkTypes.Where(u => u.Name == markStr).Any();
-                                  if (!exits)
+                                  if (!_projectInfo.MarkTypes.Where(u => u.Name == srcMarkStr).Any())
                                   {
                                       throw new Exception("标签类型填写不正确，位置：" + index + "，1");
                                   }
                               }
-                              TempMergeDto dto = new TempMergeDto(projectMarkStr, markStr);
-                              return dto;
+                              return new TempMergeDto(nowMarkStr, srcMarkStr);
                           });
                     }
                     catch (Exception ex)
@@ -93,7 +90,7 @@ namespace WelreTia.UIMenu
                     return;
                 }
             }
-            this.Rows = Rows;
+            this.Rows = readRows;
         }
         /// <summary>
         /// 标签类型纪律执行
@@ -102,7 +99,7 @@ namespace WelreTia.UIMenu
         public bool Excute()
 		{
             _projectInfo.FindAllFiles();
-            Dictionary<int, int> dic = new Dictionary<int, int>();
+            Dictionary<int, int> markIdMap = new Dictionary<int, int>();
             // New label ids are the positions of the distinct target names, in first-seen order.
             // For example, target rows "A, B, A" produce ids A = 0 and B = 1.
             List<string> projectMarkStrs = Rows.Select(u => u.NowMarkStr).Distinct().ToList();
@@ -114,10 +111,10 @@ namespace WelreTia.UIMenu
                 {
                     continue;
                 }
-                int val = projectMarkStrs.IndexOf(item.NowMarkStr);
-                int key = _projectInfo.MarkTypes.Where(u => u.Name == item.SrcMarkStr).FirstOrDefault().Id;
+                int newMarkId = projectMarkStrs.IndexOf(item.NowMarkStr);
+                int srcMarkId = _projectInfo.MarkTypes.Where(u => u.Name == item.SrcMarkStr).FirstOrDefault().Id;
                 // Dictionary.Add throws if the same source label appears in two rows.
-                dic.Add(key, val);
+                markIdMap.Add(srcMarkId, newMarkId);
             }
             FormProgress progress = new FormProgress();
             progress.Text = "正在转换";
@@ -139,7 +136,7 @@ namespace WelreTia.UIMenu
                         // Every rectangle's current id must be a key in the map, otherwise this
                         // lookup throws. This is why every label type has to be covered by the
                         // spreadsheet.
-                        rect.MarkId = dic[rect.MarkId];
+                        rect.MarkId = markIdMap[rect.MarkId];
                     }
                     fileItem.SaveRectsData();
                     progress.Val = i + 1;
