@@ -139,7 +139,7 @@ namespace WelreTia.UIMenu
             dialog.Text = "正在导出...";
             // The move loop is only handed to the dialog here; when and on which thread it runs is
             // up to FormProgress.
-            dialog.ExcuteShowInvoke = new Action(() =>
+            dialog.ExcuteShowInvoke = () =>
             {
                 for (int i = 0; i < project.FileItems.Count; i++)
                 {
@@ -150,7 +150,7 @@ namespace WelreTia.UIMenu
 
                     dialog.Val = i + 1;
                 }
-            });
+            };
         }
 
         /// <summary>
@@ -187,24 +187,24 @@ namespace WelreTia.UIMenu
                         // Count of rects whose MarkId equals the row's mark. Example: rects with
                         // ids 2, 2, 5 give 2 for mark 2, so "> 1" holds and "= 1" fails.
                         int count = item.Rects.Where(u => u.MarkId == filter.MarkId).Count();
-                        bool containsRow = false;
+                        bool matches = false;
 
-                        // A compare type outside the three cases leaves containsRow false, so that
+                        // A compare type outside the three cases leaves matches false, so that
                         // row never matches.
                         switch (filter.CompareType)
                         {
                             case EnumCompareType.DaYu:
-                                containsRow = (count > filter.Val);
+                                matches = (count > filter.Val);
                                 break;
                             case EnumCompareType.XiaoYu:
-                                containsRow = (count < filter.Val);
+                                matches = (count < filter.Val);
                                 break;
                             case EnumCompareType.DengYu:
-                                containsRow = (count == filter.Val);
+                                matches = (count == filter.Val);
                                 break;
                         }
 
-                        if (containsRow)
+                        if (matches)
                         {
                             items.Add(item);
                             break;
@@ -215,7 +215,7 @@ namespace WelreTia.UIMenu
                 {
                     // "And" mode starts true and is cleared by the first failing row; the loop
                     // stops there since a false result cannot recover.
-                    bool containsRow = true;
+                    bool matches = true;
 
                     foreach (var filter in param.Items)
                     {
@@ -223,22 +223,22 @@ namespace WelreTia.UIMenu
                         switch (filter.CompareType)
                         {
                             case EnumCompareType.DaYu:
-                                containsRow &= (count > filter.Val);
+                                matches &= (count > filter.Val);
                                 break;
                             case EnumCompareType.XiaoYu:
-                                containsRow &= (count < filter.Val);
+                                matches &= (count < filter.Val);
                                 break;
                             case EnumCompareType.DengYu:
-                                containsRow &= (count == filter.Val);
+                                matches &= (count == filter.Val);
                                 break;
                         }
 
-                        if (!containsRow)
+                        if (!matches)
                             break;
                     }
 
                     // 增加
-                    if (containsRow)
+                    if (matches)
                         items.Add(item);
                 }
             }
@@ -255,9 +255,7 @@ namespace WelreTia.UIMenu
             // constructed, not scanned.
             ProjectDto project = new ProjectDto(SystemConfig.CurrentProjectFoldPath);
             MarkSearchDto param = this.UserVal;
-            PanelDrawMarks ui = new PanelDrawMarks(project, false, param);
-
-            Program.Url = ui;
+            Program.Url = new PanelDrawMarks(project, false, param);
 
             // Assumes this panel sits directly inside a container whose parent is the hosting
             // Form; any other nesting gives null here.
@@ -315,8 +313,8 @@ namespace WelreTia.UIMenu
                 text += " ( " + row.MarkName + " " + row.CompareTypeText + " " + row.Val + " ) " + linkType;
             }
 
-            var tem = param.Items[count - 1];
-            text += " ( " + tem.MarkName + " " + tem.CompareTypeText + " " + tem.Val + " ) ";
+            var lastRow = param.Items[count - 1];
+            text += " ( " + lastRow.MarkName + " " + lastRow.CompareTypeText + " " + lastRow.Val + " ) ";
 
             this.dom_result.Text = text;
         }
