@@ -22,9 +22,9 @@ namespace WelreTia.UIMenu
         {
             try
             {
-                // Convert.ToInt32 throws on non-numeric or overflowing text, so bad input lands in
-                // the catch, is logged and returns false without saving; an empty box gives 0. No
-                // range is checked here.
+                // Convert.ToInt32 throws on non-numeric, empty or overflowing text, so bad input
+                // lands in the catch, is logged and returns false without saving. No range is
+                // checked here.
                 int pageSize = Convert.ToInt32(text_count.Text);
                 WelreTia.Config.CheckModeConfig.Instance.PageSize = pageSize;
                 WelreTia.Config.CheckModeConfig.Instance.SaveConfig();
