@@ -74,7 +74,7 @@ namespace WelreTia.UIMenu
         }
 
         /// <summary>
-        /// Each Show…Dialog method below hosts a settings panel in a modal FormDialog and wires the
+        /// Most Show…Dialog methods below host a settings panel in a modal FormDialog and wire the
         /// dialog's execute button to that panel's Save.
         /// </summary>
         private void ShowExceptObjectDialog()
