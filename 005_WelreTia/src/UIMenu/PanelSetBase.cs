@@ -19,7 +19,7 @@ namespace WelreTia.UIMenu
     {
         protected ConstTexts textObj = new ConstTexts();
 
-        private static readonly Font _font = new Font("微软雅黑", 14F, FontStyle.Regular, GraphicsUnit.Pixel, ((byte)(134)));
+        private static readonly Font _font = new Font("微软雅黑", 14F, FontStyle.Regular, GraphicsUnit.Pixel, 134);
 
         private int _rowTop = 30;
 
