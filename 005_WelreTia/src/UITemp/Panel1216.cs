@@ -40,7 +40,7 @@ namespace WelreTia.UITemp
                 }
                 item.Rects = item.Rects.Where(u => u.MarkId != markId).ToList();
                 // Each file holding rects is saved, even if none were removed.
-                item.SaveRectsData((System.Collections.Generic.List<int>)null);
+                item.SaveRectsData();
             }
         }
 
@@ -90,8 +90,8 @@ namespace WelreTia.UITemp
             }
             // FirstOrDefault gives 0 for a missing name, so a missing 标签7 matches rects with id 0
             // and a missing 小籽 sets them to 0.
-            int wheatBlue7 = Project.MarkTypes.Where(u => u.Name == "标签7").Select(u => u.Id).FirstOrDefault();
-            int xz = Project.MarkTypes.Where(u => u.Name == "小籽").Select(u => u.Id).FirstOrDefault();
+            int label7Id = Project.MarkTypes.Where(u => u.Name == "标签7").Select(u => u.Id).FirstOrDefault();
+            int smallSeedId = Project.MarkTypes.Where(u => u.Name == "小籽").Select(u => u.Id).FirstOrDefault();
             for (int j = 0; j < Project.FileItems.Count; j++)
             {
                 ProjectFileDto item = Project.FileItems[j];
@@ -101,13 +101,13 @@ namespace WelreTia.UITemp
                 }
                 foreach (var r in item.Rects)
                 {
-                    if (r.MarkId == wheatBlue7)
+                    if (r.MarkId == label7Id)
                     {
                         // Ids are changed in place, then the file is saved once below.
-                        r.MarkId = xz;
+                        r.MarkId = smallSeedId;
                     }
                 }
-                item.SaveRectsData((System.Collections.Generic.List<int>)null);
+                item.SaveRectsData();
             }
         }
     }
