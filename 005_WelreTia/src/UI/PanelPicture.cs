@@ -560,7 +560,7 @@ namespace WelreTia.UI
                 // from the DataSource setter.
                 _markPanel.KeyDic = _currentProject.MarkTypeKeysDic;
 
-                _markPanel.UserActionSelectMarkIndex = hoveFlow.UserActionChangeMarkType;
+                _markPanel.UserActionSelectMarkTypeName = hoveFlow.UserActionChangeMarkType;
                 // The hover flow reports clicks and moves back here, so the key panel can show at
                 // a selected rectangle or hide.
                 hoveFlow.UserActionClickImage = user_click_image;

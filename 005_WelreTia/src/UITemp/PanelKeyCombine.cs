@@ -13,7 +13,7 @@ namespace WelreTia.UITemp
         /// Receives the dictionary key of the clicked suggestion line, not its value; it may be
         /// left null, as it is invoked with a null check.
         /// </summary>
-        public Action<string> UserActionSelectMarkIndex
+        public Action<string> UserActionSelectMarkTypeName
         {
             set; get;
         }
@@ -41,12 +41,12 @@ namespace WelreTia.UITemp
             // through the sender.
             textBox1.TextChanged += TextBox1_TextChanged;
             textBox1.KeyDown += TextBox1_KeyDown;
-            text_line_1.Click += Text_line_1_Click;
-            text_line_2.Click += Text_line_1_Click;
-            text_line_3.Click += Text_line_1_Click;
+            text_line_1.Click += Text_line_Click;
+            text_line_2.Click += Text_line_Click;
+            text_line_3.Click += Text_line_Click;
         }
 
-        private void Text_line_1_Click(object sender, EventArgs e)
+        private void Text_line_Click(object sender, EventArgs e)
         {
             try
             {
@@ -62,7 +62,7 @@ namespace WelreTia.UITemp
                 }
                 // The callback runs before the panel hides and clears, so it still sees the label
                 // text it was given.
-                this.UserActionSelectMarkIndex?.Invoke(labelText);
+                this.UserActionSelectMarkTypeName?.Invoke(labelText);
                 this.Visible = false;
                 ExcuteClear();
             }
@@ -144,7 +144,7 @@ namespace WelreTia.UITemp
                 {
                     return;
                 }
-                List<string> openWindows = new List<string>();
+                List<string> matchingKeys = new List<string>();
                 // Matches keep the dictionary's enumeration order, which decides which three are
                 // shown.
                 foreach (var pair in KeyDic)
@@ -156,13 +156,13 @@ namespace WelreTia.UITemp
                     // Both sides are lowercased, so typing "ab" matches a value of "ABC" by
                     // prefix.
                     var valueStr = pair.Value.ToLower();//不区分大小写
-                    var key = keyStr.ToLower();//判断小写：不区分大小写
-                    if (valueStr.StartsWith(key))
+                    var keyStrLower = keyStr.ToLower();//判断小写：不区分大小写
+                    if (valueStr.StartsWith(keyStrLower))
                     {
-                        openWindows.Add(pair.Key);
+                        matchingKeys.Add(pair.Key);
                     }
                 }
-                reload_lines(openWindows);
+                reload_lines(matchingKeys);
             }
             catch (Exception ex)
             {
