@@ -147,7 +147,7 @@ namespace WelreTia.UITemp
                             projectFile.Rects[dto.RectIndex].MarkId = markItem.Id;
                             // Each region is saved on its own, so two regions in one file mean two
                             // writes. Each write starts from the latest file contents.
-                            projectFile.SaveRectsData((List<int>)null);
+                            projectFile.SaveRectsData();
 
                             //重新装配图像列表，去除刚刚选中的
                             List<MarkRectDto> markRectDtos = new List<MarkRectDto>();
@@ -191,7 +191,7 @@ namespace WelreTia.UITemp
                 ProjectDto projectDto = new ProjectDto(_userDataSource.FileFoldPath);
                 var markTypeKeysDic = projectDto.MarkTypeKeysDic;
 
-                List<string> lsTemp = new List<string>();
+                List<string> matchingNames = new List<string>();
                 if (markTypeKeysDic != null && markTypeKeysDic.Count > 0)
                 {
                     keyStr = keyStr.ToLower();
@@ -201,15 +201,15 @@ namespace WelreTia.UITemp
                         {
                             continue;
                         }
-                        var vtemp = item.Value.ToLower();
-                        if (vtemp.StartsWith(keyStr))
+                        var valueLower = item.Value.ToLower();
+                        if (valueLower.StartsWith(keyStr))
                         {
-                            lsTemp.Add(item.Key);
+                            matchingNames.Add(item.Key);
                         }
                     }
                 }
 
-                this.panel_change_mark_type.ExcuteShowLines(lsTemp);
+                this.panel_change_mark_type.ExcuteShowLines(matchingNames);
             }
             catch (Exception exp)
             {
@@ -243,8 +243,8 @@ namespace WelreTia.UITemp
         {
             var pageControlWidth = this.panel_page.Width;
             var pageControlPoint = this.panel_page.Location;
-            int newWitdh = (this.Width - pageControlWidth) / 2;
-            this.panel_page.Location = new Point(newWitdh, pageControlPoint.Y);
+            int left = (this.Width - pageControlWidth) / 2;
+            this.panel_page.Location = new Point(left, pageControlPoint.Y);
         }
 
         private void PanelCheckMode_Load(object sender, EventArgs e)
@@ -352,7 +352,7 @@ namespace WelreTia.UITemp
                         ProjectFileDto projectFile = new ProjectFileDto(dto.FilePath);
                         ProjectFileRectDto rect = projectFile.Rects[dto.RectIndex];
                         projectFile.Rects[dto.RectIndex].MarkId = markItem.Id;
-                        projectFile.SaveRectsData((List<int>)null);
+                        projectFile.SaveRectsData();
 
                         //重新装配图像列表，去除刚刚选中的
                         List<MarkRectDto> markRectDtos = new List<MarkRectDto>();
@@ -411,17 +411,17 @@ namespace WelreTia.UITemp
                     {
                         foreach (var item in value.MarkTypes)
                         {
-                            string tempStr = "";
+                            string shortKeyStr = "";
                             if (item.ShortKeys != null && item.ShortKeys.Count > 0)
                             {
-                                tempStr = "(" + string.Join(",", item.ShortKeys) + ")";
+                                shortKeyStr = "(" + string.Join(",", item.ShortKeys) + ")";
                                 // Shortcut names are shown without the "NumPad" prefix. A label
                                 // with NumPad1 shows as "Name(1)".
-                                tempStr = tempStr.Replace("NumPad", "");
+                                shortKeyStr = shortKeyStr.Replace("NumPad", "");
                             }
                             PanelButton panelButton = new PanelButton();
                             panelButton.Width = 90;
-                            panelButton.UserButtonText = item.Name + tempStr;
+                            panelButton.UserButtonText = item.Name + shortKeyStr;
 
                             panelButton.UserDataSource = item;
                             panelButton.UserClick += this.MarkTypeClick;
