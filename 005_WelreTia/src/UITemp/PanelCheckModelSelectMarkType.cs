@@ -77,16 +77,16 @@ namespace WelreTia.UITemp
             {                
                 // Both rectangles are converted to screen coordinates because the hook reports the
                 // mouse in screen space, not client space.
-                Point toolPoint = _menuPanel.PointToScreen(Point.Empty);//得到工具栏坐标
-                Rectangle toolRectScreen = new Rectangle(toolPoint.X, toolPoint.Y, _menuPanel.Width, _menuPanel.Height);//控件绘制坐标
-                Point dataPanelPoint = this.PointToScreen(Point.Empty);//获取图纸面板的坐标
-                Rectangle dataPanelRectScreen = new Rectangle(dataPanelPoint.X, dataPanelPoint.Y, this.Width, this.Height);//得到图纸面板坐标
+                Point menuPoint = _menuPanel.PointToScreen(Point.Empty);//得到工具栏坐标
+                Rectangle menuRectScreen = new Rectangle(menuPoint.X, menuPoint.Y, _menuPanel.Width, _menuPanel.Height);//控件绘制坐标
+                Point selfPoint = this.PointToScreen(Point.Empty);//获取图纸面板的坐标
+                Rectangle selfRectScreen = new Rectangle(selfPoint.X, selfPoint.Y, this.Width, this.Height);//得到图纸面板坐标
                 Point mousePoint = new Point(e.X, e.Y);//得到鼠标的左边
-                bool is_contain_tool = RectHelper.ContainsPoint(toolRectScreen, mousePoint);//得到鼠标是否在面板内
-                bool is_contain_dataPanel = RectHelper.ContainsPoint(dataPanelRectScreen, mousePoint);
+                bool is_contain_menu = RectHelper.ContainsPoint(menuRectScreen, mousePoint);//得到鼠标是否在面板内
+                bool is_contain_self = RectHelper.ContainsPoint(selfRectScreen, mousePoint);
                 // Fires when the mouse is outside both the pop-up list and this entry box; nothing
                 // is done in that case yet.
-                if (!is_contain_tool && !is_contain_dataPanel)
+                if (!is_contain_menu && !is_contain_self)
                 {
                 }
             }
