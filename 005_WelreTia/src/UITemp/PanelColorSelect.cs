@@ -118,8 +118,7 @@ namespace WelreTia.UITemp
                     }
                     // ElementAt walks the keys in enumeration order, which is the same order
                     // InitSelect used to fill the list.
-                    Color color = System.Linq.Enumerable.ElementAt(ColorDic.Keys, index);
-                    return color;
+                    return System.Linq.Enumerable.ElementAt(ColorDic.Keys, index);
                 }
                 catch (Exception ex)
                 {

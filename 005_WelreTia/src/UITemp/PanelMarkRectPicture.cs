@@ -83,8 +83,7 @@ namespace WelreTia.UITemp
                 //取出自己展示的
                 dto.FileItems = dto.FileItems.Where(u => u.ImageFileName == label_name.Text).ToList();
                 //图像文件预览并绘制
-                var pkForm = new WelreTia.UI.PanelDrawMarks(dto, true, null);
-                Program.Url = pkForm;
+                Program.Url = new WelreTia.UI.PanelDrawMarks(dto, true, null);
             }
             catch (Exception ex)
             {
