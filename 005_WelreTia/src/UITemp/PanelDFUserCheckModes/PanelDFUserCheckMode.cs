@@ -99,7 +99,7 @@ namespace WelreTia.UITemp.PanelDFUserCheckModes
             //用户选择标签
             panel_change_mark_type.UserActionSelectMarkTypeName = new Action<string>(panel_mark_type_selected);
             //监听加载完毕后需要执行的操作
-            this.Load += PanelUserCheckMode_Load;
+            this.Load += PanelDFUserCheckMode_Load;
 
         }
         /// <summary>
@@ -117,7 +117,7 @@ namespace WelreTia.UITemp.PanelDFUserCheckModes
                     if (this.panel_picture_list.UserDataSource != null && this.panel_picture_list.UserDataSource.Count > 0)
                     {
                         //获取选中的项目
-                        List<PanelUserCheckModePictureItem> objList = new List<PanelUserCheckModePictureItem>();
+                        List<PanelUserCheckModePictureItem> selectedItems = new List<PanelUserCheckModePictureItem>();
                         var controls = this.panel_picture_list.UserDataSource;
                         for (int i = 0; i < controls.Count; i++)
                         {
@@ -126,11 +126,11 @@ namespace WelreTia.UITemp.PanelDFUserCheckModes
                             if (!(controls[i] is PanelUserCheckModePictureItem item)) continue;
                             if (item.UserSelected)
                             {
-                                objList.Add(item);
+                                selectedItems.Add(item);
                             }
                         }
 
-                        if (objList != null && objList.Count > 0 && this.UserDataSource.MarkTypes != null && this.UserDataSource.MarkTypes.Count > 0)
+                        if (selectedItems != null && selectedItems.Count > 0 && this.UserDataSource.MarkTypes != null && this.UserDataSource.MarkTypes.Count > 0)
                         {
                             // Matching is by exact name; if two categories share a name, the first
                             // one wins.
@@ -140,7 +140,7 @@ namespace WelreTia.UITemp.PanelDFUserCheckModes
                             {
                                 bool dia_res_confirm = false;
                                 var panel_msg = new PanelUserCheckModeMsg();
-                                panel_msg.UserCount = objList.Count;
+                                panel_msg.UserCount = selectedItems.Count;
                                 panel_msg.UserMark = markItem.Name;
                                 // The confirm flag is read right after this call, so this relies
                                 // on ShowMessage running the callback before it returns. If the
@@ -153,7 +153,7 @@ namespace WelreTia.UITemp.PanelDFUserCheckModes
 
                                 if (dia_res_confirm)
                                 {
-                                    foreach (var obj in objList)
+                                    foreach (var obj in selectedItems)
                                     {
                                         MarkRectDto data = obj.UserDataSource;
                                         // Each rect reloads its file from disk before saving. When
@@ -244,18 +244,18 @@ namespace WelreTia.UITemp.PanelDFUserCheckModes
                 if (this.panel_picture_list.UserDataSource != null && this.panel_picture_list.UserDataSource.Count > 0)
                 {
                     //获取选中的项目
-                    List<PanelUserCheckModePictureItem> objList = new List<PanelUserCheckModePictureItem>();
+                    List<PanelUserCheckModePictureItem> selectedItems = new List<PanelUserCheckModePictureItem>();
                     var controls = this.panel_picture_list.UserDataSource;
                     for (int i = 0; i < controls.Count; i++)
                     {
                         if (!(controls[i] is PanelUserCheckModePictureItem item)) continue;
                         if (item.UserSelected)
                         {
-                            objList.Add(item);
+                            selectedItems.Add(item);
                         }
                     }
 
-                    if (objList != null && objList.Count > 0 && this.UserDataSource.MarkTypes != null && this.UserDataSource.MarkTypes.Count > 0)
+                    if (selectedItems != null && selectedItems.Count > 0 && this.UserDataSource.MarkTypes != null && this.UserDataSource.MarkTypes.Count > 0)
                     {
                         KeyEventArgs e = new KeyEventArgs(keys);
                         // KeyCode drops the modifier bits, so Ctrl+A and A pick the same category.
@@ -263,7 +263,7 @@ namespace WelreTia.UITemp.PanelDFUserCheckModes
                         var markItem = this.UserDataSource.MarkTypes.Where(u => u.ShortKeys.Contains(e.KeyCode)).FirstOrDefault();
                         if (markItem != null)
                         {
-                            string msg = "是否将选中" + objList.Count + "个图像，移动到：" + markItem.Name + "中";
+                            string msg = "是否将选中" + selectedItems.Count + "个图像，移动到：" + markItem.Name + "中";
                             bool dia_res_confirm = false;
                             Program.ShowMessage(msg, () =>
                             {
@@ -273,7 +273,7 @@ namespace WelreTia.UITemp.PanelDFUserCheckModes
 
                             if (dia_res_confirm)
                             {
-                                foreach (var obj in objList)
+                                foreach (var obj in selectedItems)
                                 {
                                     MarkRectDto data = obj.UserDataSource;
                                     ProjectFileDto fileObj = new ProjectFileDto(data.FilePath);
@@ -317,7 +317,7 @@ namespace WelreTia.UITemp.PanelDFUserCheckModes
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void PanelUserCheckMode_Load(object sender, EventArgs e)
+        private void PanelDFUserCheckMode_Load(object sender, EventArgs e)
         {
             try
             {
@@ -342,7 +342,7 @@ namespace WelreTia.UITemp.PanelDFUserCheckModes
             set
             {
                 _data_source = value;
-                // Before the handle is created, the value is only stored; PanelUserCheckMode_Load
+                // Before the handle is created, the value is only stored; PanelDFUserCheckMode_Load
                 // applies it later.
                 if (!IsHandleCreated) return;
                 this.excute_reload_data_source(value);
@@ -486,12 +486,12 @@ namespace WelreTia.UITemp.PanelDFUserCheckModes
                             Task.WaitAll(tasks.ToArray());
                         }
                         //为列表排序, 重新编写序号
-                        var tempList = controls.OrderBy(u => u.UserDataSource.TempNum).Select(u => u as Control).ToList();
+                        var sortedTiles = controls.OrderBy(u => u.UserDataSource.TempNum).Select(u => u as Control).ToList();
                         // The list is assigned on the UI thread because this code runs on a pool
                         // thread.
                         this.panel_picture_list.Invoke(new Action(() =>
                         {
-                            this.panel_picture_list.UserDataSource = tempList;
+                            this.panel_picture_list.UserDataSource = sortedTiles;
                         }));
                     });
                 }
@@ -587,21 +587,19 @@ namespace WelreTia.UITemp.PanelDFUserCheckModes
             {
                 if (items == null || items.Count == 0) return null;
                 List<MarkRectDto> horizList = new List<MarkRectDto>();
-                List<MarkRectDto> vertiList = new List<MarkRectDto>();
+                List<MarkRectDto> orderedItems = new List<MarkRectDto>();
                 // Each orientation group is sorted by TempHeight, tallest first.
-                var temp = items.GroupBy(u => u.TempIsVertical).ToDictionary(u => u.Key, u => u.OrderByDescending(t => t.TempHeight));
-                if (temp.ContainsKey(true))
+                var groups = items.GroupBy(u => u.TempIsVertical).ToDictionary(u => u.Key, u => u.OrderByDescending(t => t.TempHeight));
+                if (groups.ContainsKey(true))
                 {
                     // The vertical group comes first, followed by the horizontal group.
-                    var verList = temp[true].ToList();
-                    vertiList.AddRange(verList);
+                    orderedItems.AddRange(groups[true].ToList());
                 }
-                if (temp.ContainsKey(false))
+                if (groups.ContainsKey(false))
                 {
-                    var horList = temp[false].ToList();
-                    vertiList.AddRange(horList);
+                    orderedItems.AddRange(groups[false].ToList());
                 }
-                return vertiList;
+                return orderedItems;
             }
             catch (Exception ex)
             {
