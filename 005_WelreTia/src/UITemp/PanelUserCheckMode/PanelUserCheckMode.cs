@@ -100,20 +100,20 @@ namespace WelreTia.UITemp.PanelUserCheckMode
                 // Without labels there is nothing to relabel. Delete is also ignored in this case.
                 if (UserDataSource.MarkTypes == null || UserDataSource.MarkTypes.Count == 0)
                     return;
-                var e_temp = new KeyEventArgs(keys);
-                if (e_temp.KeyCode == Keys.Delete)
+                var keyEvent = new KeyEventArgs(keys);
+                if (keyEvent.KeyCode == Keys.Delete)
                 {
-                    var formsg = "是否将选中" + selected_items.Count + "个图像删除";
-                    bool result_temp = false;
-                    // result_temp is read right after this call. This relies on ShowMessage
+                    var message = "是否将选中" + selected_items.Count + "个图像删除";
+                    bool deleteConfirmed = false;
+                    // deleteConfirmed is read right after this call. This relies on ShowMessage
                     // returning only after the user has answered, with the callback running only
                     // on confirmation.
-                    Program.ShowMessage(formsg, () =>
+                    Program.ShowMessage(message, () =>
                     {
-                        result_temp = true;
+                        deleteConfirmed = true;
                         return true;
                     }, null);
-                    if (!result_temp)
+                    if (!deleteConfirmed)
                         return;
                     foreach (var item in selected_items)
                     {
@@ -138,16 +138,16 @@ namespace WelreTia.UITemp.PanelUserCheckMode
                     .Where(u => u.ShortKeys.Contains(e.KeyCode)).FirstOrDefault();
                 if (markItem == null)
                     return;
-                bool result = false;
+                bool moveConfirmed = false;
                 var panel_msg = new PanelUserCheckModeMsg();
                 panel_msg.UserCount = selected_items.Count;
                 panel_msg.UserMark = markItem.Name;
                 Program.ShowMessage(panel_msg, () =>
                 {
-                    result = true;
+                    moveConfirmed = true;
                     return true;
                 }, null);
-                if (result)
+                if (moveConfirmed)
                 {
                     // Each region reloads its file from disk, sets the new label and saves before
                     // the next region is handled. Two regions of the same image therefore both
@@ -289,7 +289,7 @@ namespace WelreTia.UITemp.PanelUserCheckMode
                                 // Item controls are built in parallel, so they finish in any
                                 // order. The shared list is filled under _add_lock because List<T>
                                 // is not thread-safe for concurrent Add.
-                                var task_temp = Task.Run(() =>
+                                var task = Task.Run(() =>
                                 {
                                     var obj = new PanelUserCheckModePictureItem();
                                     obj.UserDataSource = item;
@@ -309,17 +309,17 @@ namespace WelreTia.UITemp.PanelUserCheckMode
                                     lock(_add_lock)
                                     controls.Add(obj);
                                 });
-                                tasks.Add(task_temp);
+                                tasks.Add(task);
                             }
                             Task.WaitAll(tasks.ToArray());
                         }
                         // The TempNum sort restores the ranked order lost by the parallel build.
-                        var tempList = controls.OrderBy(u => u.UserDataSource.TempNum).Select(u => (Control)u).ToList();
+                        var sortedTiles = controls.OrderBy(u => u.UserDataSource.TempNum).Select(u => (Control)u).ToList();
                         // The list control is assigned through Invoke because this code runs on a
                         // pool thread.
                         panel_picture_list.Invoke(new Action(() =>
                         {
-                            panel_picture_list.UserDataSource = tempList;
+                            panel_picture_list.UserDataSource = sortedTiles;
                         }));
                     });
                 }
@@ -376,7 +376,7 @@ namespace WelreTia.UITemp.PanelUserCheckMode
                         markObj.TempHeight = rect.Height;
                         markObj.TempMaxLen = rect.Width > rect.Height ? rect.Width : rect.Height;
                         // Only regions whose label matches markId reach the page. The dialog
-                        // closes and the list is rebuilt only after every region on the page has
+                        // closes and the list is rebuilt only after every region in the project has
                         // been scanned.
                         results.Add(markObj);
                     }
@@ -394,10 +394,10 @@ namespace WelreTia.UITemp.PanelUserCheckMode
                     int startIndex = (pageIndex - 1) * pageSize;
                     for(int i = 0; i < result_items.Count; i++)
                     {
-                        var itemTemp = result_items[i];
+                        var item = result_items[i];
                         // TempNum is the 1-based rank across all pages. The same example gives 41
                         // to 60. The list is re-sorted by this value after parallel creation.
-                        itemTemp.TempNum = startIndex + i + 1;
+                        item.TempNum = startIndex + i + 1;
                     }
                 }
                 return result_items;
@@ -416,7 +416,7 @@ namespace WelreTia.UITemp.PanelUserCheckMode
             {
                 if (items == null || items.Count == 0)
                     return null;
-                var fitems = new List<MarkRectDto>();
+                var orderedItems = new List<MarkRectDto>();
                 var titems = new List<MarkRectDto>();
                 // Vertical regions come first and horizontal ones after. Each group is sorted by
                 // TempHeight, tallest first. OrderByDescending is stable, so regions of equal
@@ -424,15 +424,13 @@ namespace WelreTia.UITemp.PanelUserCheckMode
                 var groups = items.GroupBy(u => u.TempIsVertical).ToDictionary(u=>u.Key, u=>u.OrderByDescending(t=>t.TempHeight));
                 if (groups.ContainsKey(true))
                 {
-                    var items_1 = groups[true].ToList();
-                    fitems.AddRange(items_1);
+                    orderedItems.AddRange(groups[true].ToList());
                 }
                 if (groups.ContainsKey(false))
                 {
-                    var items_2 = groups[false].ToList();
-                    fitems.AddRange(items_2);
+                    orderedItems.AddRange(groups[false].ToList());
                 }
-                return fitems;
+                return orderedItems;
             }
             catch(Exception ex)
             {
