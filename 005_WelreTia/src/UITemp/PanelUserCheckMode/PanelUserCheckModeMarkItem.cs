@@ -31,8 +31,7 @@ namespace WelreTia.UITemp.PanelUserCheckMode
         }
 
         /// <summary>
-        /// Shortcut keys come through here and act exactly like a mouse click, toggling selection
-        /// and raising UserClick.
+        /// Acts exactly like a mouse click, toggling selection and raising UserClick.
         /// </summary>
         public void UserTriggerClick()
         {

@@ -239,8 +239,8 @@ namespace WelreTia.UITemp.PanelUserCheckMode
                                 label_name.Width = newWidth;
                                 label_name.Visible = true;
 
-                                // Both labels share one spot, and the size label, added last, is
-                                // drawn underneath the name label.
+                                // Both labels share one spot, and the size label, added first, is
+                                // drawn over the name label.
                                 label_size.Location = new Point(0, newHeight);
                                 label_size.Width = newWidth;
                                 label_size.Visible = true;
