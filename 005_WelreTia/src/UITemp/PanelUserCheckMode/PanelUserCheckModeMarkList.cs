@@ -34,7 +34,7 @@ namespace WelreTia.UITemp.PanelUserCheckMode
                         return;
                     }
 
-                    List<Control> tempControls = new List<Control>();
+                    List<Control> markItems = new List<Control>();
 
                     if (value.MarkTypes != null && value.MarkTypes.Count > 0)
                     {
@@ -54,11 +54,11 @@ namespace WelreTia.UITemp.PanelUserCheckMode
                             label.UserText = item.Name + shortKeyStr;
                             label.UserBindVal = item;
                             label.UserClick += mark_type_click;
-                            tempControls.Add(label);
+                            markItems.Add(label);
                         }
                     }
 
-                    dock_mark_list.UserDataSource = tempControls;
+                    dock_mark_list.UserDataSource = markItems;
                 }
                 catch (Exception ex)
                 {
@@ -149,8 +149,7 @@ namespace WelreTia.UITemp.PanelUserCheckMode
                 {
                     if (label.UserSelected)
                     {
-                        ProjectMarkItemDto item = label.UserBindVal as ProjectMarkItemDto;
-                        return item;
+                        return label.UserBindVal as ProjectMarkItemDto;
                     }
                 }
                 return null;

@@ -37,8 +37,7 @@ namespace WelreTia.UITemp.PanelUserCheckMode
                 else
                 {
                     string projectPath = System.IO.Path.GetDirectoryName(this.UserDataSource.ImageFileFullPath);
-                    ProjectDto projectDto = new ProjectDto(projectPath);
-                    return projectDto;
+                    return new ProjectDto(projectPath);
                 }
             }
         }
