@@ -74,14 +74,14 @@ namespace WelreTia.Dto
         /// </summary>
         public Rectangle ConvertToRect(int srcImageWidth, int srcImageHeight)
         {
-            var width = this.CenterX * srcImageWidth;
-            var height = this.CenterY * srcImageHeight;
+            var centerX = this.CenterX * srcImageWidth;
+            var centerY = this.CenterY * srcImageHeight;
 
             var rectWidth = this.RectWidth * srcImageWidth;
             var rectHeight = this.RectHeight * srcImageHeight;
 
-            var x = width - (rectWidth / 2);
-            var y = height - (rectHeight / 2);
+            var x = centerX - (rectWidth / 2);
+            var y = centerY - (rectHeight / 2);
 
             return new Rectangle((int)x, (int)y, (int)rectWidth, (int)rectHeight);
         }
@@ -164,11 +164,11 @@ namespace WelreTia.Dto
             if (len == 0) return;
 
             // Growth is split so the box stays centred; a len of 1 or -1 gives 0 and does nothing.
-            // Odd lengths shift the centre by one pixel, e.g. len 3 moves by 1 and grows by 3.
-            var senter = len / 2;
-            if (senter == 0) return;
+            // Odd lengths shift the centre by half a pixel, e.g. len 3 moves by 1 and grows by 3.
+            var halfLen = len / 2;
+            if (halfLen == 0) return;
             var rect = this.ConvertToRect(imgWidth, imgHeight);
-            rect = new Rectangle(rect.X - senter, rect.Y - senter, rect.Width + len, rect.Height + len);
+            rect = new Rectangle(rect.X - halfLen, rect.Y - halfLen, rect.Width + len, rect.Height + len);
             if (rect.Y > 0 && rect.Y + rect.Height < imgHeight)
             {
                 if (rect.X > 0 && rect.X + rect.Width < imgWidth)
