@@ -49,8 +49,7 @@ namespace WelreTia.Dto
             // Defaults are set before ReadConfig, which overwrites them with saved values when a
             // config file exists.
             this.MarkTypes = DefaultConfig.DefaultProjectMarkItems;
-            bool b = ReadConfig();
-            if (!b)
+            if (!ReadConfig())
             {
                 // The first time a folder is opened there is no config file, so one is written
                 // from the defaults.
@@ -120,8 +119,7 @@ namespace WelreTia.Dto
                     // as soon as a config path is read.
                     throw new Exception(textObj.项目路径不能为空);
                 }
-                var p = System.IO.Path.Combine(FileFoldPath, _configFoldName);
-                return p;
+                return System.IO.Path.Combine(FileFoldPath, _configFoldName);
             }
         }
         /// <summary>
@@ -136,8 +134,7 @@ namespace WelreTia.Dto
         {
             get
             {
-                var p = System.IO.Path.Combine(_configFoldFullPath, _configFileName);
-                return p;
+                return System.IO.Path.Combine(_configFoldFullPath, _configFileName);
             }
         }
 
@@ -172,8 +169,7 @@ namespace WelreTia.Dto
                 try
                 {
                     // ToDictionary throws on a duplicate Name, and the catch then returns null.
-                    var d = MarkTypes.ToDictionary(c => c.Name, u => u.ShortKeyStr);
-                    return d;
+                    return MarkTypes.ToDictionary(c => c.Name, u => u.ShortKeyStr);
                 }
                 catch (Exception ex)
                 {
@@ -206,8 +202,7 @@ namespace WelreTia.Dto
                 }
 
                 //基于asynawait并行执行
-                var task = ExcuteCheckAllowFiles(files);
-                var result = task.Result;
+                var result = ExcuteCheckAllowFiles(files).Result;
                 //清理不被允许的文件
                 if (result.NotAllowFiles != null && result.NotAllowFiles.Count > 0)
                 {
@@ -266,8 +261,7 @@ namespace WelreTia.Dto
                         {
                             // If conversion fails, both the image and its box file are deleted, so
                             // no box file is left without an image.
-                            var covResult = f.CovnertToBMP();
-                            if (covResult)
+                            if (f.CovnertToBMP())
                             {
                                 // Progress is not advanced on a failed conversion.
                                 progress.Val = i + 1;
@@ -733,8 +727,7 @@ namespace WelreTia.Dto
             var list = new List<ProjectFileDto>();
             foreach (var file in files)
             {
-                var p = new ProjectFileDto(file);
-                list.Add(p);
+                list.Add(new ProjectFileDto(file));
             }
             //1.先按照数据标注多少排序，降序。2、按文件名从小到大排序
             if (DrawMarkConfig.Instance.OrderUseFileName)
@@ -827,8 +820,7 @@ namespace WelreTia.Dto
             {
                 return false;
             }
-            var b = ExceptFileNames.Contains(obj.ImageFileName);
-            return b;
+            return ExceptFileNames.Contains(obj.ImageFileName);
         }
 
         /// <summary>
@@ -842,8 +834,7 @@ namespace WelreTia.Dto
             {
                 AuditedFileNames = new List<string>();
             }
-            var b = CheckHasAudited(obj);
-            if (b)
+            if (CheckHasAudited(obj))
             {
                 AuditedFileNames = AuditedFileNames.Where(u => u != obj.ImageFileName).ToList();
                 SaveConfig();
@@ -872,8 +863,7 @@ namespace WelreTia.Dto
             {
                 AuditedFileNames = new List<string>();
             }
-            var b = AuditedFileNames.Contains(obj.ImageFileName);
-            return b;
+            return AuditedFileNames.Contains(obj.ImageFileName);
         }
 
 
@@ -998,8 +988,7 @@ namespace WelreTia.Dto
             // The files are reloaded so that CheckMarks sees the current boxes. If the new list is
             // too short, MarkTypes is changed in memory but not saved.
             FindAllFiles();
-            var b = this.CheckMarks();
-            if (!b)
+            if (!this.CheckMarks())
             {
                 return;
             }
