@@ -401,7 +401,7 @@ namespace WelreTia.Dto
                         int picRectHeight = (int)(decimal.Parse(strs[4]) * bmpHeight);
                         // Boxes 4 pixels or smaller on either side are dropped from the rewritten
                         // file.
-                        if (picRectWidth <= 4 || picRectHeight <= 4) continue;
+                        if (picRectWidth <= DefaultConfig.FileCheckRectMinLen || picRectHeight <= DefaultConfig.FileCheckRectMinLen) continue;
 
                         bool isAdjustLine = false;
                         //还原bmp检测需要的方形框参数
@@ -445,7 +445,7 @@ namespace WelreTia.Dto
 
                             int tempWidth = tempRight - tempLeft + 1;//图片真实像素点
                             int tempHeight = tempBottom - tempTop + 1;
-                            if (tempWidth <= 4 || tempHeight <= 4) continue;
+                            if (tempWidth <= DefaultConfig.FileCheckRectMinLen || tempHeight <= DefaultConfig.FileCheckRectMinLen) continue;
 
                             //还原成txt的值
                             decimal center_x = Math.Round(((decimal)tempLeft + ((decimal)tempWidth * 1 / 2)) / (decimal)bmpWidth, 6);
@@ -479,7 +479,7 @@ namespace WelreTia.Dto
         /// </summary>
         /// <param name="rects"></param>
         /// <returns>是否存在异常的矩形框</returns>
-        private bool ExcuteCheckRectCross(List<Rectangle> rects, int allowMinBL)
+        private bool ExcuteCheckRectCross(List<Rectangle> rects, int maxOverlapPercent)
         {
             if (rects == null || rects.Count == 0) return false;
             for (int i = 0; i < rects.Count - 1; i++)
@@ -488,14 +488,14 @@ namespace WelreTia.Dto
                 int nextIndex = i + 1;
                 for (int j = nextIndex; j < rects.Count; j++)
                 {
-                    var tag = rects[j];
-                    var crossType = RectHelper.IsCross(rect, tag);
+                    var other = rects[j];
+                    var crossType = RectHelper.IsCross(rect, other);
                     if (crossType == EnumCrossType.NotCross) continue;//两个矩形没有交叉则继续
                     if (crossType == EnumCrossType.AContainsB || crossType == EnumCrossType.BContainsA)
                     {
                         //直接按照面积占比判断
                         var r1Area = rect.Width * rect.Height;
-                        var r2Area = tag.Width * tag.Height;
+                        var r2Area = other.Width * other.Height;
                         int bigArea = 0, smallArea = 0;
                         if (r1Area >= r2Area)
                         {
@@ -510,21 +510,21 @@ namespace WelreTia.Dto
                         // Integer division, so the ratio is rounded down. Areas 190 and 100 give
                         // 1, which counts as overlap; 200 and 100 give 2, which does not. Only a
                         // box under twice the size of the box it contains is flagged.
-                        var percent = bigArea / smallArea;
-                        if (percent < 2) return true;
+                        var areaRatio = bigArea / smallArea;
+                        if (areaRatio < 2) return true;
                         continue;
                     }
                     //计算交叉面积
-                    var interArea = RectHelper.ExcuteCrossArea(rect, tag, crossType);
+                    var interArea = RectHelper.ExcuteCrossArea(rect, other, crossType);
                     //计算原始面积
-                    var a = rect.Width * rect.Height;
-                    var b = tag.Width * tag.Height;
-                    var min = Math.Min(a, b);//取最小的面积。目的是找到更小的矩形框，是否基本被包含
+                    var rectArea = rect.Width * rect.Height;
+                    var otherArea = other.Width * other.Height;
+                    var min = Math.Min(rectArea, otherArea);//取最小的面积。目的是找到更小的矩形框，是否基本被包含
                     // The overlap is measured against the smaller box, so a small box mostly
                     // inside a large one is still caught. An overlap of 30 on a smaller area of
-                    // 100 gives 30, and the file is flagged only if that is above allowMinBL.
-                    var per = (int)(((decimal)interArea * 100) / (decimal)min);
-                    if (per > allowMinBL)
+                    // 100 gives 30, and the file is flagged only if that is above maxOverlapPercent.
+                    var overlapPercent = (int)(((decimal)interArea * 100) / (decimal)min);
+                    if (overlapPercent > maxOverlapPercent)
                     {
                         return true;
                     }
@@ -545,18 +545,18 @@ namespace WelreTia.Dto
                 var tempList = new List<TempFileInfo>();
                 for (int i = 0; i < filePaths.Length; i++)
                 {
-                    var p = filePaths[i];
+                    var filePath = filePaths[i];
                     // The read-only flag is cleared first so that the later Delete and conversion
                     // calls do not fail on read-only files.
-                    File.SetAttributes(p, FileAttributes.Normal);//清空文件的只读属性
-                    var obj = new TempFileInfo(p);
+                    File.SetAttributes(filePath, FileAttributes.Normal);//清空文件的只读属性
+                    var fileInfo = new TempFileInfo(filePath);
 
-                    if (!_allowExtends.Contains(obj.Extend))
+                    if (!_allowExtends.Contains(fileInfo.Extend))
                     {
-                        result.NotAllowFiles.Add(obj);
+                        result.NotAllowFiles.Add(fileInfo);
                         continue;
                     }
-                    tempList.Add(obj);
+                    tempList.Add(fileInfo);
                 }
                 var dic = tempList.GroupBy(u => u.Name).ToDictionary(u => u.Key, u => u.ToList());
                 foreach (var item in dic)
@@ -610,19 +610,19 @@ namespace WelreTia.Dto
         {
             // Adds the first default label type whose Id is not already in use. Returns null when
             // every default is taken.
-            List<ProjectMarkItemDto> noList = new List<ProjectMarkItemDto>();
+            List<ProjectMarkItemDto> unusedDefaults = new List<ProjectMarkItemDto>();
             if (MarkTypes == null || MarkTypes.Count == 0)
             {
                 MarkTypes = new List<ProjectMarkItemDto>();
-                noList = DefaultConfig.DefaultProjectMarkItems;
+                unusedDefaults = DefaultConfig.DefaultProjectMarkItems;
             }
             else
             {
                 var ids = MarkTypes.Select(u => u.Id).ToList();
-                noList = DefaultConfig.DefaultProjectMarkItems.Where(u => !ids.Contains(u.Id)).ToList();
+                unusedDefaults = DefaultConfig.DefaultProjectMarkItems.Where(u => !ids.Contains(u.Id)).ToList();
             }
-            if (noList == null || noList.Count == 0) return null;
-            var firstItem = noList.FirstOrDefault();
+            if (unusedDefaults == null || unusedDefaults.Count == 0) return null;
+            var firstItem = unusedDefaults.FirstOrDefault();
             MarkTypes.Add(firstItem);
             SaveConfig();
             return firstItem;
@@ -677,21 +677,21 @@ namespace WelreTia.Dto
             if (string.IsNullOrEmpty(json)) return false;
             // Only selected fields are copied, so FileFoldPath keeps the folder the project was
             // opened from and not any saved path.
-            var p = JsonConvert.DeserializeObject<ProjectDto>(json);
-            this.Name = p.Name;
-            this.ExceptFileNames = p.ExceptFileNames;
-            this.MarkTypes = p.MarkTypes;
-            this.AuditedFileNames = p.AuditedFileNames;
+            var saved = JsonConvert.DeserializeObject<ProjectDto>(json);
+            this.Name = saved.Name;
+            this.ExceptFileNames = saved.ExceptFileNames;
+            this.MarkTypes = saved.MarkTypes;
+            this.AuditedFileNames = saved.AuditedFileNames;
 
-            this.MarkColor = p.MarkColor == null ? Color.Red : p.MarkColor.Value;
+            this.MarkColor = saved.MarkColor == null ? Color.Red : saved.MarkColor.Value;
 
-            this.MarkTextColor = p.MarkTextColor == null ? Color.White : p.MarkTextColor.Value;
+            this.MarkTextColor = saved.MarkTextColor == null ? Color.White : saved.MarkTextColor.Value;
 
-            this.MarkMinArea = p.MarkMinArea == null ? 10 : p.MarkMinArea.Value;
+            this.MarkMinArea = saved.MarkMinArea == null ? 10 : saved.MarkMinArea.Value;
 
-            this.MarkMinWidth = p.MarkMinWidth == null ? 10 : p.MarkMinWidth.Value;
+            this.MarkMinWidth = saved.MarkMinWidth == null ? 10 : saved.MarkMinWidth.Value;
 
-            this.MarkMinHeight = p.MarkMinHeight == null ? 10 : p.MarkMinHeight.Value;
+            this.MarkMinHeight = saved.MarkMinHeight == null ? 10 : saved.MarkMinHeight.Value;
             return true;
         }
         /// <summary>
