@@ -16,11 +16,11 @@ namespace WelreTia.Dto
         /// </summary>
         public TempFileInfo(string fileFullPath)
         {
-            var temp = new FileInfo(fileFullPath);
+            var fileInfo = new FileInfo(fileFullPath);
             // Name is the bare stem, used with Extend to rebuild FullName after a format change.
             this.Name = Path.GetFileNameWithoutExtension(fileFullPath);
-            this.Extend = temp.Extension;
-            this.FullName = temp.Name;
+            this.Extend = fileInfo.Extension;
+            this.FullName = fileInfo.Name;
             this.FullPath = fileFullPath;
         }
         public string Name { get; set; }

@@ -33,8 +33,7 @@ namespace WelreTia.Dto
                 {
                     return;
                 }
-                var str = Pinyin.GetInitials(this.Name);
-                this.ShortKeyStr = str;
+                this.ShortKeyStr = Pinyin.GetInitials(this.Name);
             }
             catch (Exception ex)
             {
