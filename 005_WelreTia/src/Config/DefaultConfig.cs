@@ -22,8 +22,7 @@ namespace WelreTia.Config
         /// </summary>
         public const int ImageWidth = 1280;
         /// <summary>
-        /// Fixed image size that imported files are checked against; box data is stored as ratios
-        /// and so does not depend on it.
+        /// Fixed image size; box data is stored as ratios and so does not depend on it.
         /// </summary>
         public const int ImageHeight = 512;
 
@@ -92,8 +91,7 @@ namespace WelreTia.Config
 
             // Flattens every hotkey of the default labels, e.g. D1 and NumPad1 both come from the
             // first label.
-            var keys = DefaultProjectMarkItems.SelectMany(u => u.ShortKeys).ToList();
-            return keys;
+            return DefaultProjectMarkItems.SelectMany(u => u.ShortKeys).ToList();
         }
 
 

@@ -50,10 +50,6 @@ namespace WelreTia.Config
 
         public static int ExceptObjectAreaPercent { get; set; }
 
-        /// <summary>
-        /// This hides the member of the same name in BaseConfig, so the result depends on which
-        /// type it is reached through.
-        /// </summary>
         public static new readonly string UpdateExeFilePath = Path.Combine(Application.StartupPath, "VersionUpdate.exe");
 
         /// <summary>
@@ -157,8 +153,7 @@ namespace WelreTia.Config
                     {
                         continue;
                     }
-                    ProjectDto temp = new ProjectDto(projectFoldPath);
-                    AddProject(temp);
+                    AddProject(new ProjectDto(projectFoldPath));
                 }
                 //读取到的数据重新保存了，否则有些配置没有
                 SaveConfig();
