@@ -33,7 +33,7 @@ namespace WelreTia.Flows
         /// </summary>
         private int skip = 0;
 
-        public MarkAddFlow(PanelPictureDataSourceDto obj, PictureBox pictureBox, ProjectMarkItemDto markItem) : base(obj, pictureBox)
+        public MarkAddFlow(PanelPictureDataSourceDto pictureInfo, PictureBox pictureBox, ProjectMarkItemDto markItem) : base(pictureInfo, pictureBox)
         {
             _markItem = markItem;
           
@@ -94,7 +94,7 @@ namespace WelreTia.Flows
                 Rectangle rect = new Rectangle(x, y, width, height);
 
                 // The rectangle being drawn is always the last one, appended in MouseDown.
-                _obj.Rects.LastOrDefault().SetRect(_fileInfo.SizeInfo.Width, _fileInfo.SizeInfo.Height, rect);
+                _pictureInfo.Rects.LastOrDefault().SetRect(_fileInfo.SizeInfo.Width, _fileInfo.SizeInfo.Height, rect);
                 RefreshImage();
 
 
@@ -132,14 +132,14 @@ namespace WelreTia.Flows
             {
                 _isDrawing = true;
                 _startPoint = ConvertToImagePoint(e.Location);
-                if (_obj.Rects == null)
+                if (_pictureInfo.Rects == null)
                 {
-                    _obj.Rects = new List<ProjectFileRectDto>();
+                    _pictureInfo.Rects = new List<ProjectFileRectDto>();
                 }
                 // Added empty at once so MouseMove can resize it as the last item.
                 ProjectFileRectDto item = new ProjectFileRectDto();
                 item.MarkId = _markItem.Id;
-                _obj.Rects.Add(item);
+                _pictureInfo.Rects.Add(item);
             }
 
 
@@ -193,7 +193,7 @@ namespace WelreTia.Flows
                 int height = Math.Abs(point.Y - _startPoint.Y);
                 Rectangle  rect = new Rectangle(x, y, width, height);
 
-                _obj.Rects.LastOrDefault().SetRect(_fileInfo.SizeInfo.Width, _fileInfo.SizeInfo.Height, rect);
+                _pictureInfo.Rects.LastOrDefault().SetRect(_fileInfo.SizeInfo.Width, _fileInfo.SizeInfo.Height, rect);
                 RefreshImage();
 
 
@@ -202,7 +202,7 @@ namespace WelreTia.Flows
             }
             catch (Exception ex)
             {
-                LogHelper.WriteLine("MarkAddFlow.MouseMove", _obj, ex);
+                LogHelper.WriteLine("MarkAddFlow.MouseMove", _pictureInfo, ex);
             }
         }
 
@@ -225,14 +225,14 @@ namespace WelreTia.Flows
             }
             if (e.Button == MouseButtons.Left)
             {
-                if (_obj.Rects == null || _obj.Rects.Count == 0)
+                if (_pictureInfo.Rects == null || _pictureInfo.Rects.Count == 0)
                 {
-                    _obj.Rects = new List<ProjectFileRectDto>();
+                    _pictureInfo.Rects = new List<ProjectFileRectDto>();
                 }
 
                 if (oldValue)
                 {
-                    var item = _obj.Rects.LastOrDefault();
+                    var item = _pictureInfo.Rects.LastOrDefault();
                     var rect= item.ConvertToRect(_pictureBox.Image.Width, _pictureBox.Image.Height);
                     // Clamps to the image: a rect at X -10 width 50 becomes X 0 width 40; the
                     // other three sides work the same way.
@@ -271,7 +271,7 @@ namespace WelreTia.Flows
                     || (rect.Width * rect.Height) < _currentProject.MarkMinArea
                     )
                     {
-                        _obj.Rects.RemoveAt(_obj.Rects.Count - 1);
+                        _pictureInfo.Rects.RemoveAt(_pictureInfo.Rects.Count - 1);
                         return;
                     }
                     else if (GetAddRect != null)
@@ -281,13 +281,13 @@ namespace WelreTia.Flows
                 }
                 // The mark type named "空背景" is passed to the save call, both here and in deletion.
                 List<int> markTypeIds = new List<int>();
-                var markItem = _obj.MarkItems.Where(u => u.Name == "空背景").FirstOrDefault();
+                var markItem = _pictureInfo.MarkItems.Where(u => u.Name == "空背景").FirstOrDefault();
                 if (markItem != null)
                 {
                     markTypeIds.Add(markItem.Id);
                 }
                 // Saving runs on every left release, even when nothing was drawn.
-                _obj.SaveRectsData(markTypeIds);
+                _pictureInfo.SaveRectsData(markTypeIds);
                 RefreshImage();
 
 

@@ -25,7 +25,7 @@ namespace WelreTia.Flows
         {
             get
             {
-                bool has = _obj != null && _pictureBox != null && _pictureBox.Image != null;
+                bool has = _pictureInfo != null && _pictureBox != null && _pictureBox.Image != null;
                 return has;
             }
         }
@@ -34,17 +34,17 @@ namespace WelreTia.Flows
         {
             get
             {
-                bool has = _obj != null && _pictureBox != null && _pictureBox.Image != null;
-                // Reads _obj.Rects only when the earlier checks pass, as _obj may be null.
-                has = has && _obj.Rects != null && _obj.Rects.Count > 0;
+                bool has = _pictureInfo != null && _pictureBox != null && _pictureBox.Image != null;
+                // Reads _pictureInfo.Rects only when the earlier checks pass, as _pictureInfo may be null.
+                has = has && _pictureInfo.Rects != null && _pictureInfo.Rects.Count > 0;
                 return has;
             }
         }
 
         public ConstTexts textObj = new ConstTexts();
-        public MarkBaseFLow(PanelPictureDataSourceDto obj, PictureBox pictureBox)
+        public MarkBaseFLow(PanelPictureDataSourceDto pictureInfo, PictureBox pictureBox)
         {
-            // On a failed check the constructor returns early, leaving _pictureBox and _obj null,
+            // On a failed check the constructor returns early, leaving _pictureBox and _pictureInfo null,
             // so HasValue is false and the flow does nothing.
             if (string.IsNullOrEmpty(SystemConfig.CurrentProjectFoldPath))
             {
@@ -67,10 +67,10 @@ namespace WelreTia.Flows
             }
             _currentProject = projectDto;
             _pictureBox = pictureBox;
-            _obj = obj;
-            if (obj != null)
+            _pictureInfo = pictureInfo;
+            if (pictureInfo != null)
             {
-                _fileInfo = new BitmapInfoDto(obj.ImageFileFullPath);
+                _fileInfo = new BitmapInfoDto(pictureInfo.ImageFileFullPath);
             }
 
 
@@ -83,11 +83,11 @@ namespace WelreTia.Flows
             // disk show up.
             if (DrawMarkConfig.Instance.EnableErase)
             {
-                _fileInfo.Bytes = File.ReadAllBytes(_obj.ImageFileFullPath);
+                _fileInfo.Bytes = File.ReadAllBytes(_pictureInfo.ImageFileFullPath);
             }
 
             // Rects are turned into pixels against the file's real size, not the picture box size.
-            var rects = _obj.ConvertToRects(_fileInfo.SizeInfo.Width, _fileInfo.SizeInfo.Height, HideText);
+            var rects = _pictureInfo.ConvertToRects(_fileInfo.SizeInfo.Width, _fileInfo.SizeInfo.Height, HideText);
 
             var bitmap = ConvetToBitmap( _fileInfo, _pictureBox.Width, rects, _currentProject.MarkColor.Value, DrawMarkConfig.Instance.MarkColors, _currentProject.MarkTextColor.Value, CheckModeConfig.Instance.ImageScale, selectRectIndex);
             _pictureBox.Image = bitmap;
@@ -108,7 +108,7 @@ namespace WelreTia.Flows
 
         public PictureBox _pictureBox { get; set; }
 
-        public PanelPictureDataSourceDto _obj { get; set; }
+        public PanelPictureDataSourceDto _pictureInfo { get; set; }
 
         public virtual void KeyDown(object sender, KeyEventArgs e)
         {

@@ -21,7 +21,7 @@ namespace WelreTia.Flows
         public override EnumMarkOperateType _markOperateType => EnumMarkOperateType.Show;
 
 
-        public MarkHoveFlow(PanelPictureDataSourceDto obj, PictureBox pictureBox) : base(obj, pictureBox)
+        public MarkHoveFlow(PanelPictureDataSourceDto pictureInfo, PictureBox pictureBox) : base(pictureInfo, pictureBox)
         {
            
         }
@@ -77,12 +77,12 @@ namespace WelreTia.Flows
                 Point point = ConvertToImagePoint(mouse_location);
 
 
-                for (int i = 0; i < _obj.Rects.Count; i++)
+                for (int i = 0; i < _pictureInfo.Rects.Count; i++)
                 {
 
 
 
-                    var item = _obj.Rects[i];
+                    var item = _pictureInfo.Rects[i];
 
                     Rectangle rectangle = item.ConvertToRect(_pictureBox.Image.Width, _pictureBox.Image.Height);
 
@@ -112,7 +112,7 @@ namespace WelreTia.Flows
             }
             catch (Exception ex)
             {
-                LogHelper.WriteLine("MarkHoveFlow.excute_mouse_move", _obj, ex);
+                LogHelper.WriteLine("MarkHoveFlow.excute_mouse_move", _pictureInfo, ex);
             }
         }
         public override void MouseDown(object sender, MouseEventArgs e)
@@ -166,10 +166,10 @@ namespace WelreTia.Flows
                 Point point = ConvertToImagePoint(e.Location);
 
 
-                for (int i = 0; i < _obj.Rects.Count; i++)
+                for (int i = 0; i < _pictureInfo.Rects.Count; i++)
                 {
 
-                    var item = _obj.Rects[i];
+                    var item = _pictureInfo.Rects[i];
                     Rectangle rectangle = item.ConvertToRect(_pictureBox.Image.Width, _pictureBox.Image.Height);
                     int image_item_left = rectangle.X;
                     int image_item_right = rectangle.X + rectangle.Width - 1;
@@ -194,7 +194,7 @@ namespace WelreTia.Flows
             }
             catch (Exception ex)
             {
-                LogHelper.WriteLine("MarkHoveFlow.MouseMove",_obj,ex);
+                LogHelper.WriteLine("MarkHoveFlow.MouseMove",_pictureInfo,ex);
             }
         }
 
@@ -243,16 +243,16 @@ namespace WelreTia.Flows
             {
                 case Keys.Left:
                     // Each arrow press moves the selected rectangle by 2 image pixels.
-                    _obj.Rects[_selectIndex].ExcuteMoveX(_pictureBox.Image.Width, _pictureBox.Image.Height, -2);
+                    _pictureInfo.Rects[_selectIndex].ExcuteMoveX(_pictureBox.Image.Width, _pictureBox.Image.Height, -2);
                     break;
                 case Keys.Right:
-                    _obj.Rects[_selectIndex].ExcuteMoveX(_pictureBox.Image.Width, _pictureBox.Image.Height, 2);
+                    _pictureInfo.Rects[_selectIndex].ExcuteMoveX(_pictureBox.Image.Width, _pictureBox.Image.Height, 2);
                     break;
                 case Keys.Up:
-                    _obj.Rects[_selectIndex].ExcuteMoveY(_pictureBox.Image.Width, _pictureBox.Image.Height, -2);
+                    _pictureInfo.Rects[_selectIndex].ExcuteMoveY(_pictureBox.Image.Width, _pictureBox.Image.Height, -2);
                     break;
                 case Keys.Down:
-                    _obj.Rects[_selectIndex].ExcuteMoveY(_pictureBox.Image.Width, _pictureBox.Image.Height, 2);
+                    _pictureInfo.Rects[_selectIndex].ExcuteMoveY(_pictureBox.Image.Width, _pictureBox.Image.Height, 2);
                     break;
                 // Other keys return before refresh and save.
                 default:
@@ -260,7 +260,7 @@ namespace WelreTia.Flows
             }
 
             RefreshImage();
-            _obj.SaveRectsData((List<int>)null);
+            _pictureInfo.SaveRectsData((List<int>)null);
             if (MarkChange != null)
             {
                 MarkChange();
@@ -287,17 +287,17 @@ namespace WelreTia.Flows
                 }
 
                 // After removal nothing is hovered until the next move.
-                _obj.Rects.RemoveAt(_selectIndex);
+                _pictureInfo.Rects.RemoveAt(_selectIndex);
                 _selectIndex = -1;
                 RefreshImage();
 
                 List<int> markTypeIds = new List<int>();
-                var markItem = _obj.MarkItems.Where(u => u.Name == "空背景").FirstOrDefault();
+                var markItem = _pictureInfo.MarkItems.Where(u => u.Name == "空背景").FirstOrDefault();
                 if (markItem != null)
                 {
                     markTypeIds.Add(markItem.Id);
                 }
-                _obj.SaveRectsData(markTypeIds);
+                _pictureInfo.SaveRectsData(markTypeIds);
                 if (MarkChange != null)
                 {
                     MarkChange();
@@ -334,26 +334,26 @@ namespace WelreTia.Flows
                 return;
             }
 
-            if (_selectIndex >= _obj.Rects.Count)
+            if (_selectIndex >= _pictureInfo.Rects.Count)
             {
                 return;
             }
 
-            if (_obj.MarkItems == null || _obj.MarkItems.Count == 0)
+            if (_pictureInfo.MarkItems == null || _pictureInfo.MarkItems.Count == 0)
             {
                 return;
             }
 
             // When several items share a key, the first one wins.
-            var markItem = _obj.MarkItems.Where(u => u.ShortKeys.Contains(e.KeyCode)).FirstOrDefault();
+            var markItem = _pictureInfo.MarkItems.Where(u => u.ShortKeys.Contains(e.KeyCode)).FirstOrDefault();
             if (markItem == null)
             {
                 return;
             }
 
-            _obj.Rects[_selectIndex].MarkId = markItem.Id;
+            _pictureInfo.Rects[_selectIndex].MarkId = markItem.Id;
 
-            _obj.SaveRectsData((List<int>)null);
+            _pictureInfo.SaveRectsData((List<int>)null);
 
             RefreshImage(_selectIndex);
             if (MarkChange != null)
@@ -392,23 +392,23 @@ namespace WelreTia.Flows
                 return;
             }
 
-            if (_selectIndex >= _obj.Rects.Count)
+            if (_selectIndex >= _pictureInfo.Rects.Count)
             {
                 return;
             }
 
-            ProjectFileRectDto rectDto = _obj.Rects[_selectIndex];
+            ProjectFileRectDto rectDto = _pictureInfo.Rects[_selectIndex];
             // The area is taken before removal since removal drops the only reference to it.
             var rect= rectDto.ConvertToRect(_fileInfo.SizeInfo.Width, _fileInfo.SizeInfo.Height);
 
-            _obj.Rects.RemoveAt(_selectIndex);
+            _pictureInfo.Rects.RemoveAt(_selectIndex);
             _selectIndex = -1;
-            _obj.SaveRectsData((List<int>)null);
+            _pictureInfo.SaveRectsData((List<int>)null);
 
             // Erasing rewrites the image file itself, so the pixels are gone from disk, not only
             // from the marks.
             BitmapHelper.ExcuteEraseBySize(_fileInfo, rect, DrawMarkConfig.Instance.BackColor);
-            File.WriteAllBytes(_obj.ImageFileFullPath, _fileInfo.Bytes);
+            File.WriteAllBytes(_pictureInfo.ImageFileFullPath, _fileInfo.Bytes);
 
 
             RefreshImage();
@@ -434,25 +434,25 @@ namespace WelreTia.Flows
                 return;
             }
 
-            if (_selectIndex >= _obj.Rects.Count)
+            if (_selectIndex >= _pictureInfo.Rects.Count)
             {
                 return;
             }
 
-            if (_obj.MarkItems == null || _obj.MarkItems.Count == 0)
+            if (_pictureInfo.MarkItems == null || _pictureInfo.MarkItems.Count == 0)
             {
                 return;
             }
 
-            var markItem = _obj.MarkItems.Where(u => u.Name == markTypeName).FirstOrDefault();
+            var markItem = _pictureInfo.MarkItems.Where(u => u.Name == markTypeName).FirstOrDefault();
             if (markItem == null)
             {
                 return;
             }
 
-            _obj.Rects[_selectIndex].MarkId = markItem.Id;
+            _pictureInfo.Rects[_selectIndex].MarkId = markItem.Id;
 
-            _obj.SaveRectsData((List<int>)null);
+            _pictureInfo.SaveRectsData((List<int>)null);
 
             RefreshImage(_selectIndex);
             if (MarkChange != null)
