@@ -48,8 +48,7 @@ namespace WelreTia.Flows
                     {   
                         if (queue != null && queue.Count > 0)
                         {
-                            Point tmplocation= queue.Dequeue();
-                            excute_mouse_move(tmplocation);
+                            excute_mouse_move(queue.Dequeue());
                         }
                         Thread.Sleep(20);
                     }
@@ -217,7 +216,7 @@ namespace WelreTia.Flows
 
 
             // Drawing state is cleared before the button check, so any release ends the drag.
-            bool oldValue = _isDrawing;
+            bool wasDrawing = _isDrawing;
             _isDrawing = false;
             if (!HasValue)
             {
@@ -230,7 +229,7 @@ namespace WelreTia.Flows
                     _pictureInfo.Rects = new List<ProjectFileRectDto>();
                 }
 
-                if (oldValue)
+                if (wasDrawing)
                 {
                     var item = _pictureInfo.Rects.LastOrDefault();
                     var rect= item.ConvertToRect(_pictureBox.Image.Width, _pictureBox.Image.Height);
@@ -281,7 +280,7 @@ namespace WelreTia.Flows
                 }
                 // The mark type named "空背景" is passed to the save call, both here and in deletion.
                 List<int> markTypeIds = new List<int>();
-                var markItem = _pictureInfo.MarkItems.Where(u => u.Name == "空背景").FirstOrDefault();
+                var markItem = _pictureInfo.MarkItems.Where(u => u.Name == DefaultConfig.EmptyBackMarkName).FirstOrDefault();
                 if (markItem != null)
                 {
                     markTypeIds.Add(markItem.Id);

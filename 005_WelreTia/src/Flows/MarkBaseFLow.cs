@@ -25,8 +25,7 @@ namespace WelreTia.Flows
         {
             get
             {
-                bool has = _pictureInfo != null && _pictureBox != null && _pictureBox.Image != null;
-                return has;
+                return _pictureInfo != null && _pictureBox != null && _pictureBox.Image != null;
             }
         }
 

@@ -44,8 +44,7 @@ namespace WelreTia.Flows
                     {
                         if (queue != null && queue.Count > 0)
                         {
-                            Point tmplocation = queue.Dequeue();
-                            excute_mouse_move(tmplocation);
+                            excute_mouse_move(queue.Dequeue());
                         }
                         Thread.Sleep(20);
                     }
@@ -292,7 +291,7 @@ namespace WelreTia.Flows
                 RefreshImage();
 
                 List<int> markTypeIds = new List<int>();
-                var markItem = _pictureInfo.MarkItems.Where(u => u.Name == "空背景").FirstOrDefault();
+                var markItem = _pictureInfo.MarkItems.Where(u => u.Name == DefaultConfig.EmptyBackMarkName).FirstOrDefault();
                 if (markItem != null)
                 {
                     markTypeIds.Add(markItem.Id);
@@ -315,10 +314,10 @@ namespace WelreTia.Flows
 
             // Only keys bound in the default mark items can retype; a project key outside that set
             // is ignored.
-            List<Keys> notExisits = DefaultConfig.DefaultProjectMarkItems.SelectMany(u => u.ShortKeys).ToList();
+            List<Keys> defaultKeys = DefaultConfig.DefaultProjectMarkItems.SelectMany(u => u.ShortKeys).ToList();
 
 
-            if (!notExisits.Contains(e.KeyCode))
+            if (!defaultKeys.Contains(e.KeyCode))
             {
                 return;
             }
@@ -398,7 +397,7 @@ namespace WelreTia.Flows
             }
 
             ProjectFileRectDto rectDto = _pictureInfo.Rects[_selectIndex];
-            // The area is taken before removal since removal drops the only reference to it.
+            // The area is taken before removal.
             var rect= rectDto.ConvertToRect(_fileInfo.SizeInfo.Width, _fileInfo.SizeInfo.Height);
 
             _pictureInfo.Rects.RemoveAt(_selectIndex);
