@@ -27,15 +27,14 @@ namespace WelreTia.Helper
             // overwritten.
             LeaveColor = control.BackColor;
             control.TabStop = false;
-            // Despite the handler names, these fire on mouse enter and leave, not on focus.
-            control.MouseEnter += Control_GotFocus;
-            control.MouseLeave += Control_LostFocus;
+            control.MouseEnter += Control_MouseEnter;
+            control.MouseLeave += Control_MouseLeave;
             
         }
 
         public bool EnableTips { get; set; }
 
-        private void Control_LostFocus(object sender, EventArgs e)
+        private void Control_MouseLeave(object sender, EventArgs e)
         {
             Control control = sender as Control;
             control.BackColor = LeaveColor;
@@ -45,7 +44,7 @@ namespace WelreTia.Helper
             }
         }
 
-        private void Control_GotFocus(object sender, EventArgs e)
+        private void Control_MouseEnter(object sender, EventArgs e)
         {
             Control control = sender as Control;
             control.BackColor = HoveColor;

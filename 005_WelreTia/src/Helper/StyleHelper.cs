@@ -51,22 +51,22 @@ namespace WelreTia.Helper
             LeaveColor = control.BackColor;
             // Leave is watched only on the container, because moving between children would
             // otherwise flicker the colour back.
-            _control.MouseLeave += Control_LostFocus;
+            _control.MouseLeave += Control_MouseLeave;
 
             // Children are collected once, so controls added later get no enter handler.
             FindChildControl(control);
             foreach (Control item in _controls)
             {
-                item.MouseEnter += Control_GotFocus;
+                item.MouseEnter += Control_MouseEnter;
             }
         }
 
-        private void Control_LostFocus(object sender, EventArgs e)
+        private void Control_MouseLeave(object sender, EventArgs e)
         {
             _control.BackColor = LeaveColor;
         }
 
-        private void Control_GotFocus(object sender, EventArgs e)
+        private void Control_MouseEnter(object sender, EventArgs e)
         {
             _control.BackColor = HoverColor;
         }
