@@ -55,10 +55,10 @@ namespace WelreTia.Helper
                 if (_limitWidth > 0)
                 {
                     // Only the rightmost _limitWidth pixels accept a grab, e.g. width 100 and
-                    // limit 20 gives X in 20..100.
-                    int padding_left = _control.Width - _limitWidth;
-                    int padding_right = _control.Width;
-                    if (!(padding_left <= point.X && point.X <= padding_right))
+                    // limit 20 gives X in 80..100.
+                    int grabLeft = _control.Width - _limitWidth;
+                    int grabRight = _control.Width;
+                    if (!(grabLeft <= point.X && point.X <= grabRight))
                     {
                         _form.Cursor = Cursors.Default;
                         return;
@@ -83,9 +83,9 @@ namespace WelreTia.Helper
                         Point point = e.Location;
                         if (_limitWidth > 0)
                         {
-                            int padding_left = _control.Width - _limitWidth;
-                            int padding_right = _control.Width;
-                            if (!(padding_left <= point.X && point.X <= padding_right))
+                            int grabLeft = _control.Width - _limitWidth;
+                            int grabRight = _control.Width;
+                            if (!(grabLeft <= point.X && point.X <= grabRight))
                             {
                                 _form.Cursor = Cursors.Default;
                             }
@@ -120,7 +120,7 @@ namespace WelreTia.Helper
         {
             if (e.Button == MouseButtons.Left)
             {
-                // A drag ends only on a left-button release; other buttons leave _isDrawing state
+                // A drag ends only on a left-button release; other buttons leave _isDragging state
                 // untouched.
                 _isDragging = false;
                 _form.Cursor = Cursors.Default;
