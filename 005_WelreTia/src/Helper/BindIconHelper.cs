@@ -17,8 +17,7 @@ namespace WelreTia.Helper
                 return;
             }
 
-            Bitmap ico = Properties.Resources.up;
-            pictureBox.Image = ico;
+            pictureBox.Image = Properties.Resources.up;
             pictureBox.SizeMode = PictureBoxSizeMode.CenterImage;
 
             // The helper is not kept in a variable; it is assumed to stay alive through handlers
@@ -33,8 +32,7 @@ namespace WelreTia.Helper
                 return;
             }
 
-            Bitmap ico = Properties.Resources.down;
-            pictureBox.Image = ico;
+            pictureBox.Image = Properties.Resources.down;
             pictureBox.SizeMode = PictureBoxSizeMode.CenterImage;
 
             new HoverStyleHelper(pictureBox);
@@ -47,8 +45,7 @@ namespace WelreTia.Helper
                 return;
             }
 
-            Bitmap ico = Properties.Resources.cross;
-            pictureBox.Image = ico;
+            pictureBox.Image = Properties.Resources.cross;
             pictureBox.SizeMode = PictureBoxSizeMode.CenterImage;
 
             new HoverStyleHelper(pictureBox);
@@ -60,8 +57,7 @@ namespace WelreTia.Helper
                 return;
             }
 
-            Bitmap ico = Properties.Resources.edit;
-            pictureBox.Image = ico;
+            pictureBox.Image = Properties.Resources.edit;
             pictureBox.SizeMode = PictureBoxSizeMode.CenterImage;
             
             new HoverStyleHelper(pictureBox);
@@ -74,8 +70,7 @@ namespace WelreTia.Helper
                 return;
             }
 
-            Bitmap ico = Properties.Resources.delete;
-            pictureBox.Image = ico;
+            pictureBox.Image = Properties.Resources.delete;
             pictureBox.SizeMode = PictureBoxSizeMode.CenterImage;
 
             new HoverStyleHelper(pictureBox);
