@@ -743,7 +743,7 @@ namespace WelreTia.Dto
         }
 
         private readonly object _lock = new object();
-        public async Task FindAllFiles2()
+        public async Task FindAllFilesAsync()
         {
             if (string.IsNullOrEmpty(FileFoldPath)) return;
             if (!Directory.Exists(FileFoldPath)) return;

@@ -66,7 +66,7 @@ namespace WelreTia.UI
                 if (SystemConfig.EnableSpeedMode) {
                     // The handler resumes on the UI thread after the await, so the bindings below
                     // run only once loading ends.
-                    await _projectInfo.FindAllFiles2();
+                    await _projectInfo.FindAllFilesAsync();
                 }else {
                     _projectInfo.FindAllFiles();
                 }

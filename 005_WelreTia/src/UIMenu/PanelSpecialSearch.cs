@@ -111,7 +111,7 @@ namespace WelreTia.UIMenu
             // runs synchronously on the click.
             if (SystemConfig.EnableSpeedMode)
             {
-                await project.FindAllFiles2();
+                await project.FindAllFilesAsync();
             }
             else
             {
