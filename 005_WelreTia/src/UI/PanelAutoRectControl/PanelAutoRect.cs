@@ -1,6 +1,7 @@
 using FormHelper.Panels;
 using FormHelper.PanelBase;
 using NormalHelper;
+using WelreTia.Config;
 using WelreTia.Dto;
 using System;
 using System.Collections.Generic;
@@ -106,13 +107,13 @@ namespace WelreTia.UI.PanelAutoRectControl
                     // The background mark is matched by its name, not its id. If it is missing, it
                     // is added with an id one above the current highest. For example, ids 1 and 3
                     // give 4, and an empty list gives 1. Space is its shortcut key.
-                    var backBoderType = _dataSource.MarkTypes.Where(u => u.Name == "空背景").FirstOrDefault();
+                    var backBoderType = _dataSource.MarkTypes.Where(u => u.Name == DefaultConfig.EmptyBackMarkName).FirstOrDefault();
                     if (backBoderType == null)
                     {
                         //添加一个空背景框图
                         //id
                         var maxId = _dataSource.MarkTypes.Count == 0 ? 0 : _dataSource.MarkTypes.Max(u => u.Id);
-                        ProjectMarkItemDto backMark = new ProjectMarkItemDto(maxId + 1, "空背景", new List<Keys>() { Keys.Space });
+                        ProjectMarkItemDto backMark = new ProjectMarkItemDto(maxId + 1, DefaultConfig.EmptyBackMarkName, new List<Keys>() { Keys.Space });
                         this._markBackId = backMark.Id;
                         _dataSource.MarkTypes.Add(backMark);
                     }

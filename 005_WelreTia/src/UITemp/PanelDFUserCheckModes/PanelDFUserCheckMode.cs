@@ -536,7 +536,7 @@ namespace WelreTia.UITemp.PanelDFUserCheckModes
                         var markObj=new FormHelper.Dto.MarkRectDto(_file.ImageFileFullPath, j, dto.MarkTypes, _rect.MarkId);
 
                         //转换为合适的尺寸
-                        var rect = _rect.ConvertToRect(1280, 512);
+                        var rect = _rect.ConvertToRect(DefaultConfig.ImageWidth, DefaultConfig.ImageHeight);
                         markObj.TempRect = rect;
                         // A square rect (width equal to height) counts as vertical.
                         markObj.TempIsVertical = rect.Width > rect.Height ? false : true;

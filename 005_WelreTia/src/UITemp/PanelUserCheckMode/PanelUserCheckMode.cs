@@ -367,7 +367,7 @@ namespace WelreTia.UITemp.PanelUserCheckMode
                         var markObj = new MarkRectDto(item.ImageFileFullPath, j, projectObj.MarkTypes,itemRect.MarkId);
                         // Every region is converted against the same fixed size, so the widths and
                         // heights compared in the sort share one scale.
-                        var rect = itemRect.ConvertToRect(1280, 512);
+                        var rect = itemRect.ConvertToRect(DefaultConfig.ImageWidth, DefaultConfig.ImageHeight);
                         markObj.TempRect = rect;
                         // A square region (Width == Height) counts as vertical, so it is sorted
                         // with the tall group.
