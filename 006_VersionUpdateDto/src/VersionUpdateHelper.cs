@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net.NetworkInformation;
 using System.IO;
-using static System.Windows.Forms.VisualStyles.VisualStyleElement.StartPanel;
 using System.Net.Sockets;
 using System.Windows.Forms;
 using NormalHelper.Dto;
@@ -78,8 +77,7 @@ namespace VersionUpdate.Dto
                 {
                     return null;
                 }
-                VersionUpdateConfigDto config = JsonConvert.DeserializeObject<VersionUpdateConfigDto>(result);
-                return config;
+                return JsonConvert.DeserializeObject<VersionUpdateConfigDto>(result);
             }
             catch (Exception ex)
             {
@@ -113,8 +111,7 @@ namespace VersionUpdate.Dto
                 {
                     return true;
                 }
-                bool pingResult = VersionUpdateProcessHelper.CheckPing(ServerIP);
-                if (!pingResult)
+                if (!VersionUpdateProcessHelper.CheckPing(ServerIP))
                 {
                     return false;
                 }
@@ -167,7 +164,7 @@ namespace VersionUpdate.Dto
         }
 
         static readonly object _lock = new object();
-        TaskResultDto<T> ExcuteQuery<T>(object obj)
+        TaskResultDto<T> ExcuteQuery<T>(object request)
         {
             lock (_lock)
             {
@@ -179,12 +176,12 @@ namespace VersionUpdate.Dto
                         return result.Error("服务端未连接");
                     }
                     NetworkStream writeStream = client.GetStream();
-                    BinaryWriter w1 = new BinaryWriter(writeStream);
-                    string json = JsonConvert.SerializeObject(obj);
-                    w1.Write(json);
+                    BinaryWriter writer = new BinaryWriter(writeStream);
+                    string json = JsonConvert.SerializeObject(request);
+                    writer.Write(json);
                     NetworkStream readStream = client.GetStream();
-                    BinaryReader r1 = new BinaryReader(readStream);
-                    string jsonResult = r1.ReadString();
+                    BinaryReader reader = new BinaryReader(readStream);
+                    string jsonResult = reader.ReadString();
                     result = JsonConvert.DeserializeObject<TaskResultDto<T>>(jsonResult);
                     return result;
                 }
