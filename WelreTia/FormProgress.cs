@@ -97,7 +97,8 @@ namespace WelreTia
                 {
                     LogHelper.WriteLine("FormProgress.ExcuteShowInvoke执行异常" + ex.Message);
                 }
-                this.BeginInvoke(new Action(this.Close));
+                // 以DialogResult结束模态窗口：从对话框里打开时，Mono会丢掉另一个模态窗口还激活时的Close
+                this.BeginInvoke(new Action(() => this.DialogResult = DialogResult.OK));
             });
         }
     }
