@@ -8,7 +8,8 @@ out=tests/bin/Release/net48
 cp "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net472/*.{exe,dll,config} "$out"/
 cd "$out"
 export MONO_IOMAP=all
-xvfb-run -a mono xunit.console.exe Tests.dll -parallel none "$@" | tee xunit.out
+# -noappdomain: unloading the tests' AppDomain at the end sometimes aborts Mono's timer thread and the runner hangs.
+xvfb-run -a mono xunit.console.exe Tests.dll -parallel none -noappdomain "$@" | tee xunit.out
 line=$(grep -E "Total: [0-9]+" xunit.out | tail -1)
 total=$(echo "$line" | sed -E 's/.*Total: ([0-9]+).*/\1/'); failed=$(echo "$line" | sed -E 's/.*Failed: ([0-9]+).*/\1/')
 errors=$(echo "$line" | sed -E 's/.*Errors: ([0-9]+).*/\1/'); skipped=$(echo "$line" | sed -E 's/.*Skipped: ([0-9]+).*/\1/')
